@@ -1,0 +1,32 @@
+using BrideRen.Data.Table;
+using BrideRen.Models;
+using Microsoft.Data.SqlClient;
+using Microsoft.EntityFrameworkCore;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace BrideRen.Data.DataModel
+{
+    /// <summary>
+    /// Read-only access to alerts, listed per organization through a stored procedure.
+    /// </summary>
+    public class AlertDM : BaseDM
+    {
+
+        public AlertDM(CDBDataContext context) : base(context)
+        {
+
+        }
+        public List<Alert> GetAllByOrgId(int pOrgId)
+        {
+            SqlParameter pOrganizationId = new SqlParameter("@OrganizationId", pOrgId);
+
+            // Every row comes from the procedure; no further filtering is done here.
+            return dbCDB.dsAlert.FromSqlRaw("exec pr_SELECT_AlertAllByOrgId @OrganizationId", pOrganizationId).ToList();
+
+        }
+
+
+
+    }
+}

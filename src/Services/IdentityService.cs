@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Text.Json;
+using System.Net.Http;
+using System.Net.Mail;
+using System.Net.Http.Json;
+using BrideRen.Models;
+using Newtonsoft.Json;
+
+namespace BrideRen.Services
+{
+    public class IdentityService : BaseService, IIdentityService
+    {
+        public IdentityService(HttpClient httpClient) : base(httpClient)
+        {
+
+        }
+
+        public async Task<IEnumerable<IdentityUser>> GetUserList()
+        {
+            var response = await httpClient.GetFromJsonAsync<IdentityUser[]>(WebApiBaseUri + "/api/identityuser/");
+            return response;
+        }
+        // Gets a list of identity users based on a role ID 
+        public async Task<IEnumerable<IdentityUser>> GetUserListByRole(string RoleId)
+        {
+            // RoleId goes into the path unencoded, and type=role tells the endpoint to treat that
+            // segment as a role id rather than a user id.
+            var response = await httpClient.GetFromJsonAsync<IdentityUser[]>(WebApiBaseUri + "/api/identityuser/" + RoleId + "?type=role");
+            return response;
+        }
+        public async Task<IEnumerable<IdentityRole>> GetRoleList()
+        {
+            var response = await httpClient.GetFromJsonAsync<IdentityRole[]>(WebApiBaseUri + "/api/identityrole/");
+            return response;
+        }
+        // Gets a list of identity roles given a user ID
+        public async Task<IEnumerable<IdentityRole>> GetRoleListByUser(string UserId)
+        {
+            var response = await httpClient.GetFromJsonAsync<IdentityRole[]>(WebApiBaseUri + "/api/identityrole/" + UserId + "?type=user");
+            return response;
+        }
+        public async Task<string> AddUserToRole(IdentityUser Body)
+        {
+            // These two calls go to FunctionBaseUri with FunctionKey passed as the code query
+            // value, not to WebApiBaseUri.
+            using var response = await httpClient.PostAsJsonAsync($"{FunctionBaseUri}/api/htAddIdentityUserToIdentityRole?code={FunctionKey}", Body);
+            // ToString on the response returns a text summary of status and headers, not the body.
+            return response.ToString();
+        }
+        public async Task<string> RemoveUserFromRole(IdentityUser Body)
+        {
+            using var response = await httpClient.PostAsJsonAsync($"{FunctionBaseUri}/api/htRemoveIdentityUserFromIdentityRole?code={FunctionKey}", Body);
+            return response.ToString();
+        }
+        public async Task<AppUser> GetAppUser(int OrganizationId, string Username)
+        {
+            // Username is appended to the query string without encoding, so characters like '&' or
+            // '+' would alter the query.
+            var response = await httpClient.GetFromJsonAsync<AppUser>(WebApiBaseUri + "/api/appuser/" + OrganizationId.ToString() + "?username=" + Username);
+            return response;
+        }
+    }
+}

@@ -1,0 +1,122 @@
+using BrideRen.Models;
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Json;
+using System.Threading.Tasks;
+
+namespace BrideRen.Services
+{
+    /// <summary>
+    /// Payment reads go to the web API and payment writes go to function endpoints that take
+    /// FunctionKey as the code parameter.
+    /// </summary>
+    public class PaymentService : BaseService, IPaymentService
+    {
+        public PaymentService(HttpClient httpClient) : base(httpClient)
+        {
+        }
+
+        public async Task<IEnumerable<Payment>> GetPaymentListByOrderId(int OrderId)
+        {
+            return await httpClient.GetFromJsonAsync<Payment[]>(WebApiBaseUri + "/api/payment?id=" + OrderId + "&type=salesorder");
+        }
+
+        public async Task<IEnumerable<Payment>> GetPaymentListByReturnOrderId(int ReturnOrderId)
+        {
+            return await httpClient.GetFromJsonAsync<Payment[]>(WebApiBaseUri + "/api/payment?id=" + ReturnOrderId + "&type=returnorder");
+        }
+
+        public async Task<IEnumerable<PaymentReport>> GetPaymentReport(int OrganizationId, DateTime pStartDateTime, DateTime pEndDateTime)
+        {
+            // ToShortDateString follows the current culture, so the date format in the query (for
+            // example 3/1/2024 or 01.03.2024) changes with the machine locale, and the time of day
+            // is dropped.
+            return await httpClient.GetFromJsonAsync<PaymentReport[]>(WebApiBaseUri + "/api/paymentreport?id=" + OrganizationId + "&type=all&startdatetime=" + pStartDateTime.ToShortDateString() + "&enddatetime=" + pEndDateTime.ToShortDateString());
+        }
+
+        public async Task<IEnumerable<OpenCloseRegister>> GetRegisterClosureListByCloseDateRange(int OrganizationId, DateTime StartDate, DateTime EndDate)
+        {
+            // The query key case here (StartDate, EndDate) differs from the payment report
+            // (startdatetime), so each endpoint has to be changed by itself.
+            return await httpClient.GetFromJsonAsync<OpenCloseRegister[]>(WebApiBaseUri + "/api/opencloseregister?id=" + OrganizationId + "&type=all&StartDate=" + StartDate.ToShortDateString() + "&EndDate=" + EndDate.ToShortDateString());
+        }
+
+        public async Task<IEnumerable<CloseRegisterPaymentMethod>> GetPaymentMethodListByOpenRegisterId(int OpenRegisterId)
+        {
+            return await httpClient.GetFromJsonAsync<CloseRegisterPaymentMethod[]>(WebApiBaseUri + "/api/CloseRegisterPaymentMethod?id=" + OpenRegisterId + "&type=OPENREGISTERID");
+        }
+
+        public async Task<IEnumerable<PaymentMethod>> GetPaymentMethodList()
+        {
+            return await httpClient.GetFromJsonAsync<PaymentMethod[]>(WebApiBaseUri + "/api/paymentmethod?type=all");
+        }
+
+        public async Task<IEnumerable<PaymentReceipt>> GetSalesOrderPaymentReceipt(string pSalesOrderGlobalId)
+        {
+            // The global id is concatenated without escaping, so characters such as & or # in it
+            // would change the query.
+            return await httpClient.GetFromJsonAsync<PaymentReceipt[]>(WebApiBaseUri + "/api/PaymentReceipt?id=" + pSalesOrderGlobalId+"&type=sales");
+        }
+
+        public async Task<IEnumerable<PaymentReceipt>> GetReturnOrderPaymentReceipt(string pReturnOrderGlobalId)
+        {
+            return await httpClient.GetFromJsonAsync<PaymentReceipt[]>(WebApiBaseUri + "/api/PaymentReceipt?id=" + pReturnOrderGlobalId + "&type=return");
+        }
+
+        /// <summary>
+        /// The response status is not checked before the body is read as a Cart, so a failed
+        /// payment surfaces only as a parse error or an incomplete Cart.
+        /// </summary>
+        public async Task<Cart> CreatePosPayment(Cart Body)
+        {
+            using HttpResponseMessage response = await httpClient.PostAsJsonAsync(FunctionBaseUri +
+                "/api/htCreatePosPayment?code=" + FunctionKey, Body);
+            try
+            {
+                return await response.Content.ReadFromJsonAsync<Cart>();
+
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+
+        public async Task<Cart> CreatePortalPayment(Cart Body)
+        {
+            using HttpResponseMessage response = await httpClient.PostAsJsonAsync(FunctionBaseUri +
+                "/api/htCreatePortalPayment?code=" + FunctionKey, Body);
+            try
+            {
+                return await response.Content.ReadFromJsonAsync<Cart>();
+
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Returns HttpResponseMessage.ToString(), which describes the status line and headers, not
+        /// the response body; callers must not parse it as data.
+        /// </summary>
+        public async Task<string> UpdatePayment(Payment Body)
+        {
+            using HttpResponseMessage x = await httpClient.PostAsJsonAsync(FunctionBaseUri +
+                   "/api/htUpdatePayment?code=" + FunctionKey, Body);
+            try
+            {
+                // ToString does not throw on an error status, so a failed update still returns a
+                // string normally.
+                return x.ToString();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+    }
+}
