@@ -62,7 +62,7 @@ namespace BrideRen.Data
         /// </summary>
         public DbSet<ProductBrand> dsItemBrand { get; set; }
         public DbSet<Product> dsItem { get; set; }
-        public DbSet<ItemInventory> dsItemInventory { get; set; }
+        public DbSet<ProductInventory> dsItemInventory { get; set; }
         public DbSet<ProductParentChild> dsItemParentChild { get; set; }
         public DbSet<ProductCategory> dsItemProductType { get; set; }
         public DbSet<ItemStatus> dsItemStatus { get; set; }

@@ -6,8 +6,8 @@ namespace BrideRen.Services;
 public class BaseService
 {
     protected readonly HttpClient httpClient;
-    protected readonly string WebApiBaseUri = "https://dev-apiv7.records.example";
-    protected readonly string FunctionBaseUri = "https://dev-fnv7.records.example";
+    protected readonly string WebApiBaseUri = Environment.GetEnvironmentVariable("WebApiBaseUri") ?? "https://dev-apiv7.records.example";
+    protected readonly string FunctionBaseUri = Environment.GetEnvironmentVariable("FunctionBaseUri") ?? "https://dev-fnv7.records.example";
     protected readonly string WebApiKey = "";
     protected readonly string FunctionKey = "<FUNCTION_KEY>";
 

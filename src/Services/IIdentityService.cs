@@ -7,16 +7,16 @@ namespace BrideRen.Services
     /// </summary>
     public interface IIdentityService
     {
-        Task<IEnumerable<BrideRen.Models.IdentityUser>> GetUserList();
-        Task<IEnumerable<BrideRen.Models.IdentityUser>> GetUserListByRole(string RoleId);
-        Task<IEnumerable<BrideRen.Models.IdentityRole>> GetRoleList();
-        Task<IEnumerable<BrideRen.Models.IdentityRole>> GetRoleListByUser(string UserId);
+        Task<IEnumerable<BrideRen.Models.AspnetUser>> GetUserList();
+        Task<IEnumerable<BrideRen.Models.AspnetUser>> GetUserListByRole(string RoleId);
+        Task<IEnumerable<BrideRen.Models.AppRole>> GetRoleList();
+        Task<IEnumerable<BrideRen.Models.AppRole>> GetRoleListByUser(string UserId);
         /// <summary>
-        /// Role membership is changed through an IdentityUser body, and the outcome comes back as a
+        /// Role membership is changed through an AspnetUser body, and the outcome comes back as a
         /// string.
         /// </summary>
-        Task<string> AddUserToRole(BrideRen.Models.IdentityUser Body);
-        Task<string> RemoveUserFromRole(BrideRen.Models.IdentityUser Body);
+        Task<string> AddUserToRole(BrideRen.Models.AspnetUser Body);
+        Task<string> RemoveUserFromRole(BrideRen.Models.AspnetUser Body);
         /// <summary>
         /// An AppUser is looked up by organization and user name together.
         /// </summary>

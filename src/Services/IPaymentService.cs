@@ -9,7 +9,7 @@ namespace BrideRen.Services
     {
         Task<IEnumerable<BrideRen.Models.Payment>> GetPaymentListByOrderId(int OrderId);
         Task<IEnumerable<BrideRen.Models.Payment>> GetPaymentListByReturnOrderId(int ReturnOrderId);
-        Task<IEnumerable<BrideRen.Models.PaymentReport>> GetPaymentReport(int OrganizationId, DateTime pStartDateTime, DateTime pEndDateTime);
+        Task<IEnumerable<BrideRen.Models.SalesReport>> GetPaymentReport(int OrganizationId, DateTime pStartDateTime, DateTime pEndDateTime);
         /// <summary>
         /// Closed registers are listed by close date within one organization.
         /// </summary>
@@ -22,8 +22,8 @@ namespace BrideRen.Services
         /// Payment methods are not scoped by organization.
         /// </summary>
         Task<IEnumerable<BrideRen.Models.PaymentMethod>> GetPaymentMethodList();
-        Task<IEnumerable<BrideRen.Models.PaymentReceipt>> GetSalesOrderPaymentReceipt(string pSalesOrderGlobalId);
-        Task<IEnumerable<BrideRen.Models.PaymentReceipt>> GetReturnOrderPaymentReceipt(string pReturnOrderGlobalId);
+        Task<IEnumerable<BrideRen.Models.SalesOrderReceipt>> GetSalesOrderPaymentReceipt(string pSalesOrderGlobalId);
+        Task<IEnumerable<BrideRen.Models.SalesOrderReceipt>> GetReturnOrderPaymentReceipt(string pReturnOrderGlobalId);
         /// <summary>
         /// Takes a Cart and returns a Cart; there is one method for point of sale and one for the
         /// portal.

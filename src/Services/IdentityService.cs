@@ -17,31 +17,31 @@ namespace BrideRen.Services
 
         }
 
-        public async Task<IEnumerable<IdentityUser>> GetUserList()
+        public async Task<IEnumerable<AspnetUser>> GetUserList()
         {
-            var response = await httpClient.GetFromJsonAsync<IdentityUser[]>(WebApiBaseUri + "/api/identityuser/");
+            var response = await httpClient.GetFromJsonAsync<AspnetUser[]>(WebApiBaseUri + "/api/identityuser/");
             return response;
         }
         // Gets a list of identity users based on a role ID 
-        public async Task<IEnumerable<IdentityUser>> GetUserListByRole(string RoleId)
+        public async Task<IEnumerable<AspnetUser>> GetUserListByRole(string RoleId)
         {
             // RoleId goes into the path unencoded, and type=role tells the endpoint to treat that
             // segment as a role id rather than a user id.
-            var response = await httpClient.GetFromJsonAsync<IdentityUser[]>(WebApiBaseUri + "/api/identityuser/" + RoleId + "?type=role");
+            var response = await httpClient.GetFromJsonAsync<AspnetUser[]>(WebApiBaseUri + "/api/identityuser/" + RoleId + "?type=role");
             return response;
         }
-        public async Task<IEnumerable<IdentityRole>> GetRoleList()
+        public async Task<IEnumerable<AppRole>> GetRoleList()
         {
-            var response = await httpClient.GetFromJsonAsync<IdentityRole[]>(WebApiBaseUri + "/api/identityrole/");
+            var response = await httpClient.GetFromJsonAsync<AppRole[]>(WebApiBaseUri + "/api/identityrole/");
             return response;
         }
         // Gets a list of identity roles given a user ID
-        public async Task<IEnumerable<IdentityRole>> GetRoleListByUser(string UserId)
+        public async Task<IEnumerable<AppRole>> GetRoleListByUser(string UserId)
         {
-            var response = await httpClient.GetFromJsonAsync<IdentityRole[]>(WebApiBaseUri + "/api/identityrole/" + UserId + "?type=user");
+            var response = await httpClient.GetFromJsonAsync<AppRole[]>(WebApiBaseUri + "/api/identityrole/" + UserId + "?type=user");
             return response;
         }
-        public async Task<string> AddUserToRole(IdentityUser Body)
+        public async Task<string> AddUserToRole(AspnetUser Body)
         {
             // These two calls go to FunctionBaseUri with FunctionKey passed as the code query
             // value, not to WebApiBaseUri.
@@ -49,7 +49,7 @@ namespace BrideRen.Services
             // ToString on the response returns a text summary of status and headers, not the body.
             return response.ToString();
         }
-        public async Task<string> RemoveUserFromRole(IdentityUser Body)
+        public async Task<string> RemoveUserFromRole(AspnetUser Body)
         {
             using var response = await httpClient.PostAsJsonAsync($"{FunctionBaseUri}/api/htRemoveIdentityUserFromIdentityRole?code={FunctionKey}", Body);
             return response.ToString();

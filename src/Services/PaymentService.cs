@@ -27,12 +27,12 @@ namespace BrideRen.Services
             return await httpClient.GetFromJsonAsync<Payment[]>(WebApiBaseUri + "/api/payment?id=" + ReturnOrderId + "&type=returnorder");
         }
 
-        public async Task<IEnumerable<PaymentReport>> GetPaymentReport(int OrganizationId, DateTime pStartDateTime, DateTime pEndDateTime)
+        public async Task<IEnumerable<SalesReport>> GetPaymentReport(int OrganizationId, DateTime pStartDateTime, DateTime pEndDateTime)
         {
             // ToShortDateString follows the current culture, so the date format in the query (for
             // example 3/1/2024 or 01.03.2024) changes with the machine locale, and the time of day
             // is dropped.
-            return await httpClient.GetFromJsonAsync<PaymentReport[]>(WebApiBaseUri + "/api/paymentreport?id=" + OrganizationId + "&type=all&startdatetime=" + pStartDateTime.ToShortDateString() + "&enddatetime=" + pEndDateTime.ToShortDateString());
+            return await httpClient.GetFromJsonAsync<SalesReport[]>(WebApiBaseUri + "/api/paymentreport?id=" + OrganizationId + "&type=all&startdatetime=" + pStartDateTime.ToShortDateString() + "&enddatetime=" + pEndDateTime.ToShortDateString());
         }
 
         public async Task<IEnumerable<OpenCloseRegister>> GetRegisterClosureListByCloseDateRange(int OrganizationId, DateTime StartDate, DateTime EndDate)
@@ -52,16 +52,16 @@ namespace BrideRen.Services
             return await httpClient.GetFromJsonAsync<PaymentMethod[]>(WebApiBaseUri + "/api/paymentmethod?type=all");
         }
 
-        public async Task<IEnumerable<PaymentReceipt>> GetSalesOrderPaymentReceipt(string pSalesOrderGlobalId)
+        public async Task<IEnumerable<SalesOrderReceipt>> GetSalesOrderPaymentReceipt(string pSalesOrderGlobalId)
         {
             // The global id is concatenated without escaping, so characters such as & or # in it
             // would change the query.
-            return await httpClient.GetFromJsonAsync<PaymentReceipt[]>(WebApiBaseUri + "/api/PaymentReceipt?id=" + pSalesOrderGlobalId+"&type=sales");
+            return await httpClient.GetFromJsonAsync<SalesOrderReceipt[]>(WebApiBaseUri + "/api/PaymentReceipt?id=" + pSalesOrderGlobalId+"&type=sales");
         }
 
-        public async Task<IEnumerable<PaymentReceipt>> GetReturnOrderPaymentReceipt(string pReturnOrderGlobalId)
+        public async Task<IEnumerable<SalesOrderReceipt>> GetReturnOrderPaymentReceipt(string pReturnOrderGlobalId)
         {
-            return await httpClient.GetFromJsonAsync<PaymentReceipt[]>(WebApiBaseUri + "/api/PaymentReceipt?id=" + pReturnOrderGlobalId + "&type=return");
+            return await httpClient.GetFromJsonAsync<SalesOrderReceipt[]>(WebApiBaseUri + "/api/PaymentReceipt?id=" + pReturnOrderGlobalId + "&type=return");
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace BrideRen.Data.DataModel
 
         }
 
-        public List<ItemInventory> GetAllByItemId(int pItemId)
+        public List<ProductInventory> GetAllByItemId(int pItemId)
         {
             SqlParameter param1 = new SqlParameter("@ItemId", pItemId);
 

@@ -1,0 +1,6 @@
+namespace BrideRen.Services
+{
+    public interface IAdminService
+    {
+    }
+}
