@@ -9,7 +9,9 @@ namespace BrideRen.Models
     public class Quote
     {
         public string CurrentUser { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
         public CartQuote CartQuote { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
         public Customer SelectedCustomer { get; set; }
         public long QuoteId { get; set; }
         public long? OrganizationId { get; set; }

@@ -10,6 +10,7 @@ namespace BrideRen.Models
     /// </summary>
     public class QuoteRequest
     {
+        [NotMapped]
         public CartQuote Quote { get; set; }
         /// <summary>
         /// Items starts as an empty list, so a new request never has a null Items. The setter can

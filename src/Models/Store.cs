@@ -69,7 +69,9 @@ namespace BrideRen.Models
         /// <summary>
         /// Child lists stay null unless loaded, so callers must check before iterating.
         /// </summary>
+        [NotMapped]
         public List<ProductCategory>? ProductCategoryList { get; set; }
+        [NotMapped]
         public List<Product>? ProductList { get; set; }
     }
 }

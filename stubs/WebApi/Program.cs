@@ -1,0 +1,1 @@
+BrideRen.WebApi.StandIn.Build(args).Run();
