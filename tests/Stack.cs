@@ -23,7 +23,12 @@ public static class Stack
     private static readonly Lazy<string> connection = new(StartDatabase);
     private static readonly Lazy<string> webApi = new(StartWebApi);
 
+    private static readonly Lazy<string> mail = new(StartSmtp);
+
     public static string Connection => connection.Value;
+
+    /// <summary>The SMTP stand-in's Maildir "new" folder; EmailHelper's settings point at it.</summary>
+    public static string MailFolder => mail.Value;
 
     /// <summary>An organization id no other test uses, so each test reads back only its own rows.</summary>
     public static int NewOrgId() => Interlocked.Increment(ref nextOrgId);
@@ -79,6 +84,20 @@ public static class Stack
             Process.Start("bash", new[] { "-c", $"kill $(cat '{data}/mysqld.pid'); sleep 1; rm -rf '{data}' '{data}.log' '{data}.install.log'" })?.WaitForExit();
         };
         return $"Server=127.0.0.1;Port={port};Database=brideren;User=root;";
+    }
+
+    private static string StartSmtp()
+    {
+        int port = FreePort();
+        string box = Path.Combine(Path.GetTempPath(), "brideren-mail-" + Guid.NewGuid().ToString("N"));
+        Process.Start("bash", new[] { Path.Combine(Root(), "stubs", "smtp.sh"), port.ToString(), box }).WaitForExit();
+        AppDomain.CurrentDomain.ProcessExit += (_, _) =>
+            Process.Start("bash", new[] { "-c", $"kill $(cat '{box}.pid'); rm -rf '{box}' '{box}.pid' '{box}.log'" })?.WaitForExit();
+        Environment.SetEnvironmentVariable("SmtpHost", "127.0.0.1");
+        Environment.SetEnvironmentVariable("SmtpPort", port.ToString());
+        Environment.SetEnvironmentVariable("SmtpUser", "brideren");
+        Environment.SetEnvironmentVariable("SmtpPassword", "brideren");
+        return Path.Combine(box, "new");
     }
 
     private static string StartWebApi()
