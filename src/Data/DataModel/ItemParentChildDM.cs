@@ -10,7 +10,7 @@ namespace BrideRen.Data.DataModel
     /// Links one product to another as parent and child. Each link has its own GlobalId and is
     /// soft-deleted.
     /// </summary>
-    class ItemParentChildDM : BaseDM
+    public class ItemParentChildDM : BaseDM
     {
         public ItemParentChildDM(CDBDataContext context)
             : base(context)
