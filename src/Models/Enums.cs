@@ -8,8 +8,8 @@ namespace BrideRen.Models
         public enum ObjectType : long
         {
             Item = 1,
-            ProductCategory = 2,
-            Store = 3
+            ProductCategory = 4,
+            Store = 5
         }
     }
 }
