@@ -141,7 +141,10 @@ public class PosTests
         Assert.Equal(new[] { second, first }, dm.GetAllByOrgId(org).OrderByDescending(s => s.OpenRegisterId).Select(s => s.GlobalId));
         Assert.Null(dm.GetByOpenRegisterId(second).CloseDate);
         Assert.NotNull(dm.GetByOpenRegisterId(first).CloseDate);
-        Assert.Equal(second, new RegisterDM(db).GetRegister(org).OpenRegisterGlobalId);
+        var till = new RegisterDM(db).GetRegister(org);
+        Assert.Equal(second, till.OpenRegisterGlobalId);
+        Assert.Equal((register, 1), (new RegisterDM(db).GetByGlobalId(till.GlobalId).RegisterId, till.IsOpen));
+        Assert.Null(new RegisterDM(db).GetByGlobalId("NO-SUCH-REGISTER"));
         Assert.Null(new RegisterDM(db).GetRegister(Stack.NewOrgId()));
     }
 
