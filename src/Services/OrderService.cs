@@ -158,7 +158,7 @@ public class OrderService: BaseService, IOrderService
 
     public async Task<IEnumerable<ReturnOrder>> GetReturnOrderListBySalesOrderId(int SalesOrderId)
     {
-        return await httpClient.GetFromJsonAsync<ReturnOrder[]>($"{WebApiBaseUri}/api/returnorder/{SalesOrderId}&type=salesorder");
+        return await httpClient.GetFromJsonAsync<ReturnOrder[]>($"{WebApiBaseUri}/api/returnorder?id={SalesOrderId}&type=salesorder");
     }
 
     public async Task<IEnumerable<ReturnOrderItem>> GetReturnOrderItemList(int OrganizationId)
