@@ -100,6 +100,8 @@ public class OrderTests
         Assert.Equal(ret, Assert.Single(await orders.GetReturnOrderListBySalesOrderId((int)saleId)).GlobalId);
         Assert.Equal(line, Assert.Single(await orders.GetReturnOrderItemList(org)).OrderItemId);
         Assert.Equal(1, Assert.Single(await orders.GetReturnOrderItemListByReturnOrderId((int)retId)).Quantity);
+        using (var db = Stack.Db())
+            Assert.Equal(line, Assert.Single(new ReturnOrderItemDM(db).GetAllByCustomerId((int)customer)).OrderItemId);
 
         var receipt = Assert.Single(await orders.GetSalesOrderReceipt(sale));
         Assert.Equal((50m, 2, "Veil"), (receipt.OrderTotal.Value, receipt.Quantity.Value, receipt.ProductName));
@@ -180,7 +182,7 @@ public class OrderTests
     }
 
     [Fact]
-    public void DateRangesTakeTheWholeEndDayAndSalesFiguresSkipVoidedOrders()
+    public void DateRangesTakeTheWholeEndDayAndStatusesDecideWhatCounts()
     {
         int org = Stack.NewOrgId();
         string early = Order(org, Day.Date.AddDays(-1).AddHours(23), 1m);
@@ -196,5 +198,7 @@ public class OrderTests
         Assert.Equal(new[] { early, late }, reports.GetSalesReport(org, Day.AddDays(-1), Day.Date).Select(s => s.GlobalId));
         Assert.Equal(new[] { 1m, 2m }, reports.GetSalesDailyReport(org, Day.AddDays(-1), Day).Select(s => s.OrderTotal.Value));
         Assert.Equal(0m, reports.GetSalesDailyChartData(org).Sum(c => c.Value));
+        Assert.Equal(new long[] { 1, 2, 4, 5 }, new OrderStatusDM(db).GetByAllForOrderList().Select(x => x.OrderStatusId).OrderBy(x => x));
+        Assert.Equal(new long[] { 2, 4, 5 }, new OrderStatusDM(db).GetByAllForPOSOrderList().Select(x => x.OrderStatusId).OrderBy(x => x));
     }
 }
