@@ -92,12 +92,12 @@ public class SupplierTests
         using var db = Stack.Db();
         var dm = new SupplierDM(db);
 
-        // The initializer takes a code, and a missing code takes another: 7 is used up, 8 is given.
+        // Only a missing code takes the next one from the seed.
         var generated = dm.GetByGlobalId(dm.Add(new Supplier { Name = "Acme", OrganizationId = org }));
-        Assert.Equal("8", generated.SupplierCode);
+        Assert.Equal("7", generated.SupplierCode);
         var given = dm.GetByGlobalId(dm.Add(new Supplier { Name = " acme ", SupplierCode = "X1", OrganizationId = org }));
         Assert.Equal("X1", given.SupplierCode);
-        Assert.Equal(10, db.tblOrganization.Single(o => o.OrganizationId == org).SupplierCodeSeed);
+        Assert.Equal(8, db.tblOrganization.Single(o => o.OrganizationId == org).SupplierCodeSeed);
 
         dm.Add(new Supplier { Name = "Other", OrganizationId = org });
         Assert.Equal(new[] { generated.GlobalId, given.GlobalId }.Order(), dm.GetDuplicateByOrgId(org).Select(s => s.GlobalId).Order());

@@ -82,7 +82,6 @@ namespace BrideRen.Data.DataModel
                 Description = StringHelper.GetValue(pSupplier.Description),
                 Account = StringHelper.GetValue(pSupplier.Account),
                 SupplierGroupId = IntegerHelper.GetValue(pSupplier.SupplierGroupId),
-                SupplierCode = dmOrganization.GetNextSupplierCode(Convert.ToInt32(pSupplier.OrganizationId)).ToString(),
                 IsDeleted = false,
                 OrganizationId = pSupplier.OrganizationId,
                 GlobalId = Guid.NewGuid().ToString().ToUpper(),
