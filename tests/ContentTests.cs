@@ -11,23 +11,23 @@ public class ContentTests
 {
     private static string Id() => Guid.NewGuid().ToString().ToUpper();
 
-    /// <summary>An item, a product category and a store of the organization, with the given default photos.</summary>
+    /// <summary>An item and a product category of the organization, and a store (an organization of its own), with the given default photos.</summary>
     private static (long item, long category, long store) Owners(int org, string? photo = null)
     {
         string gid = Id();
         Stack.Sql("INSERT INTO tblItem (OrganizationId, GlobalId, ProfilePhoto) VALUES (@p0, @p1, NULLIF(@p2, ''))", org, gid, photo ?? "");
         Stack.Sql("INSERT INTO tblItemProductType (OrganizationId, GlobalId, DefaultPhoto) VALUES (@p0, @p1, NULLIF(@p2, ''))", org, gid, photo ?? "");
-        Stack.Sql("INSERT INTO tblStore (OrganizationId, GlobalId, PhotoUrl) VALUES (@p0, @p1, NULLIF(@p2, ''))", org, gid, photo ?? "");
+        int store = Stack.NewOrgId();
+        Stack.Sql("INSERT INTO tblOrganization (OrganizationId, IsStore, DefaultPhotoForStore) VALUES (@p0, 1, NULLIF(@p1, ''))", store, photo ?? "");
         using var db = Stack.Db();
-        return (db.tblItem.Single(i => i.GlobalId == gid).ItemId, db.tblItemProductType.Single(c => c.GlobalId == gid).ItemProductTypeId,
-            db.Database.SqlQuery<long>($"SELECT StoreId AS Value FROM tblStore WHERE GlobalId = {gid}").Single());
+        return (db.tblItem.Single(i => i.GlobalId == gid).ItemId, db.tblItemProductType.Single(c => c.GlobalId == gid).ItemProductTypeId, store);
     }
 
     private static (string item, string category, string store) DefaultPhotos((long item, long category, long store) o)
     {
         using var db = Stack.Db();
         return (db.tblItem.Single(i => i.ItemId == o.item).ProfilePhoto, db.tblItemProductType.Single(c => c.ItemProductTypeId == o.category).DefaultPhoto,
-            db.Database.SqlQuery<string>($"SELECT PhotoUrl AS Value FROM tblStore WHERE StoreId = {o.store}").Single());
+            db.tblOrganization.Single(s => s.OrganizationId == o.store).DefaultPhotoForStore);
     }
 
     private static Photo NewPhoto(int org, Enums.ObjectType? type = null, long? owner = null) => new Photo

@@ -128,7 +128,7 @@ public class OrderTests
         Stack.Sql("INSERT INTO tblReturnOrder (OrganizationId, OrderTotal, ReturnOrderStatusId, OrderProcessedDate, GlobalId) VALUES (@p0, 12, 1, @p1, UUID())", org, Day);
         Order(org, DateTime.Today.AddHours(1), 40m);
         string uri = "store-" + org;
-        Stack.Sql("INSERT INTO tblStore (OrganizationId, StoreUriName) VALUES (@p0, @p1)", org, uri);
+        Stack.Sql("INSERT INTO tblOrganization (OrganizationId, IsStore, StoreUriName) VALUES (@p0, 1, @p1)", org, uri);
         Stack.Sql("INSERT INTO tblAppStoreLog (StoreUriName, CreatedDate) VALUES (@p0, @p1), (@p0, @p1), (@p0, @p2)", uri, DateTime.Today, Day);
         var orders = new OrderService(Stack.Http());
         var store = new StoreService(Stack.Http());

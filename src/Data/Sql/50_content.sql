@@ -382,8 +382,8 @@ END //
 
 CREATE PROCEDURE pr_UPDATE_StoreDefaultPhotoIfNone(IN pStoreId BIGINT, IN pPhotoFilename TEXT)
 BEGIN
-  UPDATE tblStore SET PhotoUrl = pPhotoFilename
-  WHERE StoreId = pStoreId AND COALESCE(PhotoUrl, '') = '';
+  UPDATE tblOrganization SET DefaultPhotoForStore = pPhotoFilename
+  WHERE OrganizationId = pStoreId AND COALESCE(DefaultPhotoForStore, '') = '';
 END //
 
 DELIMITER ;

@@ -532,7 +532,7 @@ BEGIN
   ORDER BY OrderTotal DESC, i.ProductId;
 END //
 
--- Store visits of the organization's stores (by StoreUriName), counted per day into ItemCount.
+-- Store visits of the organization's store (by its StoreUriName), counted per day into ItemCount.
 CREATE PROCEDURE pr_REPORT_StoreVisitor(IN pOrganizationId BIGINT, IN pStartDateTime DATETIME, IN pEndDateTime DATETIME)
 BEGIN
   SELECT DATE_FORMAT(DATE(l.CreatedDate), '%Y-%m-%d') AS GlobalId, 0 AS OrderId, NULL AS OpenRegisterId,
@@ -542,7 +542,7 @@ BEGIN
          NULL AS OrderNumber, NULL AS AssignedToEmployeeId, NULL AS AssignedToEmployeeName, NULL AS PaymentMethod
   FROM tblAppStoreLog l
   WHERE COALESCE(l.IsDeleted, 0) = 0
-    AND l.StoreUriName IN (SELECT s.StoreUriName FROM tblStore s WHERE s.OrganizationId = pOrganizationId AND COALESCE(s.IsDeleted, 0) = 0)
+    AND l.StoreUriName IN (SELECT s.StoreUriName FROM tblOrganization s WHERE s.OrganizationId = pOrganizationId AND s.IsStore = 1)
     AND l.CreatedDate >= DATE(pStartDateTime) AND l.CreatedDate < DATE(pEndDateTime) + INTERVAL 1 DAY
   GROUP BY DATE(l.CreatedDate)
   ORDER BY DATE(l.CreatedDate);
@@ -566,7 +566,7 @@ BEGIN
   SELECT DATE_FORMAT(CURDATE() - INTERVAL n DAY, '%Y-%m-%d') AS Label,
          (SELECT CAST(COUNT(*) AS DECIMAL(19,4)) FROM tblAppStoreLog l
           WHERE COALESCE(l.IsDeleted, 0) = 0
-            AND l.StoreUriName IN (SELECT s.StoreUriName FROM tblStore s WHERE s.OrganizationId = pOrganizationId AND COALESCE(s.IsDeleted, 0) = 0)
+            AND l.StoreUriName IN (SELECT s.StoreUriName FROM tblOrganization s WHERE s.OrganizationId = pOrganizationId AND s.IsStore = 1)
             AND l.CreatedDate >= CURDATE() - INTERVAL n DAY
             AND l.CreatedDate < CURDATE() - INTERVAL n DAY + INTERVAL 1 DAY) AS Value
   FROM d ORDER BY n DESC;

@@ -102,12 +102,5 @@ public static partial class StandIn
             new FileDM(db).Remove(new BrideRen.Models.File { GlobalId = item.GlobalId, UpdatedBy = item.UpdatedBy });
             return item;
         });
-
-        // One route serves the address lists of suppliers and of customers (CustomerService uses
-        // type=customer): id is the supplier's or customer's GlobalId.
-        app.MapGet("/api/address", (string id, string type, CDBDataContext db) =>
-            type.Equals("customer", StringComparison.OrdinalIgnoreCase)
-                ? new AddressDM(db).GetAllByCustomerGlobalId(id)
-                : new AddressDM(db).GetAllBySupplierGlobalId(id));
     }
 }
