@@ -9,6 +9,7 @@ box=${2:-/tmp/brideren-mail}
 cert=/usr/local/share/ca-certificates/brideren-smtp.crt
 key=/etc/ssl/private/brideren-smtp.key
 if [ ! -f "$cert" ]; then
+  mkdir -p "$(dirname "$key")" "$(dirname "$cert")"
   openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
     -addext subjectAltName=IP:127.0.0.1,DNS:localhost -keyout "$key" -out "$cert" 2>/dev/null
   update-ca-certificates >/dev/null 2>&1

@@ -58,10 +58,9 @@ public class CustomerTests
         var child = await customers.CreateCustomer(new Customer { DisplayName = "Child Co", CustomerCode = "C1", OrganizationId = org });
 
         var link = await customers.CreateParentChild(new CustomerParentChild { ParentCustomerId = parent.CustomerId, ChildCustomerId = child.CustomerId, OrganizationId = org, UpdatedBy = "test" });
-        var listedChild = Assert.Single(await customers.GetChildCustomerList((int)parent.CustomerId));
-        Assert.Equal((child.GlobalId, link.CustomerParentChildGlobalId), (listedChild.GlobalId, listedChild.CustomerParentChildGlobalId));
+        Assert.Equal(child.GlobalId, Assert.Single(await customers.GetChildCustomerList((int)parent.CustomerId)).GlobalId);
         Assert.Equal(parent.GlobalId, Assert.Single(await customers.GetParentCustomerList((int)child.CustomerId)).GlobalId);
-        await customers.DeleteParentChild(new CustomerParentChild { CustomerParentChildGlobalId = listedChild.CustomerParentChildGlobalId, UpdatedBy = "test" });
+        await customers.DeleteParentChild(new CustomerParentChild { CustomerParentChildGlobalId = link.CustomerParentChildGlobalId, UpdatedBy = "test" });
         Assert.Empty(await customers.GetChildCustomerList((int)parent.CustomerId));
         Assert.Empty(await customers.GetParentCustomerList((int)child.CustomerId));
 
@@ -143,14 +142,15 @@ public class CustomerTests
         // The customer's own GlobalId is not a link id: nothing is removed.
         dm.Remove(new CustomerParentChild { CustomerParentChildGlobalId = twice });
         using (var read = Stack.Db())
-            Assert.Equal(firstLink, Assert.Single(new CustomerParentChildDM(read).GetChildAllByCustomerId((int)Id(parent))).CustomerParentChildGlobalId);
+            Assert.Equal(twice, Assert.Single(new CustomerParentChildDM(read).GetChildAllByCustomerId((int)Id(parent))).GlobalId);
 
+        // With one of the two links removed the pair is still linked; with both, it is not.
         dm.Remove(new CustomerParentChild { CustomerParentChildGlobalId = firstLink });
         using (var read = Stack.Db())
-        {
-            var listed = Assert.Single(new CustomerParentChildDM(read).GetParentAllByCustomerId((int)Id(twice)));
-            Assert.Equal((parent, secondLink), (listed.GlobalId, listed.CustomerParentChildGlobalId));
-        }
+            Assert.Equal(parent, Assert.Single(new CustomerParentChildDM(read).GetParentAllByCustomerId((int)Id(twice))).GlobalId);
+        dm.Remove(new CustomerParentChild { CustomerParentChildGlobalId = secondLink });
+        using (var read = Stack.Db())
+            Assert.Empty(new CustomerParentChildDM(read).GetParentAllByCustomerId((int)Id(twice)));
     }
 
     [Fact]

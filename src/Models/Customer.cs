@@ -29,5 +29,4 @@ public class Customer
     public string? GlobalId { get; set; }
     public long? OrganizationId { get; set; }
     /// <summary>The link's own GlobalId on the parent and child lists, which CustomerParentChildDM.Remove matches.</summary>
-    public string? CustomerParentChildGlobalId { get; set; }
 }

@@ -27,8 +27,8 @@ namespace BrideRen.Data.DataModel
         public List<Customer> GetChildAllByCustomerId(int pCustomerId)
         {
             SqlParameter CustomerId = new SqlParameter("@CustomerId", pCustomerId);
-            // Both lookups return Customer rows, not link rows; the link's own GlobalId comes
-            // back in Customer.CustomerParentChildGlobalId.
+            // Both lookups return Customer rows, not link rows, so the link's own GlobalId comes
+            // only from Add.
             return dbCDB.dsCustomer.FromSqlRaw("exec pr_SELECT_CustomerChildAllByCustomerId @CustomerId", CustomerId).ToList();
         }
 

@@ -6,7 +6,7 @@ BEGIN
   SELECT c.CustomerId, c.CustomerCode, NULL AS CustomerName, c.FirstName, c.LastName, c.DisplayName, c.Company,
          c.Email, c.Phone, c.AlternativeName, c.Note, c.CustomerGroupId, g.CustomerGroup AS CustomerGroupName,
          c.CustomField1, c.CustomField2, c.CustomField3, c.CustomField4, c.CreatedDate, c.UpdatedBy,
-         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId, NULL AS CustomerParentChildGlobalId
+         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId
   FROM tblCustomer c
   LEFT JOIN tblCustomerGroup g ON g.CustomerGroupId = c.CustomerGroupId AND COALESCE(g.IsDeleted, 0) = 0
   WHERE c.OrganizationId = pOrganizationId AND COALESCE(c.IsDeleted, 0) = 0
@@ -18,7 +18,7 @@ BEGIN
   SELECT c.CustomerId, c.CustomerCode, NULL AS CustomerName, c.FirstName, c.LastName, c.DisplayName, c.Company,
          c.Email, c.Phone, c.AlternativeName, c.Note, c.CustomerGroupId, g.CustomerGroup AS CustomerGroupName,
          c.CustomField1, c.CustomField2, c.CustomField3, c.CustomField4, c.CreatedDate, c.UpdatedBy,
-         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId, NULL AS CustomerParentChildGlobalId
+         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId
   FROM tblCustomer c
   LEFT JOIN tblCustomerGroup g ON g.CustomerGroupId = c.CustomerGroupId AND COALESCE(g.IsDeleted, 0) = 0
   WHERE c.GlobalId = pGlobalId;
@@ -31,7 +31,7 @@ BEGIN
   SELECT c.CustomerId, c.CustomerCode, NULL AS CustomerName, c.FirstName, c.LastName, c.DisplayName, c.Company,
          c.Email, c.Phone, c.AlternativeName, c.Note, c.CustomerGroupId, g.CustomerGroup AS CustomerGroupName,
          c.CustomField1, c.CustomField2, c.CustomField3, c.CustomField4, c.CreatedDate, c.UpdatedBy,
-         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId, NULL AS CustomerParentChildGlobalId
+         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId
   FROM tblCustomer c
   LEFT JOIN tblCustomerGroup g ON g.CustomerGroupId = c.CustomerGroupId AND COALESCE(g.IsDeleted, 0) = 0
   WHERE c.OrganizationId = pOrganizationId AND COALESCE(c.IsDeleted, 0) = 0
@@ -43,14 +43,13 @@ BEGIN
   ORDER BY c.DisplayName, c.CustomerId;
 END //
 
--- Parent and child lists return Customer rows, one per linked customer, carrying the id of the
--- (first live) link so that the client can remove it.
+-- Parent and child lists return Customer rows, one per customer linked by a live link.
 CREATE PROCEDURE pr_SELECT_CustomerChildAllByCustomerId(IN pCustomerId BIGINT)
 BEGIN
   SELECT c.CustomerId, c.CustomerCode, NULL AS CustomerName, c.FirstName, c.LastName, c.DisplayName, c.Company,
          c.Email, c.Phone, c.AlternativeName, c.Note, c.CustomerGroupId, g.CustomerGroup AS CustomerGroupName,
          c.CustomField1, c.CustomField2, c.CustomField3, c.CustomField4, c.CreatedDate, c.UpdatedBy,
-         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId, l.GlobalId AS CustomerParentChildGlobalId
+         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId
   FROM tblCustomerParentChild l
   JOIN tblCustomer c ON c.CustomerId = l.ChildCustomerId
   LEFT JOIN tblCustomerGroup g ON g.CustomerGroupId = c.CustomerGroupId AND COALESCE(g.IsDeleted, 0) = 0
@@ -66,7 +65,7 @@ BEGIN
   SELECT c.CustomerId, c.CustomerCode, NULL AS CustomerName, c.FirstName, c.LastName, c.DisplayName, c.Company,
          c.Email, c.Phone, c.AlternativeName, c.Note, c.CustomerGroupId, g.CustomerGroup AS CustomerGroupName,
          c.CustomField1, c.CustomField2, c.CustomField3, c.CustomField4, c.CreatedDate, c.UpdatedBy,
-         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId, l.GlobalId AS CustomerParentChildGlobalId
+         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId
   FROM tblCustomerParentChild l
   JOIN tblCustomer c ON c.CustomerId = l.ParentCustomerId
   LEFT JOIN tblCustomerGroup g ON g.CustomerGroupId = c.CustomerGroupId AND COALESCE(g.IsDeleted, 0) = 0
