@@ -1,99 +1,71 @@
 -- Job 12: registers and payments.
 -- A register is open while it has a session (tblOpenRegister row) with no CloseDatetime. Date
 -- ranges take whole days: the end day is included.
+
+-- A Register as the register lists read it: its outlet and default order type, and its open
+-- session (the latest with no CloseDatetime) with the session's takings by payment method.
+CREATE VIEW vwRegister AS
+SELECT r.RegisterId, r.Name, COALESCE(r.OutletId, 0) AS OutletId, ou.Name AS OutletName, r.CreatedBy, r.CreatedDate,
+       r.UpdatedBy, r.UpdatedByName, r.UpdatedDate, r.GlobalId, r.OrganizationId,
+       IF(s.OpenRegisterId IS NULL, 0, 1) AS IsOpen, IF(s.OpenRegisterId IS NULL, 'Closed', 'Open') AS RegisterStatus,
+       s.OpenRegisterId, s.GlobalId AS OpenRegisterGlobalId, ou.SalesTaxRate,
+       (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 1 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountCash,
+       (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 2 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountCheck,
+       (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 3 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountCreditCard,
+       (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 4 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountDebitCard,
+       (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 5 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountGiftCard,
+       r.SalesReceiptHeaderText, r.SalesReceiptFooterText,
+       (SELECT COUNT(*) FROM tblOrder o WHERE o.OpenRegisterId = s.OpenRegisterId AND o.OrderStatusId = 1 AND COALESCE(o.IsDeleted, 0) = 0) AS OpenOrderCount,
+       r.IsTrackCustomer, s.OpenBy AS OpenRegisterOpenByName, s.OpenDatetime AS OpenRegisterOpenDate,
+       r.RegisterTypeId, r.RegisterType, r.DefaultOrderTypeId, ot.OrderType AS DefaultOrderType, r.IsDeleted
+FROM tblRegister r
+LEFT JOIN tblOutlet ou ON ou.OutletId = r.OutletId
+LEFT JOIN tblOpenRegister s ON s.OpenRegisterId =
+  (SELECT MAX(x.OpenRegisterId) FROM tblOpenRegister x WHERE x.RegisterId = r.RegisterId AND x.CloseDatetime IS NULL)
+LEFT JOIN tblOrderType ot ON ot.OrderTypeId = r.DefaultOrderTypeId;
+
+-- An OpenRegister (a register session) with its register's name.
+CREATE VIEW vwOpenRegister AS
+SELECT s.OpenRegisterId, s.RegisterId, r.Name AS RegisterName, s.OpenDatetime AS OpenDate, s.OpenBy, s.OpenNote, s.OpenAmount,
+       s.OpenCount1Cent, s.OpenCount5Cent, s.OpenCount10Cent, s.OpenCount25Cent, s.OpenCount1Dollar, s.OpenCount5Dollar,
+       s.OpenCount10Dollar, s.OpenCount20Dollar, s.OpenCount50Dollar, s.OpenCount100Dollar,
+       s.CloseDatetime AS CloseDate, s.CloseBy, s.CloseNote, s.CloseAmount,
+       s.CloseCount1Cent, s.CloseCount5Cent, s.CloseCount10Cent, s.CloseCount25Cent, s.CloseCount1Dollar, s.CloseCount5Dollar,
+       s.CloseCount10Dollar, s.CloseCount20Dollar, s.CloseCount50Dollar, s.CloseCount100Dollar,
+       s.UpdatedBy, NULL AS UpdatedByName, s.UpdatedDate, s.GlobalId, s.OrganizationId, s.IsDeleted
+FROM tblOpenRegister s
+LEFT JOIN tblRegister r ON r.RegisterId = s.RegisterId;
+
 DELIMITER //
 
 CREATE PROCEDURE pr_SELECT_RegisterAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT r.RegisterId, r.Name, COALESCE(r.OutletId, 0) AS OutletId, ou.Name AS OutletName, r.CreatedBy, r.CreatedDate,
-         r.UpdatedBy, r.UpdatedByName, r.UpdatedDate, r.GlobalId, r.OrganizationId,
-         IF(s.OpenRegisterId IS NULL, 0, 1) AS IsOpen, IF(s.OpenRegisterId IS NULL, 'Closed', 'Open') AS RegisterStatus,
-         s.OpenRegisterId, s.GlobalId AS OpenRegisterGlobalId, ou.SalesTaxRate,
-         (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 1 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountCash,
-         (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 2 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountCheck,
-         (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 3 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountCreditCard,
-         (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 4 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountDebitCard,
-         (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 5 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountGiftCard,
-         r.SalesReceiptHeaderText, r.SalesReceiptFooterText,
-         (SELECT COUNT(*) FROM tblOrder o WHERE o.OpenRegisterId = s.OpenRegisterId AND o.OrderStatusId = 1 AND COALESCE(o.IsDeleted, 0) = 0) AS OpenOrderCount,
-         r.IsTrackCustomer, s.OpenBy AS OpenRegisterOpenByName, s.OpenDatetime AS OpenRegisterOpenDate,
-         r.RegisterTypeId, r.RegisterType, r.DefaultOrderTypeId, ot.OrderType AS DefaultOrderType
-  FROM tblRegister r
-  LEFT JOIN tblOutlet ou ON ou.OutletId = r.OutletId
-  LEFT JOIN tblOpenRegister s ON s.OpenRegisterId =
-    (SELECT MAX(x.OpenRegisterId) FROM tblOpenRegister x WHERE x.RegisterId = r.RegisterId AND x.CloseDatetime IS NULL)
-  LEFT JOIN tblOrderType ot ON ot.OrderTypeId = r.DefaultOrderTypeId
-  WHERE r.OrganizationId = pOrganizationId AND COALESCE(r.IsDeleted, 0) = 0
-  ORDER BY r.Name, r.RegisterId;
+  SELECT * FROM vwRegister WHERE OrganizationId = pOrganizationId AND COALESCE(IsDeleted, 0) = 0
+  ORDER BY Name, RegisterId;
 END //
 
 CREATE PROCEDURE pr_SELECT_RegisterDetailByGlobalId(IN pGlobalId VARCHAR(64))
 BEGIN
-  SELECT r.RegisterId, r.Name, COALESCE(r.OutletId, 0) AS OutletId, ou.Name AS OutletName, r.CreatedBy, r.CreatedDate,
-         r.UpdatedBy, r.UpdatedByName, r.UpdatedDate, r.GlobalId, r.OrganizationId,
-         IF(s.OpenRegisterId IS NULL, 0, 1) AS IsOpen, IF(s.OpenRegisterId IS NULL, 'Closed', 'Open') AS RegisterStatus,
-         s.OpenRegisterId, s.GlobalId AS OpenRegisterGlobalId, ou.SalesTaxRate,
-         (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 1 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountCash,
-         (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 2 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountCheck,
-         (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 3 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountCreditCard,
-         (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 4 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountDebitCard,
-         (SELECT SUM(p.Amount) FROM tblPayment p WHERE p.OpenRegisterId = s.OpenRegisterId AND p.PaymentMethodId = 5 AND COALESCE(p.IsDeleted, 0) = 0) AS AmountGiftCard,
-         r.SalesReceiptHeaderText, r.SalesReceiptFooterText,
-         (SELECT COUNT(*) FROM tblOrder o WHERE o.OpenRegisterId = s.OpenRegisterId AND o.OrderStatusId = 1 AND COALESCE(o.IsDeleted, 0) = 0) AS OpenOrderCount,
-         r.IsTrackCustomer, s.OpenBy AS OpenRegisterOpenByName, s.OpenDatetime AS OpenRegisterOpenDate,
-         r.RegisterTypeId, r.RegisterType, r.DefaultOrderTypeId, ot.OrderType AS DefaultOrderType
-  FROM tblRegister r
-  LEFT JOIN tblOutlet ou ON ou.OutletId = r.OutletId
-  LEFT JOIN tblOpenRegister s ON s.OpenRegisterId =
-    (SELECT MAX(x.OpenRegisterId) FROM tblOpenRegister x WHERE x.RegisterId = r.RegisterId AND x.CloseDatetime IS NULL)
-  LEFT JOIN tblOrderType ot ON ot.OrderTypeId = r.DefaultOrderTypeId
-  WHERE r.GlobalId = pGlobalId;
+  SELECT * FROM vwRegister WHERE GlobalId = pGlobalId;
 END //
 
 CREATE PROCEDURE pr_SELECT_OpenCloseRegisterDetailByGlobalId(IN pOpenRegisterGlobalId VARCHAR(64))
 BEGIN
-  SELECT s.OpenRegisterId, s.RegisterId, r.Name AS RegisterName, s.OpenDatetime AS OpenDate, s.OpenBy, s.OpenNote, s.OpenAmount,
-         s.OpenCount1Cent, s.OpenCount5Cent, s.OpenCount10Cent, s.OpenCount25Cent, s.OpenCount1Dollar, s.OpenCount5Dollar,
-         s.OpenCount10Dollar, s.OpenCount20Dollar, s.OpenCount50Dollar, s.OpenCount100Dollar,
-         s.CloseDatetime AS CloseDate, s.CloseBy, s.CloseNote, s.CloseAmount,
-         s.CloseCount1Cent, s.CloseCount5Cent, s.CloseCount10Cent, s.CloseCount25Cent, s.CloseCount1Dollar, s.CloseCount5Dollar,
-         s.CloseCount10Dollar, s.CloseCount20Dollar, s.CloseCount50Dollar, s.CloseCount100Dollar,
-         s.UpdatedBy, NULL AS UpdatedByName, s.UpdatedDate, s.GlobalId, s.OrganizationId
-  FROM tblOpenRegister s
-  LEFT JOIN tblRegister r ON r.RegisterId = s.RegisterId
-  WHERE s.GlobalId = pOpenRegisterGlobalId;
+  SELECT * FROM vwOpenRegister WHERE GlobalId = pOpenRegisterGlobalId;
 END //
 
 CREATE PROCEDURE pr_SELECT_OpenCloseRegisterAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT s.OpenRegisterId, s.RegisterId, r.Name AS RegisterName, s.OpenDatetime AS OpenDate, s.OpenBy, s.OpenNote, s.OpenAmount,
-         s.OpenCount1Cent, s.OpenCount5Cent, s.OpenCount10Cent, s.OpenCount25Cent, s.OpenCount1Dollar, s.OpenCount5Dollar,
-         s.OpenCount10Dollar, s.OpenCount20Dollar, s.OpenCount50Dollar, s.OpenCount100Dollar,
-         s.CloseDatetime AS CloseDate, s.CloseBy, s.CloseNote, s.CloseAmount,
-         s.CloseCount1Cent, s.CloseCount5Cent, s.CloseCount10Cent, s.CloseCount25Cent, s.CloseCount1Dollar, s.CloseCount5Dollar,
-         s.CloseCount10Dollar, s.CloseCount20Dollar, s.CloseCount50Dollar, s.CloseCount100Dollar,
-         s.UpdatedBy, NULL AS UpdatedByName, s.UpdatedDate, s.GlobalId, s.OrganizationId
-  FROM tblOpenRegister s
-  LEFT JOIN tblRegister r ON r.RegisterId = s.RegisterId
-  WHERE s.OrganizationId = pOrganizationId AND COALESCE(s.IsDeleted, 0) = 0
-  ORDER BY s.OpenDatetime DESC, s.OpenRegisterId DESC;
+  SELECT * FROM vwOpenRegister WHERE OrganizationId = pOrganizationId AND COALESCE(IsDeleted, 0) = 0
+  ORDER BY OpenDate DESC, OpenRegisterId DESC;
 END //
 
 -- Sessions closed within the range.
 CREATE PROCEDURE pr_SELECT_OpenCloseRegisterAllByOrgIdDateRange(IN pOrganizationId BIGINT, IN pStartDate DATETIME, IN pEndDate DATETIME)
 BEGIN
-  SELECT s.OpenRegisterId, s.RegisterId, r.Name AS RegisterName, s.OpenDatetime AS OpenDate, s.OpenBy, s.OpenNote, s.OpenAmount,
-         s.OpenCount1Cent, s.OpenCount5Cent, s.OpenCount10Cent, s.OpenCount25Cent, s.OpenCount1Dollar, s.OpenCount5Dollar,
-         s.OpenCount10Dollar, s.OpenCount20Dollar, s.OpenCount50Dollar, s.OpenCount100Dollar,
-         s.CloseDatetime AS CloseDate, s.CloseBy, s.CloseNote, s.CloseAmount,
-         s.CloseCount1Cent, s.CloseCount5Cent, s.CloseCount10Cent, s.CloseCount25Cent, s.CloseCount1Dollar, s.CloseCount5Dollar,
-         s.CloseCount10Dollar, s.CloseCount20Dollar, s.CloseCount50Dollar, s.CloseCount100Dollar,
-         s.UpdatedBy, NULL AS UpdatedByName, s.UpdatedDate, s.GlobalId, s.OrganizationId
-  FROM tblOpenRegister s
-  LEFT JOIN tblRegister r ON r.RegisterId = s.RegisterId
-  WHERE s.OrganizationId = pOrganizationId AND COALESCE(s.IsDeleted, 0) = 0
-    AND s.CloseDatetime >= DATE(pStartDate) AND s.CloseDatetime < DATE(pEndDate) + INTERVAL 1 DAY
-  ORDER BY s.CloseDatetime DESC, s.OpenRegisterId DESC;
+  SELECT * FROM vwOpenRegister WHERE OrganizationId = pOrganizationId AND COALESCE(IsDeleted, 0) = 0
+    AND CloseDate >= DATE(pStartDate) AND CloseDate < DATE(pEndDate) + INTERVAL 1 DAY
+  ORDER BY CloseDate DESC, OpenRegisterId DESC;
 END //
 
 CREATE PROCEDURE pr_SELECT_CloseRegisterPaymentMethodAllByOrgId(IN pOrganizationId BIGINT)
@@ -259,13 +231,11 @@ END //
 -- Sessions opened within the range.
 CREATE PROCEDURE pr_REPORT_OpenCloseRegister(IN pOrganizationId BIGINT, IN pStartDateTime DATETIME, IN pEndDateTime DATETIME)
 BEGIN
-  SELECT s.OpenRegisterId, s.RegisterId, r.Name AS RegisterName, s.OpenDatetime AS OpenDate, s.OpenBy, s.OpenAmount,
-         s.CloseDatetime AS CloseDate, s.CloseBy, s.CloseAmount
-  FROM tblOpenRegister s
-  LEFT JOIN tblRegister r ON r.RegisterId = s.RegisterId
-  WHERE s.OrganizationId = pOrganizationId AND COALESCE(s.IsDeleted, 0) = 0
-    AND s.OpenDatetime >= DATE(pStartDateTime) AND s.OpenDatetime < DATE(pEndDateTime) + INTERVAL 1 DAY
-  ORDER BY s.OpenDatetime, s.OpenRegisterId;
+  SELECT OpenRegisterId, RegisterId, RegisterName, OpenDate, OpenBy, OpenAmount, CloseDate, CloseBy, CloseAmount
+  FROM vwOpenRegister
+  WHERE OrganizationId = pOrganizationId AND COALESCE(IsDeleted, 0) = 0
+    AND OpenDate >= DATE(pStartDateTime) AND OpenDate < DATE(pEndDateTime) + INTERVAL 1 DAY
+  ORDER BY OpenDate, OpenRegisterId;
 END //
 
 DELIMITER ;

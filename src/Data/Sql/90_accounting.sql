@@ -1,5 +1,36 @@
 -- Job 13: accounting. Income rows are orders marked IsIncome, expense rows are purchase orders
 -- marked IsExpense; ledger entries come in pairs (see FinancialAccountLedgerDM.Add).
+
+-- A FinancialAccountLedger entry with its account's name.
+CREATE VIEW vwFinancialAccountLedger AS
+SELECT l.FinancialAccountLedgerId, l.FinancialAccountId, a.FinancialAccount AS FinancialAccountName,
+       l.LinkedLedgerId, l.EntryDate, l.EntryAmount, l.EntryDescription, l.EntryNote, l.ReferenceNumber,
+       l.UpdatedBy, NULL AS UpdatedByName, l.UpdatedDate, l.GlobalId, l.OrganizationId, l.IsDeleted
+FROM tblFinancialAccountLedger l
+LEFT JOIN tblFinancialAccount a ON a.FinancialAccountId = l.FinancialAccountId;
+
+-- An Income: an order with its customer's name, income category and the account it went to.
+CREATE VIEW vwIncome AS
+SELECT o.OrderId, o.OrderNumber, o.OrderProcessedDate, CONCAT_WS(' ', cu.FirstName, cu.LastName) AS CustomerName,
+       o.OrderTotal, o.OrderNote, o.IncomeCategoryId, ic.Category, o.IncomeToFinancialAccountId,
+       a.FinancialAccount AS IncomeToFinancialAccountName, o.IncomeReferenceNumber,
+       o.UpdatedBy, NULL AS UpdatedByName, o.UpdatedDate, o.GlobalId, o.OrganizationId, o.IsIncome, o.IsDeleted
+FROM tblOrder o
+LEFT JOIN tblCustomer cu ON cu.CustomerId = o.CustomerId
+LEFT JOIN tblIncomeCategory ic ON ic.IncomeCategoryId = o.IncomeCategoryId
+LEFT JOIN tblFinancialAccount a ON a.FinancialAccountId = o.IncomeToFinancialAccountId;
+
+-- An Expense: a purchase order with its supplier's name, expense category and the paying account.
+CREATE VIEW vwExpense AS
+SELECT p.PurchaseOrderId, p.PurchaseOrderNumber, p.PurchaseOrderDate, s.Name AS SupplierName, p.Description,
+       p.Note, p.OrderTotal, p.ExpenseCategoryId, ec.Category, p.PaymentFinancialAccountId,
+       a.FinancialAccount AS PaymentFinancialAccountName, p.PaymentReferenceNumber, p.PaidDate,
+       p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate, p.GlobalId, p.OrganizationId, p.IsExpense, p.IsDeleted
+FROM tblPurchaseOrder p
+LEFT JOIN tblSupplier s ON s.SupplierId = p.SupplierId
+LEFT JOIN tblExpenseCategory ec ON ec.ExpenseCategoryId = p.ExpenseCategoryId
+LEFT JOIN tblFinancialAccount a ON a.FinancialAccountId = p.PaymentFinancialAccountId;
+
 DELIMITER //
 
 CREATE PROCEDURE pr_SELECT_FinancialAccountAllByOrgId(IN pOrganizationId BIGINT)
@@ -48,23 +79,13 @@ END //
 
 CREATE PROCEDURE pr_SELECT_FinancialAccountLedgerAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT l.FinancialAccountLedgerId, l.FinancialAccountId, a.FinancialAccount AS FinancialAccountName,
-         l.LinkedLedgerId, l.EntryDate, l.EntryAmount, l.EntryDescription, l.EntryNote, l.ReferenceNumber,
-         l.UpdatedBy, NULL AS UpdatedByName, l.UpdatedDate, l.GlobalId, l.OrganizationId
-  FROM tblFinancialAccountLedger l
-  LEFT JOIN tblFinancialAccount a ON a.FinancialAccountId = l.FinancialAccountId
-  WHERE l.OrganizationId = pOrganizationId AND COALESCE(l.IsDeleted, 0) = 0
-  ORDER BY l.EntryDate, l.FinancialAccountLedgerId;
+  SELECT * FROM vwFinancialAccountLedger WHERE OrganizationId = pOrganizationId AND COALESCE(IsDeleted, 0) = 0
+  ORDER BY EntryDate, FinancialAccountLedgerId;
 END //
 
 CREATE PROCEDURE pr_SELECT_FinancialAccountLedgerDetailByGlobalId(IN pGlobalId VARCHAR(64))
 BEGIN
-  SELECT l.FinancialAccountLedgerId, l.FinancialAccountId, a.FinancialAccount AS FinancialAccountName,
-         l.LinkedLedgerId, l.EntryDate, l.EntryAmount, l.EntryDescription, l.EntryNote, l.ReferenceNumber,
-         l.UpdatedBy, NULL AS UpdatedByName, l.UpdatedDate, l.GlobalId, l.OrganizationId
-  FROM tblFinancialAccountLedger l
-  LEFT JOIN tblFinancialAccount a ON a.FinancialAccountId = l.FinancialAccountId
-  WHERE l.GlobalId = pGlobalId;
+  SELECT * FROM vwFinancialAccountLedger WHERE GlobalId = pGlobalId;
 END //
 
 -- The account's entries up to and including the end day, each with the running balance after it.
@@ -125,80 +146,43 @@ END //
 
 CREATE PROCEDURE pr_SELECT_IncomeAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT o.OrderId, o.OrderNumber, o.OrderProcessedDate, CONCAT_WS(' ', cu.FirstName, cu.LastName) AS CustomerName,
-         o.OrderTotal, o.OrderNote, o.IncomeCategoryId, ic.Category, o.IncomeToFinancialAccountId,
-         a.FinancialAccount AS IncomeToFinancialAccountName, o.IncomeReferenceNumber,
-         o.UpdatedBy, NULL AS UpdatedByName, o.UpdatedDate, o.GlobalId, o.OrganizationId
-  FROM tblOrder o
-  LEFT JOIN tblCustomer cu ON cu.CustomerId = o.CustomerId
-  LEFT JOIN tblIncomeCategory ic ON ic.IncomeCategoryId = o.IncomeCategoryId
-  LEFT JOIN tblFinancialAccount a ON a.FinancialAccountId = o.IncomeToFinancialAccountId
-  WHERE o.OrganizationId = pOrganizationId AND o.IsIncome = 1 AND COALESCE(o.IsDeleted, 0) = 0
-  ORDER BY o.OrderProcessedDate, o.OrderId;
+  SELECT * FROM vwIncome WHERE OrganizationId = pOrganizationId AND IsIncome = 1 AND COALESCE(IsDeleted, 0) = 0
+  ORDER BY OrderProcessedDate, OrderId;
 END //
 
 CREATE PROCEDURE pr_SELECT_IncomeDetailByGlobalId(IN pGlobalId VARCHAR(64))
 BEGIN
-  SELECT o.OrderId, o.OrderNumber, o.OrderProcessedDate, CONCAT_WS(' ', cu.FirstName, cu.LastName) AS CustomerName,
-         o.OrderTotal, o.OrderNote, o.IncomeCategoryId, ic.Category, o.IncomeToFinancialAccountId,
-         a.FinancialAccount AS IncomeToFinancialAccountName, o.IncomeReferenceNumber,
-         o.UpdatedBy, NULL AS UpdatedByName, o.UpdatedDate, o.GlobalId, o.OrganizationId
-  FROM tblOrder o
-  LEFT JOIN tblCustomer cu ON cu.CustomerId = o.CustomerId
-  LEFT JOIN tblIncomeCategory ic ON ic.IncomeCategoryId = o.IncomeCategoryId
-  LEFT JOIN tblFinancialAccount a ON a.FinancialAccountId = o.IncomeToFinancialAccountId
-  WHERE o.GlobalId = pGlobalId;
+  SELECT * FROM vwIncome WHERE GlobalId = pGlobalId;
 END //
 
 CREATE PROCEDURE pr_SELECT_ExpenseAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT p.PurchaseOrderId, p.PurchaseOrderNumber, p.PurchaseOrderDate, s.Name AS SupplierName, p.Description,
-         p.Note, p.OrderTotal, p.ExpenseCategoryId, ec.Category, p.PaymentFinancialAccountId,
-         a.FinancialAccount AS PaymentFinancialAccountName, p.PaymentReferenceNumber, p.PaidDate,
-         p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate, p.GlobalId, p.OrganizationId
-  FROM tblPurchaseOrder p
-  LEFT JOIN tblSupplier s ON s.SupplierId = p.SupplierId
-  LEFT JOIN tblExpenseCategory ec ON ec.ExpenseCategoryId = p.ExpenseCategoryId
-  LEFT JOIN tblFinancialAccount a ON a.FinancialAccountId = p.PaymentFinancialAccountId
-  WHERE p.OrganizationId = pOrganizationId AND p.IsExpense = 1 AND COALESCE(p.IsDeleted, 0) = 0
-  ORDER BY p.PurchaseOrderDate, p.PurchaseOrderId;
+  SELECT * FROM vwExpense WHERE OrganizationId = pOrganizationId AND IsExpense = 1 AND COALESCE(IsDeleted, 0) = 0
+  ORDER BY PurchaseOrderDate, PurchaseOrderId;
 END //
 
 CREATE PROCEDURE pr_SELECT_ExpenseDetailByGlobalId(IN pGlobalId VARCHAR(64))
 BEGIN
-  SELECT p.PurchaseOrderId, p.PurchaseOrderNumber, p.PurchaseOrderDate, s.Name AS SupplierName, p.Description,
-         p.Note, p.OrderTotal, p.ExpenseCategoryId, ec.Category, p.PaymentFinancialAccountId,
-         a.FinancialAccount AS PaymentFinancialAccountName, p.PaymentReferenceNumber, p.PaidDate,
-         p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate, p.GlobalId, p.OrganizationId
-  FROM tblPurchaseOrder p
-  LEFT JOIN tblSupplier s ON s.SupplierId = p.SupplierId
-  LEFT JOIN tblExpenseCategory ec ON ec.ExpenseCategoryId = p.ExpenseCategoryId
-  LEFT JOIN tblFinancialAccount a ON a.FinancialAccountId = p.PaymentFinancialAccountId
-  WHERE p.GlobalId = pGlobalId;
+  SELECT * FROM vwExpense WHERE GlobalId = pGlobalId;
 END //
 
 CREATE PROCEDURE pr_REPORT_Income(IN pOrganizationId BIGINT, IN pYear INT)
 BEGIN
-  SELECT o.GlobalId, o.OrderId, o.OrderNumber, o.IncomeCategoryId, ic.Category, o.OrderProcessedDate,
-         CONCAT_WS(' ', cu.FirstName, cu.LastName) AS CustomerName, o.OrderTotal
-  FROM tblOrder o
-  LEFT JOIN tblCustomer cu ON cu.CustomerId = o.CustomerId
-  LEFT JOIN tblIncomeCategory ic ON ic.IncomeCategoryId = o.IncomeCategoryId
-  WHERE o.OrganizationId = pOrganizationId AND o.IsIncome = 1 AND COALESCE(o.IsDeleted, 0) = 0
-    AND YEAR(o.OrderProcessedDate) = pYear
-  ORDER BY o.OrderProcessedDate, o.OrderId;
+  SELECT GlobalId, OrderId, OrderNumber, IncomeCategoryId, Category, OrderProcessedDate, CustomerName, OrderTotal
+  FROM vwIncome
+  WHERE OrganizationId = pOrganizationId AND IsIncome = 1 AND COALESCE(IsDeleted, 0) = 0
+    AND YEAR(OrderProcessedDate) = pYear
+  ORDER BY OrderProcessedDate, OrderId;
 END //
 
 CREATE PROCEDURE pr_REPORT_Expense(IN pOrganizationId BIGINT, IN pYear INT)
 BEGIN
-  SELECT p.GlobalId, p.PurchaseOrderId, p.PurchaseOrderNumber, p.ExpenseCategoryId, ec.Category,
-         p.PurchaseOrderDate, p.Description, s.Name AS SupplierName, p.OrderTotal
-  FROM tblPurchaseOrder p
-  LEFT JOIN tblSupplier s ON s.SupplierId = p.SupplierId
-  LEFT JOIN tblExpenseCategory ec ON ec.ExpenseCategoryId = p.ExpenseCategoryId
-  WHERE p.OrganizationId = pOrganizationId AND p.IsExpense = 1 AND COALESCE(p.IsDeleted, 0) = 0
-    AND YEAR(p.PurchaseOrderDate) = pYear
-  ORDER BY p.PurchaseOrderDate, p.PurchaseOrderId;
+  SELECT GlobalId, PurchaseOrderId, PurchaseOrderNumber, ExpenseCategoryId, Category, PurchaseOrderDate, Description,
+         SupplierName, OrderTotal
+  FROM vwExpense
+  WHERE OrganizationId = pOrganizationId AND IsExpense = 1 AND COALESCE(IsDeleted, 0) = 0
+    AND YEAR(PurchaseOrderDate) = pYear
+  ORDER BY PurchaseOrderDate, PurchaseOrderId;
 END //
 
 -- One row for each month of the year, income and expense as the two reports above count them.
@@ -224,13 +208,12 @@ END //
 -- Both rows of each pair, from the start day through the end day.
 CREATE PROCEDURE pr_REPORT_FinancialAccountLedger(IN pOrganizationId BIGINT, IN pStartDateTime DATETIME, IN pEndDateTime DATETIME)
 BEGIN
-  SELECT l.GlobalId, l.FinancialAccountLedgerId, l.FinancialAccountId, a.FinancialAccount AS FinancialAccountName,
-         l.EntryDate, l.EntryAmount, l.EntryDescription, l.ReferenceNumber
-  FROM tblFinancialAccountLedger l
-  LEFT JOIN tblFinancialAccount a ON a.FinancialAccountId = l.FinancialAccountId
-  WHERE l.OrganizationId = pOrganizationId AND COALESCE(l.IsDeleted, 0) = 0
-    AND l.EntryDate >= DATE(pStartDateTime) AND l.EntryDate < DATE(pEndDateTime) + INTERVAL 1 DAY
-  ORDER BY l.EntryDate, l.FinancialAccountLedgerId;
+  SELECT GlobalId, FinancialAccountLedgerId, FinancialAccountId, FinancialAccountName, EntryDate, EntryAmount,
+         EntryDescription, ReferenceNumber
+  FROM vwFinancialAccountLedger
+  WHERE OrganizationId = pOrganizationId AND COALESCE(IsDeleted, 0) = 0
+    AND EntryDate >= DATE(pStartDateTime) AND EntryDate < DATE(pEndDateTime) + INTERVAL 1 DAY
+  ORDER BY EntryDate, FinancialAccountLedgerId;
 END //
 
 DELIMITER ;
