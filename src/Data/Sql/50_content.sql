@@ -1,36 +1,47 @@
 -- Job 7: photos, photo groups and tags, files and file types, pages and page categories, object types,
 -- and the owners' default photos.
+
+-- A Photo as the photo lists read it.
+CREATE VIEW vwPhoto AS
+SELECT p.PhotoId, p.Filename, p.OriginalFilename, p.ContentType, p.Width, p.Height, p.Size, p.OriginalWidth,
+       p.OriginalHeight, p.OriginalSize, p.Title, p.Description, p.GroupTitle, p.GroupTitle2, p.ObjectTypeId,
+       p.PhotoGroupId, p.ItemId, p.ProductCategoryId, p.StoreId, p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate,
+       p.GlobalId, p.OrganizationId, p.IsDeleted
+FROM tblPhoto p;
+
+-- A PhotoTag with the count of the live photos it tags.
+CREATE VIEW vwPhotoTag AS
+SELECT t.PhotoTagId, t.Tag, (SELECT COUNT(*) FROM tblPhotoTagItem ti JOIN tblPhoto p ON p.PhotoId = ti.PhotoId
+        WHERE ti.PhotoTagId = t.PhotoTagId AND COALESCE(p.IsDeleted, 0) = 0) AS PhotoCount,
+       t.UpdatedDate, t.UpdatedBy, NULL AS UpdatedByName, t.GlobalId, t.OrganizationId, t.IsDeleted
+FROM tblPhotoTag t;
+
+-- A File with its object type and file type names.
+CREATE VIEW vwFile AS
+SELECT f.FileId, f.PurchaseOrderId, f.ActivityId, f.CustomerId, f.EmployeeId, f.OrganizationId, f.Filename,
+       f.OriginalFilename, f.ContentType, f.Size, f.GlobalId, f.ObjectTypeId, o.ObjectType, NULL AS CreatedByName,
+       f.CreatedDate, NULL AS UpdatedByName, f.UpdatedBy, f.UpdatedDate, CAST(CEILING(f.Size / 1024) AS SIGNED) AS SizeKb,
+       NULL AS FileUrl, f.Title, f.SupplierId, ft.FileType, f.FileTypeId, f.ProductId, f.ProjectId, f.OrderId, f.IsDeleted
+FROM tblFile f
+LEFT JOIN tblObjectType o ON o.ObjectTypeId = f.ObjectTypeId
+LEFT JOIN tblFileType ft ON ft.FileTypeId = f.FileTypeId;
+
 DELIMITER //
 
 CREATE PROCEDURE pr_SELECT_PhotoDetailByGlobalId(IN pGlobalId VARCHAR(64))
 BEGIN
-  SELECT p.PhotoId, p.Filename, p.OriginalFilename, p.ContentType, p.Width, p.Height, p.Size, p.OriginalWidth,
-         p.OriginalHeight, p.OriginalSize, p.Title, p.Description, p.GroupTitle, p.GroupTitle2, p.ObjectTypeId,
-         p.PhotoGroupId, p.ItemId, p.ProductCategoryId, p.StoreId, p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate,
-         p.GlobalId, p.OrganizationId
-  FROM tblPhoto p
-  WHERE p.GlobalId = pGlobalId;
+  SELECT * FROM vwPhoto p WHERE p.GlobalId = pGlobalId;
 END //
 
 CREATE PROCEDURE pr_SELECT_PhotoAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT p.PhotoId, p.Filename, p.OriginalFilename, p.ContentType, p.Width, p.Height, p.Size, p.OriginalWidth,
-         p.OriginalHeight, p.OriginalSize, p.Title, p.Description, p.GroupTitle, p.GroupTitle2, p.ObjectTypeId,
-         p.PhotoGroupId, p.ItemId, p.ProductCategoryId, p.StoreId, p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate,
-         p.GlobalId, p.OrganizationId
-  FROM tblPhoto p
-  WHERE p.OrganizationId = pOrganizationId AND COALESCE(p.IsDeleted, 0) = 0
+  SELECT * FROM vwPhoto p WHERE p.OrganizationId = pOrganizationId AND COALESCE(p.IsDeleted, 0) = 0
   ORDER BY p.PhotoId;
 END //
 
 CREATE PROCEDURE pr_SELECT_PhotoAllByOrgIdTagName(IN pOrganizationId BIGINT, IN pTagName VARCHAR(255))
 BEGIN
-  SELECT p.PhotoId, p.Filename, p.OriginalFilename, p.ContentType, p.Width, p.Height, p.Size, p.OriginalWidth,
-         p.OriginalHeight, p.OriginalSize, p.Title, p.Description, p.GroupTitle, p.GroupTitle2, p.ObjectTypeId,
-         p.PhotoGroupId, p.ItemId, p.ProductCategoryId, p.StoreId, p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate,
-         p.GlobalId, p.OrganizationId
-  FROM tblPhoto p
-  WHERE p.OrganizationId = pOrganizationId AND COALESCE(p.IsDeleted, 0) = 0
+  SELECT * FROM vwPhoto p WHERE p.OrganizationId = pOrganizationId AND COALESCE(p.IsDeleted, 0) = 0
     AND EXISTS (SELECT 1 FROM tblPhotoTagItem ti JOIN tblPhotoTag t ON t.PhotoTagId = ti.PhotoTagId
                 WHERE ti.PhotoId = p.PhotoId AND t.Tag = pTagName AND COALESCE(t.IsDeleted, 0) = 0)
   ORDER BY p.PhotoId;
@@ -38,56 +49,33 @@ END //
 
 CREATE PROCEDURE pr_SELECT_PhotoAllByOrgIdObjectTypeId(IN pOrganizationId BIGINT, IN pObjectTypeId BIGINT)
 BEGIN
-  SELECT p.PhotoId, p.Filename, p.OriginalFilename, p.ContentType, p.Width, p.Height, p.Size, p.OriginalWidth,
-         p.OriginalHeight, p.OriginalSize, p.Title, p.Description, p.GroupTitle, p.GroupTitle2, p.ObjectTypeId,
-         p.PhotoGroupId, p.ItemId, p.ProductCategoryId, p.StoreId, p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate,
-         p.GlobalId, p.OrganizationId
-  FROM tblPhoto p
+  SELECT * FROM vwPhoto p
   WHERE p.OrganizationId = pOrganizationId AND p.ObjectTypeId = pObjectTypeId AND COALESCE(p.IsDeleted, 0) = 0
   ORDER BY p.PhotoId;
 END //
 
 CREATE PROCEDURE pr_SELECT_PhotoAllByOrgIdCategoryId(IN pOrganizationId BIGINT, IN pCategoryId BIGINT)
 BEGIN
-  SELECT p.PhotoId, p.Filename, p.OriginalFilename, p.ContentType, p.Width, p.Height, p.Size, p.OriginalWidth,
-         p.OriginalHeight, p.OriginalSize, p.Title, p.Description, p.GroupTitle, p.GroupTitle2, p.ObjectTypeId,
-         p.PhotoGroupId, p.ItemId, p.ProductCategoryId, p.StoreId, p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate,
-         p.GlobalId, p.OrganizationId
-  FROM tblPhoto p
+  SELECT * FROM vwPhoto p
   WHERE p.OrganizationId = pOrganizationId AND p.PhotoGroupId = pCategoryId AND COALESCE(p.IsDeleted, 0) = 0
   ORDER BY p.PhotoId;
 END //
 
 CREATE PROCEDURE pr_SELECT_PhotoAllByProductId(IN pProductId BIGINT)
 BEGIN
-  SELECT p.PhotoId, p.Filename, p.OriginalFilename, p.ContentType, p.Width, p.Height, p.Size, p.OriginalWidth,
-         p.OriginalHeight, p.OriginalSize, p.Title, p.Description, p.GroupTitle, p.GroupTitle2, p.ObjectTypeId,
-         p.PhotoGroupId, p.ItemId, p.ProductCategoryId, p.StoreId, p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate,
-         p.GlobalId, p.OrganizationId
-  FROM tblPhoto p
-  WHERE p.ItemId = pProductId AND COALESCE(p.IsDeleted, 0) = 0
+  SELECT * FROM vwPhoto p WHERE p.ItemId = pProductId AND COALESCE(p.IsDeleted, 0) = 0
   ORDER BY p.PhotoId;
 END //
 
 CREATE PROCEDURE pr_SELECT_PhotoAllByProductCategoryId(IN pProductCategoryId BIGINT)
 BEGIN
-  SELECT p.PhotoId, p.Filename, p.OriginalFilename, p.ContentType, p.Width, p.Height, p.Size, p.OriginalWidth,
-         p.OriginalHeight, p.OriginalSize, p.Title, p.Description, p.GroupTitle, p.GroupTitle2, p.ObjectTypeId,
-         p.PhotoGroupId, p.ItemId, p.ProductCategoryId, p.StoreId, p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate,
-         p.GlobalId, p.OrganizationId
-  FROM tblPhoto p
-  WHERE p.ProductCategoryId = pProductCategoryId AND COALESCE(p.IsDeleted, 0) = 0
+  SELECT * FROM vwPhoto p WHERE p.ProductCategoryId = pProductCategoryId AND COALESCE(p.IsDeleted, 0) = 0
   ORDER BY p.PhotoId;
 END //
 
 CREATE PROCEDURE pr_SELECT_PhotoAllByStoreId(IN pStoreId BIGINT)
 BEGIN
-  SELECT p.PhotoId, p.Filename, p.OriginalFilename, p.ContentType, p.Width, p.Height, p.Size, p.OriginalWidth,
-         p.OriginalHeight, p.OriginalSize, p.Title, p.Description, p.GroupTitle, p.GroupTitle2, p.ObjectTypeId,
-         p.PhotoGroupId, p.ItemId, p.ProductCategoryId, p.StoreId, p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate,
-         p.GlobalId, p.OrganizationId
-  FROM tblPhoto p
-  WHERE p.StoreId = pStoreId AND COALESCE(p.IsDeleted, 0) = 0
+  SELECT * FROM vwPhoto p WHERE p.StoreId = pStoreId AND COALESCE(p.IsDeleted, 0) = 0
   ORDER BY p.PhotoId;
 END //
 
@@ -101,12 +89,7 @@ BEGIN
                 JOIN tblPhotoTag t ON t.PhotoTagId = ti.PhotoTagId
                 WHERE ti.PhotoId = pPhotoId AND COALESCE(t.IsDeleted, 0) = 0)
   WHERE PhotoId = pPhotoId;
-  SELECT p.PhotoId, p.Filename, p.OriginalFilename, p.ContentType, p.Width, p.Height, p.Size, p.OriginalWidth,
-         p.OriginalHeight, p.OriginalSize, p.Title, p.Description, p.GroupTitle, p.GroupTitle2, p.ObjectTypeId,
-         p.PhotoGroupId, p.ItemId, p.ProductCategoryId, p.StoreId, p.UpdatedBy, NULL AS UpdatedByName, p.UpdatedDate,
-         p.GlobalId, p.OrganizationId
-  FROM tblPhoto p
-  WHERE p.PhotoId = pPhotoId;
+  SELECT * FROM vwPhoto p WHERE p.PhotoId = pPhotoId;
 END //
 
 CREATE PROCEDURE pr_SELECT_PhotoGroupAllByOrgId(IN pOrganizationId BIGINT)
@@ -130,32 +113,20 @@ END //
 
 CREATE PROCEDURE pr_SELECT_PhotoTagAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT t.PhotoTagId, t.Tag, (SELECT COUNT(*) FROM tblPhotoTagItem ti JOIN tblPhoto p ON p.PhotoId = ti.PhotoId
-          WHERE ti.PhotoTagId = t.PhotoTagId AND COALESCE(p.IsDeleted, 0) = 0) AS PhotoCount,
-         t.UpdatedDate, t.UpdatedBy, NULL AS UpdatedByName, t.GlobalId, t.OrganizationId
-  FROM tblPhotoTag t
-  WHERE t.OrganizationId = pOrganizationId AND COALESCE(t.IsDeleted, 0) = 0
+  SELECT * FROM vwPhotoTag t WHERE t.OrganizationId = pOrganizationId AND COALESCE(t.IsDeleted, 0) = 0
   ORDER BY t.Tag;
 END //
 
 CREATE PROCEDURE pr_SELECT_PhotoTagDetailByGlobalId(IN pGlobalId VARCHAR(64))
 BEGIN
-  SELECT t.PhotoTagId, t.Tag, (SELECT COUNT(*) FROM tblPhotoTagItem ti JOIN tblPhoto p ON p.PhotoId = ti.PhotoId
-          WHERE ti.PhotoTagId = t.PhotoTagId AND COALESCE(p.IsDeleted, 0) = 0) AS PhotoCount,
-         t.UpdatedDate, t.UpdatedBy, NULL AS UpdatedByName, t.GlobalId, t.OrganizationId
-  FROM tblPhotoTag t
-  WHERE t.GlobalId = pGlobalId;
+  SELECT * FROM vwPhotoTag t WHERE t.GlobalId = pGlobalId;
 END //
 
 -- Read as PhotoTag rows, keyed by PhotoTagId: one row per tag of the organization that is linked to a photo.
 
 CREATE PROCEDURE pr_SELECT_PhotoTagItemAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT t.PhotoTagId, t.Tag, (SELECT COUNT(*) FROM tblPhotoTagItem ti JOIN tblPhoto p ON p.PhotoId = ti.PhotoId
-          WHERE ti.PhotoTagId = t.PhotoTagId AND COALESCE(p.IsDeleted, 0) = 0) AS PhotoCount,
-         t.UpdatedDate, t.UpdatedBy, NULL AS UpdatedByName, t.GlobalId, t.OrganizationId
-  FROM tblPhotoTag t
-  WHERE t.OrganizationId = pOrganizationId AND COALESCE(t.IsDeleted, 0) = 0
+  SELECT * FROM vwPhotoTag t WHERE t.OrganizationId = pOrganizationId AND COALESCE(t.IsDeleted, 0) = 0
     AND EXISTS (SELECT 1 FROM tblPhotoTagItem ti WHERE ti.PhotoTagId = t.PhotoTagId)
   ORDER BY t.Tag;
 END //
@@ -173,131 +144,61 @@ END //
 
 CREATE PROCEDURE pr_SELECT_FileAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT f.FileId, f.PurchaseOrderId, f.ActivityId, f.CustomerId, f.EmployeeId, f.OrganizationId, f.Filename,
-         f.OriginalFilename, f.ContentType, f.Size, f.GlobalId, f.ObjectTypeId, o.ObjectType, NULL AS CreatedByName,
-         f.CreatedDate, NULL AS UpdatedByName, f.UpdatedBy, f.UpdatedDate, CAST(CEILING(f.Size / 1024) AS SIGNED) AS SizeKb,
-         NULL AS FileUrl, f.Title, f.SupplierId, ft.FileType, f.FileTypeId, f.ProductId, f.ProjectId, f.OrderId
-  FROM tblFile f
-  LEFT JOIN tblObjectType o ON o.ObjectTypeId = f.ObjectTypeId
-  LEFT JOIN tblFileType ft ON ft.FileTypeId = f.FileTypeId
-  WHERE f.OrganizationId = pOrganizationId AND COALESCE(f.IsDeleted, 0) = 0
+  SELECT * FROM vwFile f WHERE f.OrganizationId = pOrganizationId AND COALESCE(f.IsDeleted, 0) = 0
   ORDER BY f.FileId;
 END //
 
 CREATE PROCEDURE pr_SELECT_FileAllByPurchaseOrderId(IN pPurchaseOrderId BIGINT)
 BEGIN
-  SELECT f.FileId, f.PurchaseOrderId, f.ActivityId, f.CustomerId, f.EmployeeId, f.OrganizationId, f.Filename,
-         f.OriginalFilename, f.ContentType, f.Size, f.GlobalId, f.ObjectTypeId, o.ObjectType, NULL AS CreatedByName,
-         f.CreatedDate, NULL AS UpdatedByName, f.UpdatedBy, f.UpdatedDate, CAST(CEILING(f.Size / 1024) AS SIGNED) AS SizeKb,
-         NULL AS FileUrl, f.Title, f.SupplierId, ft.FileType, f.FileTypeId, f.ProductId, f.ProjectId, f.OrderId
-  FROM tblFile f
-  LEFT JOIN tblObjectType o ON o.ObjectTypeId = f.ObjectTypeId
-  LEFT JOIN tblFileType ft ON ft.FileTypeId = f.FileTypeId
-  WHERE f.PurchaseOrderId = pPurchaseOrderId AND COALESCE(f.IsDeleted, 0) = 0
+  SELECT * FROM vwFile f WHERE f.PurchaseOrderId = pPurchaseOrderId AND COALESCE(f.IsDeleted, 0) = 0
   ORDER BY f.FileId;
 END //
 
 CREATE PROCEDURE pr_SELECT_FileAllByActivityId(IN pActivityId BIGINT)
 BEGIN
-  SELECT f.FileId, f.PurchaseOrderId, f.ActivityId, f.CustomerId, f.EmployeeId, f.OrganizationId, f.Filename,
-         f.OriginalFilename, f.ContentType, f.Size, f.GlobalId, f.ObjectTypeId, o.ObjectType, NULL AS CreatedByName,
-         f.CreatedDate, NULL AS UpdatedByName, f.UpdatedBy, f.UpdatedDate, CAST(CEILING(f.Size / 1024) AS SIGNED) AS SizeKb,
-         NULL AS FileUrl, f.Title, f.SupplierId, ft.FileType, f.FileTypeId, f.ProductId, f.ProjectId, f.OrderId
-  FROM tblFile f
-  LEFT JOIN tblObjectType o ON o.ObjectTypeId = f.ObjectTypeId
-  LEFT JOIN tblFileType ft ON ft.FileTypeId = f.FileTypeId
-  WHERE f.ActivityId = pActivityId AND COALESCE(f.IsDeleted, 0) = 0
+  SELECT * FROM vwFile f WHERE f.ActivityId = pActivityId AND COALESCE(f.IsDeleted, 0) = 0
   ORDER BY f.FileId;
 END //
 
 CREATE PROCEDURE pr_SELECT_FileAllBySupplierId(IN pSupplierId BIGINT)
 BEGIN
-  SELECT f.FileId, f.PurchaseOrderId, f.ActivityId, f.CustomerId, f.EmployeeId, f.OrganizationId, f.Filename,
-         f.OriginalFilename, f.ContentType, f.Size, f.GlobalId, f.ObjectTypeId, o.ObjectType, NULL AS CreatedByName,
-         f.CreatedDate, NULL AS UpdatedByName, f.UpdatedBy, f.UpdatedDate, CAST(CEILING(f.Size / 1024) AS SIGNED) AS SizeKb,
-         NULL AS FileUrl, f.Title, f.SupplierId, ft.FileType, f.FileTypeId, f.ProductId, f.ProjectId, f.OrderId
-  FROM tblFile f
-  LEFT JOIN tblObjectType o ON o.ObjectTypeId = f.ObjectTypeId
-  LEFT JOIN tblFileType ft ON ft.FileTypeId = f.FileTypeId
-  WHERE f.SupplierId = pSupplierId AND COALESCE(f.IsDeleted, 0) = 0
+  SELECT * FROM vwFile f WHERE f.SupplierId = pSupplierId AND COALESCE(f.IsDeleted, 0) = 0
   ORDER BY f.FileId;
 END //
 
 CREATE PROCEDURE pr_SELECT_FileAllByCustomerId(IN pCustomerId BIGINT)
 BEGIN
-  SELECT f.FileId, f.PurchaseOrderId, f.ActivityId, f.CustomerId, f.EmployeeId, f.OrganizationId, f.Filename,
-         f.OriginalFilename, f.ContentType, f.Size, f.GlobalId, f.ObjectTypeId, o.ObjectType, NULL AS CreatedByName,
-         f.CreatedDate, NULL AS UpdatedByName, f.UpdatedBy, f.UpdatedDate, CAST(CEILING(f.Size / 1024) AS SIGNED) AS SizeKb,
-         NULL AS FileUrl, f.Title, f.SupplierId, ft.FileType, f.FileTypeId, f.ProductId, f.ProjectId, f.OrderId
-  FROM tblFile f
-  LEFT JOIN tblObjectType o ON o.ObjectTypeId = f.ObjectTypeId
-  LEFT JOIN tblFileType ft ON ft.FileTypeId = f.FileTypeId
-  WHERE f.CustomerId = pCustomerId AND COALESCE(f.IsDeleted, 0) = 0
+  SELECT * FROM vwFile f WHERE f.CustomerId = pCustomerId AND COALESCE(f.IsDeleted, 0) = 0
   ORDER BY f.FileId;
 END //
 
 CREATE PROCEDURE pr_SELECT_FileAllByEmployeeId(IN pEmployeeId BIGINT)
 BEGIN
-  SELECT f.FileId, f.PurchaseOrderId, f.ActivityId, f.CustomerId, f.EmployeeId, f.OrganizationId, f.Filename,
-         f.OriginalFilename, f.ContentType, f.Size, f.GlobalId, f.ObjectTypeId, o.ObjectType, NULL AS CreatedByName,
-         f.CreatedDate, NULL AS UpdatedByName, f.UpdatedBy, f.UpdatedDate, CAST(CEILING(f.Size / 1024) AS SIGNED) AS SizeKb,
-         NULL AS FileUrl, f.Title, f.SupplierId, ft.FileType, f.FileTypeId, f.ProductId, f.ProjectId, f.OrderId
-  FROM tblFile f
-  LEFT JOIN tblObjectType o ON o.ObjectTypeId = f.ObjectTypeId
-  LEFT JOIN tblFileType ft ON ft.FileTypeId = f.FileTypeId
-  WHERE f.EmployeeId = pEmployeeId AND COALESCE(f.IsDeleted, 0) = 0
+  SELECT * FROM vwFile f WHERE f.EmployeeId = pEmployeeId AND COALESCE(f.IsDeleted, 0) = 0
   ORDER BY f.FileId;
 END //
 
 CREATE PROCEDURE pr_SELECT_FileAllByProjectId(IN pProjectId BIGINT)
 BEGIN
-  SELECT f.FileId, f.PurchaseOrderId, f.ActivityId, f.CustomerId, f.EmployeeId, f.OrganizationId, f.Filename,
-         f.OriginalFilename, f.ContentType, f.Size, f.GlobalId, f.ObjectTypeId, o.ObjectType, NULL AS CreatedByName,
-         f.CreatedDate, NULL AS UpdatedByName, f.UpdatedBy, f.UpdatedDate, CAST(CEILING(f.Size / 1024) AS SIGNED) AS SizeKb,
-         NULL AS FileUrl, f.Title, f.SupplierId, ft.FileType, f.FileTypeId, f.ProductId, f.ProjectId, f.OrderId
-  FROM tblFile f
-  LEFT JOIN tblObjectType o ON o.ObjectTypeId = f.ObjectTypeId
-  LEFT JOIN tblFileType ft ON ft.FileTypeId = f.FileTypeId
-  WHERE f.ProjectId = pProjectId AND COALESCE(f.IsDeleted, 0) = 0
+  SELECT * FROM vwFile f WHERE f.ProjectId = pProjectId AND COALESCE(f.IsDeleted, 0) = 0
   ORDER BY f.FileId;
 END //
 
 CREATE PROCEDURE pr_SELECT_FileAllByProductId(IN pProductId BIGINT)
 BEGIN
-  SELECT f.FileId, f.PurchaseOrderId, f.ActivityId, f.CustomerId, f.EmployeeId, f.OrganizationId, f.Filename,
-         f.OriginalFilename, f.ContentType, f.Size, f.GlobalId, f.ObjectTypeId, o.ObjectType, NULL AS CreatedByName,
-         f.CreatedDate, NULL AS UpdatedByName, f.UpdatedBy, f.UpdatedDate, CAST(CEILING(f.Size / 1024) AS SIGNED) AS SizeKb,
-         NULL AS FileUrl, f.Title, f.SupplierId, ft.FileType, f.FileTypeId, f.ProductId, f.ProjectId, f.OrderId
-  FROM tblFile f
-  LEFT JOIN tblObjectType o ON o.ObjectTypeId = f.ObjectTypeId
-  LEFT JOIN tblFileType ft ON ft.FileTypeId = f.FileTypeId
-  WHERE f.ProductId = pProductId AND COALESCE(f.IsDeleted, 0) = 0
+  SELECT * FROM vwFile f WHERE f.ProductId = pProductId AND COALESCE(f.IsDeleted, 0) = 0
   ORDER BY f.FileId;
 END //
 
 CREATE PROCEDURE pr_SELECT_FileAllByOrderId(IN pOrderId BIGINT)
 BEGIN
-  SELECT f.FileId, f.PurchaseOrderId, f.ActivityId, f.CustomerId, f.EmployeeId, f.OrganizationId, f.Filename,
-         f.OriginalFilename, f.ContentType, f.Size, f.GlobalId, f.ObjectTypeId, o.ObjectType, NULL AS CreatedByName,
-         f.CreatedDate, NULL AS UpdatedByName, f.UpdatedBy, f.UpdatedDate, CAST(CEILING(f.Size / 1024) AS SIGNED) AS SizeKb,
-         NULL AS FileUrl, f.Title, f.SupplierId, ft.FileType, f.FileTypeId, f.ProductId, f.ProjectId, f.OrderId
-  FROM tblFile f
-  LEFT JOIN tblObjectType o ON o.ObjectTypeId = f.ObjectTypeId
-  LEFT JOIN tblFileType ft ON ft.FileTypeId = f.FileTypeId
-  WHERE f.OrderId = pOrderId AND COALESCE(f.IsDeleted, 0) = 0
+  SELECT * FROM vwFile f WHERE f.OrderId = pOrderId AND COALESCE(f.IsDeleted, 0) = 0
   ORDER BY f.FileId;
 END //
 
 CREATE PROCEDURE pr_SELECT_FileDetailByGlobalId(IN pGlobalId VARCHAR(64))
 BEGIN
-  SELECT f.FileId, f.PurchaseOrderId, f.ActivityId, f.CustomerId, f.EmployeeId, f.OrganizationId, f.Filename,
-         f.OriginalFilename, f.ContentType, f.Size, f.GlobalId, f.ObjectTypeId, o.ObjectType, NULL AS CreatedByName,
-         f.CreatedDate, NULL AS UpdatedByName, f.UpdatedBy, f.UpdatedDate, CAST(CEILING(f.Size / 1024) AS SIGNED) AS SizeKb,
-         NULL AS FileUrl, f.Title, f.SupplierId, ft.FileType, f.FileTypeId, f.ProductId, f.ProjectId, f.OrderId
-  FROM tblFile f
-  LEFT JOIN tblObjectType o ON o.ObjectTypeId = f.ObjectTypeId
-  LEFT JOIN tblFileType ft ON ft.FileTypeId = f.FileTypeId
-  WHERE f.GlobalId = pGlobalId;
+  SELECT * FROM vwFile f WHERE f.GlobalId = pGlobalId;
 END //
 
 -- File types with a NULL OrganizationId are system types: every organization sees them and none may change them.
