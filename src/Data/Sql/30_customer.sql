@@ -1,39 +1,32 @@
 -- Job 4: customers, customer groups, parent/child links, contact methods and business cards.
+
+-- A Customer as the customer lists and detail read it, with the name of its (live) customer group.
+CREATE VIEW vwCustomer AS
+SELECT c.CustomerId, c.CustomerCode, NULL AS CustomerName, c.FirstName, c.LastName, c.DisplayName, c.Company,
+       c.Email, c.Phone, c.AlternativeName, c.Note, c.CustomerGroupId, g.CustomerGroup AS CustomerGroupName,
+       c.CustomField1, c.CustomField2, c.CustomField3, c.CustomField4, c.CreatedDate, c.UpdatedBy,
+       NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId, c.IsDeleted
+FROM tblCustomer c
+LEFT JOIN tblCustomerGroup g ON g.CustomerGroupId = c.CustomerGroupId AND COALESCE(g.IsDeleted, 0) = 0;
+
 DELIMITER //
 
 CREATE PROCEDURE pr_SELECT_CustomerAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT c.CustomerId, c.CustomerCode, NULL AS CustomerName, c.FirstName, c.LastName, c.DisplayName, c.Company,
-         c.Email, c.Phone, c.AlternativeName, c.Note, c.CustomerGroupId, g.CustomerGroup AS CustomerGroupName,
-         c.CustomField1, c.CustomField2, c.CustomField3, c.CustomField4, c.CreatedDate, c.UpdatedBy,
-         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId
-  FROM tblCustomer c
-  LEFT JOIN tblCustomerGroup g ON g.CustomerGroupId = c.CustomerGroupId AND COALESCE(g.IsDeleted, 0) = 0
-  WHERE c.OrganizationId = pOrganizationId AND COALESCE(c.IsDeleted, 0) = 0
-  ORDER BY c.DisplayName, c.CustomerId;
+  SELECT * FROM vwCustomer WHERE OrganizationId = pOrganizationId AND COALESCE(IsDeleted, 0) = 0
+  ORDER BY DisplayName, CustomerId;
 END //
 
 CREATE PROCEDURE pr_SELECT_CustomerDetailByGlobalId(IN pGlobalId VARCHAR(64))
 BEGIN
-  SELECT c.CustomerId, c.CustomerCode, NULL AS CustomerName, c.FirstName, c.LastName, c.DisplayName, c.Company,
-         c.Email, c.Phone, c.AlternativeName, c.Note, c.CustomerGroupId, g.CustomerGroup AS CustomerGroupName,
-         c.CustomField1, c.CustomField2, c.CustomField3, c.CustomField4, c.CreatedDate, c.UpdatedBy,
-         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId
-  FROM tblCustomer c
-  LEFT JOIN tblCustomerGroup g ON g.CustomerGroupId = c.CustomerGroupId AND COALESCE(g.IsDeleted, 0) = 0
-  WHERE c.GlobalId = pGlobalId;
+  SELECT * FROM vwCustomer WHERE GlobalId = pGlobalId;
 END //
 
 -- A customer looks like a duplicate when another live customer of the organization has the same
 -- non-empty display name, email or phone (the three things the quick-add paths take).
 CREATE PROCEDURE pr_SELECT_CustomerDuplicateByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT c.CustomerId, c.CustomerCode, NULL AS CustomerName, c.FirstName, c.LastName, c.DisplayName, c.Company,
-         c.Email, c.Phone, c.AlternativeName, c.Note, c.CustomerGroupId, g.CustomerGroup AS CustomerGroupName,
-         c.CustomField1, c.CustomField2, c.CustomField3, c.CustomField4, c.CreatedDate, c.UpdatedBy,
-         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId
-  FROM tblCustomer c
-  LEFT JOIN tblCustomerGroup g ON g.CustomerGroupId = c.CustomerGroupId AND COALESCE(g.IsDeleted, 0) = 0
+  SELECT * FROM vwCustomer c
   WHERE c.OrganizationId = pOrganizationId AND COALESCE(c.IsDeleted, 0) = 0
     AND EXISTS (SELECT 1 FROM tblCustomer d
                 WHERE d.OrganizationId = c.OrganizationId AND d.CustomerId <> c.CustomerId AND COALESCE(d.IsDeleted, 0) = 0
@@ -46,13 +39,8 @@ END //
 -- Parent and child lists return Customer rows, one per customer linked by a live link.
 CREATE PROCEDURE pr_SELECT_CustomerChildAllByCustomerId(IN pCustomerId BIGINT)
 BEGIN
-  SELECT c.CustomerId, c.CustomerCode, NULL AS CustomerName, c.FirstName, c.LastName, c.DisplayName, c.Company,
-         c.Email, c.Phone, c.AlternativeName, c.Note, c.CustomerGroupId, g.CustomerGroup AS CustomerGroupName,
-         c.CustomField1, c.CustomField2, c.CustomField3, c.CustomField4, c.CreatedDate, c.UpdatedBy,
-         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId
-  FROM tblCustomerParentChild l
-  JOIN tblCustomer c ON c.CustomerId = l.ChildCustomerId
-  LEFT JOIN tblCustomerGroup g ON g.CustomerGroupId = c.CustomerGroupId AND COALESCE(g.IsDeleted, 0) = 0
+  SELECT c.* FROM tblCustomerParentChild l
+  JOIN vwCustomer c ON c.CustomerId = l.ChildCustomerId
   WHERE l.CustomerParentChildId IN (SELECT MIN(f.CustomerParentChildId) FROM tblCustomerParentChild f
                                     WHERE f.ParentCustomerId = pCustomerId AND COALESCE(f.IsDeleted, 0) = 0
                                     GROUP BY f.ChildCustomerId)
@@ -62,13 +50,8 @@ END //
 
 CREATE PROCEDURE pr_SELECT_CustomerParentAllByCustomerId(IN pCustomerId BIGINT)
 BEGIN
-  SELECT c.CustomerId, c.CustomerCode, NULL AS CustomerName, c.FirstName, c.LastName, c.DisplayName, c.Company,
-         c.Email, c.Phone, c.AlternativeName, c.Note, c.CustomerGroupId, g.CustomerGroup AS CustomerGroupName,
-         c.CustomField1, c.CustomField2, c.CustomField3, c.CustomField4, c.CreatedDate, c.UpdatedBy,
-         NULL AS UpdatedByName, c.UpdatedDate, c.GlobalId, c.OrganizationId
-  FROM tblCustomerParentChild l
-  JOIN tblCustomer c ON c.CustomerId = l.ParentCustomerId
-  LEFT JOIN tblCustomerGroup g ON g.CustomerGroupId = c.CustomerGroupId AND COALESCE(g.IsDeleted, 0) = 0
+  SELECT c.* FROM tblCustomerParentChild l
+  JOIN vwCustomer c ON c.CustomerId = l.ParentCustomerId
   WHERE l.CustomerParentChildId IN (SELECT MIN(f.CustomerParentChildId) FROM tblCustomerParentChild f
                                     WHERE f.ChildCustomerId = pCustomerId AND COALESCE(f.IsDeleted, 0) = 0
                                     GROUP BY f.ParentCustomerId)

@@ -1,93 +1,68 @@
 -- Job 6: products and inventory.
+
+-- An Item as the product lists and detail read it: the row with its supplier, product type, brand
+-- and status joined in.
+CREATE VIEW vwItem AS
+SELECT NULL AS InventoryAdjustmentReason, 0 AS NewInventoryCount, i.ItemId, i.Name, i.Sku, i.SupplierId,
+       s.Name AS Supplier, i.ItemProductTypeId AS ProductTypeId, pt.ProductType, i.UpdatedDate, i.UpdatedBy,
+       NULL AS UpdatedByName, i.GlobalId, i.ItemBrandId AS BrandId, b.Brand, i.PricePerUnitSale,
+       i.PricePerUnitPurchase, i.Code, i.InventoryCount, i.IsInventory, i.ItemStatusId, st.ItemStatus,
+       i.Description, i.Tags, i.TagIds, i.ProfilePhoto AS ProfilePhotoUrl, i.ProfilePhoto AS ProfilePhotoUrlM,
+       i.ProfilePhoto AS ProfilePhotoUrlS, CONCAT(COALESCE(i.Name, ''), ' - ', COALESCE(i.Sku, '')) AS NameWithSku,
+       i.ReorderCount, i.Author, i.Isbn, i.Isbn13, COALESCE(i.IsStoreDisplay, 0) AS IsStoreDisplay,
+       COALESCE(i.SortOrder, 0) AS SortOrder, COALESCE(i.IsFeatured, 0) AS IsFeatured, i.Name AS SearchName,
+       i.SearchKeyword, i.OrganizationId, i.CreatedBy, 0 AS IsQuoteItem,
+       CONCAT(COALESCE(i.Name, ''), ' - ', COALESCE(i.Sku, '')) AS AutoCompleteText,
+       NULL AS ItemParentChildGlobalId, pt.GlobalId AS ProductTypeGlobalId, i.IsDeleted
+FROM tblItem i
+LEFT JOIN tblSupplier s ON s.SupplierId = i.SupplierId
+LEFT JOIN tblItemProductType pt ON pt.ItemProductTypeId = i.ItemProductTypeId
+LEFT JOIN tblItemBrand b ON b.ItemBrandId = i.ItemBrandId
+LEFT JOIN tblItemStatus st ON st.ItemStatusId = i.ItemStatusId;
+
+-- An ItemProductType (a product category) with its parent's name and its product and child counts.
+CREATE VIEW vwItemProductType AS
+SELECT c.ItemProductTypeId AS CategoryId, c.ProductType AS CategoryName,
+       (SELECT COUNT(*) FROM tblItem i WHERE i.ItemProductTypeId = c.ItemProductTypeId AND COALESCE(i.IsDeleted, 0) = 0) AS ProductCount,
+       c.UpdatedDate, c.UpdatedBy, NULL AS UpdatedByName, c.GlobalId, COALESCE(c.IsStoreDisplay, 0) AS IsStoreDisplay,
+       COALESCE(c.SortOrder, 0) AS SortOrder, c.OrganizationId, c.CreatedBy, c.Description,
+       c.DefaultPhoto AS DefaultPhotoUrl, c.DefaultPhoto AS DefaultPhotoUrlM, c.DefaultPhoto AS DefaultPhotoUrlS,
+       COALESCE(c.IsTopLevel, 0) AS IsTopLevel, c.ParentId, p.ProductType AS ParentName, c.Code,
+       CASE WHEN p.ItemProductTypeId IS NULL THEN c.ProductType ELSE CONCAT(p.ProductType, ' > ', c.ProductType) END AS FullName,
+       p.SortOrder AS ParentSortOrder, p.GlobalId AS ParentGlobalId,
+       (SELECT COUNT(*) FROM tblItemProductType k WHERE k.ParentId = c.ItemProductTypeId AND COALESCE(k.IsDeleted, 0) = 0) AS ChildCount,
+       c.IsDeleted
+FROM tblItemProductType c
+LEFT JOIN tblItemProductType p ON p.ItemProductTypeId = c.ParentId;
+
 DELIMITER //
 
 CREATE PROCEDURE pr_SELECT_ItemAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT NULL AS InventoryAdjustmentReason, 0 AS NewInventoryCount, i.ItemId, i.Name, i.Sku, i.SupplierId,
-         s.Name AS Supplier, i.ItemProductTypeId AS ProductTypeId, pt.ProductType, i.UpdatedDate, i.UpdatedBy,
-         NULL AS UpdatedByName, i.GlobalId, i.ItemBrandId AS BrandId, b.Brand, i.PricePerUnitSale,
-         i.PricePerUnitPurchase, i.Code, i.InventoryCount, i.IsInventory, i.ItemStatusId, st.ItemStatus,
-         i.Description, i.Tags, i.TagIds, i.ProfilePhoto AS ProfilePhotoUrl, i.ProfilePhoto AS ProfilePhotoUrlM,
-         i.ProfilePhoto AS ProfilePhotoUrlS, CONCAT(COALESCE(i.Name, ''), ' - ', COALESCE(i.Sku, '')) AS NameWithSku,
-         i.ReorderCount, i.Author, i.Isbn, i.Isbn13, COALESCE(i.IsStoreDisplay, 0) AS IsStoreDisplay,
-         COALESCE(i.SortOrder, 0) AS SortOrder, COALESCE(i.IsFeatured, 0) AS IsFeatured, i.Name AS SearchName,
-         i.SearchKeyword, i.OrganizationId, i.CreatedBy, 0 AS IsQuoteItem,
-         CONCAT(COALESCE(i.Name, ''), ' - ', COALESCE(i.Sku, '')) AS AutoCompleteText,
-         NULL AS ItemParentChildGlobalId, pt.GlobalId AS ProductTypeGlobalId
-  FROM tblItem i
-  LEFT JOIN tblSupplier s ON s.SupplierId = i.SupplierId
-  LEFT JOIN tblItemProductType pt ON pt.ItemProductTypeId = i.ItemProductTypeId
-  LEFT JOIN tblItemBrand b ON b.ItemBrandId = i.ItemBrandId
-  LEFT JOIN tblItemStatus st ON st.ItemStatusId = i.ItemStatusId
-  WHERE i.OrganizationId = pOrganizationId AND COALESCE(i.IsDeleted, 0) = 0
-  ORDER BY i.Name, i.ItemId;
+  SELECT * FROM vwItem
+  WHERE OrganizationId = pOrganizationId AND COALESCE(IsDeleted, 0) = 0
+  ORDER BY Name, ItemId;
 END //
 
 CREATE PROCEDURE pr_SELECT_ItemAllByTagId(IN pTagId BIGINT)
 BEGIN
-  SELECT NULL AS InventoryAdjustmentReason, 0 AS NewInventoryCount, i.ItemId, i.Name, i.Sku, i.SupplierId,
-         s.Name AS Supplier, i.ItemProductTypeId AS ProductTypeId, pt.ProductType, i.UpdatedDate, i.UpdatedBy,
-         NULL AS UpdatedByName, i.GlobalId, i.ItemBrandId AS BrandId, b.Brand, i.PricePerUnitSale,
-         i.PricePerUnitPurchase, i.Code, i.InventoryCount, i.IsInventory, i.ItemStatusId, st.ItemStatus,
-         i.Description, i.Tags, i.TagIds, i.ProfilePhoto AS ProfilePhotoUrl, i.ProfilePhoto AS ProfilePhotoUrlM,
-         i.ProfilePhoto AS ProfilePhotoUrlS, CONCAT(COALESCE(i.Name, ''), ' - ', COALESCE(i.Sku, '')) AS NameWithSku,
-         i.ReorderCount, i.Author, i.Isbn, i.Isbn13, COALESCE(i.IsStoreDisplay, 0) AS IsStoreDisplay,
-         COALESCE(i.SortOrder, 0) AS SortOrder, COALESCE(i.IsFeatured, 0) AS IsFeatured, i.Name AS SearchName,
-         i.SearchKeyword, i.OrganizationId, i.CreatedBy, 0 AS IsQuoteItem,
-         CONCAT(COALESCE(i.Name, ''), ' - ', COALESCE(i.Sku, '')) AS AutoCompleteText,
-         NULL AS ItemParentChildGlobalId, pt.GlobalId AS ProductTypeGlobalId
-  FROM tblItem i
-  LEFT JOIN tblSupplier s ON s.SupplierId = i.SupplierId
-  LEFT JOIN tblItemProductType pt ON pt.ItemProductTypeId = i.ItemProductTypeId
-  LEFT JOIN tblItemBrand b ON b.ItemBrandId = i.ItemBrandId
-  LEFT JOIN tblItemStatus st ON st.ItemStatusId = i.ItemStatusId
-  WHERE i.ItemId IN (SELECT ti.ItemId FROM tblItemTagItem ti WHERE ti.ItemTagId = pTagId)
-    AND COALESCE(i.IsDeleted, 0) = 0
-  ORDER BY i.Name, i.ItemId;
+  SELECT * FROM vwItem
+  WHERE ItemId IN (SELECT ti.ItemId FROM tblItemTagItem ti WHERE ti.ItemTagId = pTagId)
+    AND COALESCE(IsDeleted, 0) = 0
+  ORDER BY Name, ItemId;
 END //
 
 -- The point of sale offers the active products (status 1, or no status set).
 CREATE PROCEDURE pr_SELECT_ItemAllForPOSByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT NULL AS InventoryAdjustmentReason, 0 AS NewInventoryCount, i.ItemId, i.Name, i.Sku, i.SupplierId,
-         s.Name AS Supplier, i.ItemProductTypeId AS ProductTypeId, pt.ProductType, i.UpdatedDate, i.UpdatedBy,
-         NULL AS UpdatedByName, i.GlobalId, i.ItemBrandId AS BrandId, b.Brand, i.PricePerUnitSale,
-         i.PricePerUnitPurchase, i.Code, i.InventoryCount, i.IsInventory, i.ItemStatusId, st.ItemStatus,
-         i.Description, i.Tags, i.TagIds, i.ProfilePhoto AS ProfilePhotoUrl, i.ProfilePhoto AS ProfilePhotoUrlM,
-         i.ProfilePhoto AS ProfilePhotoUrlS, CONCAT(COALESCE(i.Name, ''), ' - ', COALESCE(i.Sku, '')) AS NameWithSku,
-         i.ReorderCount, i.Author, i.Isbn, i.Isbn13, COALESCE(i.IsStoreDisplay, 0) AS IsStoreDisplay,
-         COALESCE(i.SortOrder, 0) AS SortOrder, COALESCE(i.IsFeatured, 0) AS IsFeatured, i.Name AS SearchName,
-         i.SearchKeyword, i.OrganizationId, i.CreatedBy, 0 AS IsQuoteItem,
-         CONCAT(COALESCE(i.Name, ''), ' - ', COALESCE(i.Sku, '')) AS AutoCompleteText,
-         NULL AS ItemParentChildGlobalId, pt.GlobalId AS ProductTypeGlobalId
-  FROM tblItem i
-  LEFT JOIN tblSupplier s ON s.SupplierId = i.SupplierId
-  LEFT JOIN tblItemProductType pt ON pt.ItemProductTypeId = i.ItemProductTypeId
-  LEFT JOIN tblItemBrand b ON b.ItemBrandId = i.ItemBrandId
-  LEFT JOIN tblItemStatus st ON st.ItemStatusId = i.ItemStatusId
-  WHERE i.OrganizationId = pOrganizationId AND COALESCE(i.IsDeleted, 0) = 0 AND COALESCE(i.ItemStatusId, 1) = 1
-  ORDER BY i.Name, i.ItemId;
+  SELECT * FROM vwItem
+  WHERE OrganizationId = pOrganizationId AND COALESCE(IsDeleted, 0) = 0 AND COALESCE(ItemStatusId, 1) = 1
+  ORDER BY Name, ItemId;
 END //
 
 CREATE PROCEDURE pr_SELECT_ItemDetailByGlobalId(IN pGlobalId VARCHAR(64))
 BEGIN
-  SELECT NULL AS InventoryAdjustmentReason, 0 AS NewInventoryCount, i.ItemId, i.Name, i.Sku, i.SupplierId,
-         s.Name AS Supplier, i.ItemProductTypeId AS ProductTypeId, pt.ProductType, i.UpdatedDate, i.UpdatedBy,
-         NULL AS UpdatedByName, i.GlobalId, i.ItemBrandId AS BrandId, b.Brand, i.PricePerUnitSale,
-         i.PricePerUnitPurchase, i.Code, i.InventoryCount, i.IsInventory, i.ItemStatusId, st.ItemStatus,
-         i.Description, i.Tags, i.TagIds, i.ProfilePhoto AS ProfilePhotoUrl, i.ProfilePhoto AS ProfilePhotoUrlM,
-         i.ProfilePhoto AS ProfilePhotoUrlS, CONCAT(COALESCE(i.Name, ''), ' - ', COALESCE(i.Sku, '')) AS NameWithSku,
-         i.ReorderCount, i.Author, i.Isbn, i.Isbn13, COALESCE(i.IsStoreDisplay, 0) AS IsStoreDisplay,
-         COALESCE(i.SortOrder, 0) AS SortOrder, COALESCE(i.IsFeatured, 0) AS IsFeatured, i.Name AS SearchName,
-         i.SearchKeyword, i.OrganizationId, i.CreatedBy, 0 AS IsQuoteItem,
-         CONCAT(COALESCE(i.Name, ''), ' - ', COALESCE(i.Sku, '')) AS AutoCompleteText,
-         NULL AS ItemParentChildGlobalId, pt.GlobalId AS ProductTypeGlobalId
-  FROM tblItem i
-  LEFT JOIN tblSupplier s ON s.SupplierId = i.SupplierId
-  LEFT JOIN tblItemProductType pt ON pt.ItemProductTypeId = i.ItemProductTypeId
-  LEFT JOIN tblItemBrand b ON b.ItemBrandId = i.ItemBrandId
-  LEFT JOIN tblItemStatus st ON st.ItemStatusId = i.ItemStatusId
-  WHERE i.GlobalId = pGlobalId;
+  SELECT * FROM vwItem WHERE GlobalId = pGlobalId;
 END //
 
 -- Stock history of one item, newest first, with the order or return order that moved it.
@@ -145,35 +120,13 @@ END //
 
 CREATE PROCEDURE pr_SELECT_ItemProductTypeAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
-  SELECT c.ItemProductTypeId AS CategoryId, c.ProductType AS CategoryName,
-         (SELECT COUNT(*) FROM tblItem i WHERE i.ItemProductTypeId = c.ItemProductTypeId AND COALESCE(i.IsDeleted, 0) = 0) AS ProductCount,
-         c.UpdatedDate, c.UpdatedBy, NULL AS UpdatedByName, c.GlobalId, COALESCE(c.IsStoreDisplay, 0) AS IsStoreDisplay,
-         COALESCE(c.SortOrder, 0) AS SortOrder, c.OrganizationId, c.CreatedBy, c.Description,
-         c.DefaultPhoto AS DefaultPhotoUrl, c.DefaultPhoto AS DefaultPhotoUrlM, c.DefaultPhoto AS DefaultPhotoUrlS,
-         COALESCE(c.IsTopLevel, 0) AS IsTopLevel, c.ParentId, p.ProductType AS ParentName, c.Code,
-         CASE WHEN p.ItemProductTypeId IS NULL THEN c.ProductType ELSE CONCAT(p.ProductType, ' > ', c.ProductType) END AS FullName,
-         p.SortOrder AS ParentSortOrder, p.GlobalId AS ParentGlobalId,
-         (SELECT COUNT(*) FROM tblItemProductType k WHERE k.ParentId = c.ItemProductTypeId AND COALESCE(k.IsDeleted, 0) = 0) AS ChildCount
-  FROM tblItemProductType c
-  LEFT JOIN tblItemProductType p ON p.ItemProductTypeId = c.ParentId
-  WHERE c.OrganizationId = pOrganizationId AND COALESCE(c.IsDeleted, 0) = 0
-  ORDER BY COALESCE(c.SortOrder, 0), c.ProductType, c.ItemProductTypeId;
+  SELECT * FROM vwItemProductType WHERE OrganizationId = pOrganizationId AND COALESCE(IsDeleted, 0) = 0
+  ORDER BY SortOrder, CategoryName, CategoryId;
 END //
 
 CREATE PROCEDURE pr_SELECT_ItemProductTypeDetailByGlobalId(IN pGlobalId VARCHAR(64))
 BEGIN
-  SELECT c.ItemProductTypeId AS CategoryId, c.ProductType AS CategoryName,
-         (SELECT COUNT(*) FROM tblItem i WHERE i.ItemProductTypeId = c.ItemProductTypeId AND COALESCE(i.IsDeleted, 0) = 0) AS ProductCount,
-         c.UpdatedDate, c.UpdatedBy, NULL AS UpdatedByName, c.GlobalId, COALESCE(c.IsStoreDisplay, 0) AS IsStoreDisplay,
-         COALESCE(c.SortOrder, 0) AS SortOrder, c.OrganizationId, c.CreatedBy, c.Description,
-         c.DefaultPhoto AS DefaultPhotoUrl, c.DefaultPhoto AS DefaultPhotoUrlM, c.DefaultPhoto AS DefaultPhotoUrlS,
-         COALESCE(c.IsTopLevel, 0) AS IsTopLevel, c.ParentId, p.ProductType AS ParentName, c.Code,
-         CASE WHEN p.ItemProductTypeId IS NULL THEN c.ProductType ELSE CONCAT(p.ProductType, ' > ', c.ProductType) END AS FullName,
-         p.SortOrder AS ParentSortOrder, p.GlobalId AS ParentGlobalId,
-         (SELECT COUNT(*) FROM tblItemProductType k WHERE k.ParentId = c.ItemProductTypeId AND COALESCE(k.IsDeleted, 0) = 0) AS ChildCount
-  FROM tblItemProductType c
-  LEFT JOIN tblItemProductType p ON p.ItemProductTypeId = c.ParentId
-  WHERE c.GlobalId = pGlobalId;
+  SELECT * FROM vwItemProductType WHERE GlobalId = pGlobalId;
 END //
 
 CREATE PROCEDURE pr_SELECT_ItemStatusAll()
