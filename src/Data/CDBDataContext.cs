@@ -109,6 +109,7 @@ namespace BrideRen.Data
         public DbSet<QuoteRequest> dsQuoteRequest { get; set; }
         public DbSet<QuoteRequestItem> dsQuoteRequestItem { get; set; }
         public DbSet<SalesOrderReceipt> dsReceipt { get; set; }
+        public DbSet<ReturnOrderReceipt> dsReturnOrderReceipt { get; set; }
         public DbSet<CloseRegisterReceipt> dsCloseRegisterReceipt { get; set; }
         public DbSet<Register> dsRegister { get; set; }
         /// <summary>
@@ -127,6 +128,12 @@ namespace BrideRen.Data
         public DbSet<IncomeReport> dsIncomeReport { get; set; }
         public DbSet<InventoryReport> dsInventoryReport { get; set; }
         public DbSet<OpenCloseRegisterReport> dsOpenCloseRegisterReport { get; set; }
+        public DbSet<ProductSalesReport> dsProductSalesReport { get; set; }
+        public DbSet<ReturnOrderReport> dsReturnOrderReport { get; set; }
+        public DbSet<SalesAndPaymentDailyReport> dsSalesAndPaymentDailyReport { get; set; }
+        public DbSet<SalesAndPaymentMonthlyReport> dsSalesAndPaymentMonthlyReport { get; set; }
+        public DbSet<SalesDailyReport> dsSalesDailyReport { get; set; }
+        public DbSet<StoreVisitorReport> dsStoreVisitorReport { get; set; }
         public DbSet<ReturnOrder> dsReturnOrder { get; set; }
         public DbSet<ReturnOrderItem> dsReturnOrderItem { get; set; }
         public DbSet<SharedLink> dsSharedLink { get; set; }

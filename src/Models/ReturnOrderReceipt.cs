@@ -4,6 +4,7 @@ namespace BrideRen.Models;
 /// Flat receipt row for a return order: order-level and store fields repeat on every row, with one
 /// product line per row, so totals are read once per ReturnOrderId, not summed across rows.
 /// </summary>
+[Microsoft.EntityFrameworkCore.Keyless]
 public class ReturnOrderReceipt
 {
      /// <summary>

@@ -3,6 +3,7 @@ namespace BrideRen.Models;
 /// <summary>
 /// One row per calendar day; all amounts are non-nullable, so a day with no activity reads as zero.
 /// </summary>
+[Microsoft.EntityFrameworkCore.Keyless]
 public class SalesAndPaymentDailyReport
 {
     public DateTime Date { get; set; }

@@ -3,6 +3,7 @@ namespace BrideRen.Models;
 /// <summary>
 /// Month key is Year plus MonthNumber, which callers expect to fall in 1 to 12.
 /// </summary>
+[Microsoft.EntityFrameworkCore.Keyless]
 public class SalesAndPaymentMonthlyReport
 {
     public int Year { get; set; }

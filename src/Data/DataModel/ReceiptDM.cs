@@ -5,8 +5,8 @@ using BrideRen.Models;
 namespace BrideRen.Data.DataModel;
 
 /// <summary>
-/// Loads the rows used to build printed receipts; sales, payment and return receipts all map onto
-/// SalesOrderReceipt.
+/// Loads the rows used to build printed receipts; sales and payment receipts map onto
+/// SalesOrderReceipt, return receipts onto ReturnOrderReceipt.
 /// </summary>
 public class ReceiptDM : BaseDM
 {
@@ -39,10 +39,10 @@ public class ReceiptDM : BaseDM
     /// <summary>
     /// Takes the GlobalId of the return order, not of the original sales order.
     /// </summary>
-    public List<SalesOrderReceipt> GetReturnOrderReceipt(string @pReturnOrderGlobalId)
+    public List<ReturnOrderReceipt> GetReturnOrderReceipt(string @pReturnOrderGlobalId)
     {
         var spParameter = new SqlParameter("@ReturnOrderGlobalId", @pReturnOrderGlobalId);
-        return dbCDB.dsReceipt.FromSqlRaw(
+        return dbCDB.dsReturnOrderReceipt.FromSqlRaw(
             $"exec pr_RECEIPT_ReturnOrderDetail @ReturnOrderGlobalId", spParameter).ToList();
     }
         

@@ -91,43 +91,43 @@ namespace BrideRen.Data.DataModel
         }
 
         /// <summary>
-        /// Return order figures use the same SalesReport shape as sales.
+        /// Return order figures have their own ReturnOrderReport shape.
         /// </summary>
-        public List<SalesReport> GetReturnOrderReport(int pOrgId, DateTime pStartDateTime, DateTime pEndDateTime)
+        public List<ReturnOrderReport> GetReturnOrderReport(int pOrgId, DateTime pStartDateTime, DateTime pEndDateTime)
         {
             SqlParameter pmOrganizationId = new SqlParameter("@OrganizationId", pOrgId);
             SqlParameter pmStartDateTime = new SqlParameter("@StartDateTime", pStartDateTime);
             SqlParameter pmEndDateTime = new SqlParameter("@EndDateTime", pEndDateTime);
-            return dbCDB.dsReport.FromSqlRaw("exec pr_REPORT_ReturnOrder @OrganizationId, @StartDateTime, @EndDateTime",
+            return dbCDB.dsReturnOrderReport.FromSqlRaw("exec pr_REPORT_ReturnOrder @OrganizationId, @StartDateTime, @EndDateTime",
                 pmOrganizationId, pmStartDateTime, pmEndDateTime).ToList();
         }
 
-        public List<SalesReport> GetSalesDailyReport(int pOrgId, DateTime pStartDateTime, DateTime pEndDateTime)
+        public List<SalesDailyReport> GetSalesDailyReport(int pOrgId, DateTime pStartDateTime, DateTime pEndDateTime)
         {
             SqlParameter pmOrganizationId = new SqlParameter("@OrganizationId", pOrgId);
             SqlParameter pmStartDateTime = new SqlParameter("@StartDateTime", pStartDateTime);
             SqlParameter pmEndDateTime = new SqlParameter("@EndDateTime", pEndDateTime);
-            return dbCDB.dsReport.FromSqlRaw("exec pr_REPORT_SalesDaily @OrganizationId, @StartDateTime, @EndDateTime",
+            return dbCDB.dsSalesDailyReport.FromSqlRaw("exec pr_REPORT_SalesDaily @OrganizationId, @StartDateTime, @EndDateTime",
                 pmOrganizationId, pmStartDateTime, pmEndDateTime).ToList();
         }
 
-        public List<SalesReport> GetSalesAndPaymentDailyReport(int pOrgId, DateTime pStartDateTime, DateTime pEndDateTime)
+        public List<SalesAndPaymentDailyReport> GetSalesAndPaymentDailyReport(int pOrgId, DateTime pStartDateTime, DateTime pEndDateTime)
         {
             SqlParameter pmOrganizationId = new SqlParameter("@OrganizationId", pOrgId);
             SqlParameter pmStartDateTime = new SqlParameter("@StartDateTime", pStartDateTime);
             SqlParameter pmEndDateTime = new SqlParameter("@EndDateTime", pEndDateTime);
             // The daily and monthly variants differ only in the procedure name and take the same
             // three parameters.
-            return dbCDB.dsReport.FromSqlRaw("exec pr_REPORT_SalesAndPaymentDaily @OrganizationId, @StartDateTime, @EndDateTime",
+            return dbCDB.dsSalesAndPaymentDailyReport.FromSqlRaw("exec pr_REPORT_SalesAndPaymentDaily @OrganizationId, @StartDateTime, @EndDateTime",
                 pmOrganizationId, pmStartDateTime, pmEndDateTime).ToList();
         }
 
-        public List<SalesReport> GetSalesAndPaymentMonthlyReport(int pOrgId, DateTime pStartDateTime, DateTime pEndDateTime)
+        public List<SalesAndPaymentMonthlyReport> GetSalesAndPaymentMonthlyReport(int pOrgId, DateTime pStartDateTime, DateTime pEndDateTime)
         {
             SqlParameter pmOrganizationId = new SqlParameter("@OrganizationId", pOrgId);
             SqlParameter pmStartDateTime = new SqlParameter("@StartDateTime", pStartDateTime);
             SqlParameter pmEndDateTime = new SqlParameter("@EndDateTime", pEndDateTime);
-            return dbCDB.dsReport.FromSqlRaw("exec pr_REPORT_SalesAndPaymentMonthly @OrganizationId, @StartDateTime, @EndDateTime",
+            return dbCDB.dsSalesAndPaymentMonthlyReport.FromSqlRaw("exec pr_REPORT_SalesAndPaymentMonthly @OrganizationId, @StartDateTime, @EndDateTime",
                 pmOrganizationId, pmStartDateTime, pmEndDateTime).ToList();
         }
 
@@ -162,12 +162,12 @@ namespace BrideRen.Data.DataModel
         /// The method name says product, but it calls pr_REPORT_ItemSales; the procedure name is
         /// what must match the database.
         /// </summary>
-        public List<SalesReport> GetProductSalesReport(int pOrgId, DateTime pStartDateTime, DateTime pEndDateTime)
+        public List<ProductSalesReport> GetProductSalesReport(int pOrgId, DateTime pStartDateTime, DateTime pEndDateTime)
         {
             SqlParameter pmOrganizationId = new SqlParameter("@OrganizationId", pOrgId);
             SqlParameter pmStartDateTime = new SqlParameter("@StartDateTime", pStartDateTime);
             SqlParameter pmEndDateTime = new SqlParameter("@EndDateTime", pEndDateTime);
-            return dbCDB.dsReport.FromSqlRaw("exec pr_REPORT_ItemSales @OrganizationId, @StartDateTime, @EndDateTime",
+            return dbCDB.dsProductSalesReport.FromSqlRaw("exec pr_REPORT_ItemSales @OrganizationId, @StartDateTime, @EndDateTime",
                 pmOrganizationId, pmStartDateTime, pmEndDateTime).ToList();
         }
 
@@ -194,14 +194,14 @@ namespace BrideRen.Data.DataModel
         }
 
         /// <summary>
-        /// Store visitor counts come back in the SalesReport shape.
+        /// Store visits come back one per row in the StoreVisitorReport shape.
         /// </summary>
-        public List<SalesReport> GetStoreVisitorReport(int pOrgId, DateTime pStartDateTime, DateTime pEndDateTime)
+        public List<StoreVisitorReport> GetStoreVisitorReport(int pOrgId, DateTime pStartDateTime, DateTime pEndDateTime)
         {
             SqlParameter pmOrganizationId = new SqlParameter("@OrganizationId", pOrgId);
             SqlParameter pmStartDateTime = new SqlParameter("@StartDateTime", pStartDateTime);
             SqlParameter pmEndDateTime = new SqlParameter("@EndDateTime", pEndDateTime);
-            return dbCDB.dsReport.FromSqlRaw("exec pr_REPORT_StoreVisitor @OrganizationId, @StartDateTime, @EndDateTime",
+            return dbCDB.dsStoreVisitorReport.FromSqlRaw("exec pr_REPORT_StoreVisitor @OrganizationId, @StartDateTime, @EndDateTime",
                 pmOrganizationId, pmStartDateTime, pmEndDateTime).ToList();
         }
 

@@ -170,6 +170,24 @@ SELECT r.ReturnOrderId, r.OpenRegisterId, r.CustomerId, r.CustomerEmail, r.Order
        COALESCE(r.PaymentAmountOutstanding, 0) AS PaymentAmountOutstanding, r.IsDeleted
 FROM tblReturnOrder r;
 
+-- What the sales-and-payment reports add up, a row each on its day: a live, unvoided sale (its
+-- total), a live return (its total) and a payment on such a sale (its amount, under its method).
+CREATE VIEW vwSalesAndPayment AS
+SELECT OrganizationId, DATE(OrderProcessedDate) AS Day, OrderTotal, 0 AS ReturnOrderTotal, 0 AS PaymentTotal,
+       0 AS PaymentCash, 0 AS PaymentCheck, 0 AS PaymentCreditCard, 0 AS PaymentDebitCard, 0 AS PaymentGiftCard
+FROM tblOrder WHERE COALESCE(IsDeleted, 0) = 0 AND OrderStatusId <> 3
+UNION ALL
+SELECT OrganizationId, DATE(OrderProcessedDate), 0, OrderTotal, 0, 0, 0, 0, 0, 0
+FROM tblReturnOrder WHERE COALESCE(IsDeleted, 0) = 0
+UNION ALL
+SELECT o.OrganizationId, DATE(p.PaymentDate), 0, 0, p.Amount, IF(p.Method = 'Cash', p.Amount, 0),
+       IF(p.Method = 'Check', p.Amount, 0), IF(p.Method = 'Credit Card', p.Amount, 0),
+       IF(p.Method = 'Debit Card', p.Amount, 0), IF(p.Method = 'Gift Card', p.Amount, 0)
+FROM (SELECT p.OrderId, p.PaymentDate, p.Amount, p.IsDeleted, COALESCE(m.PaymentMethod, p.PaymentMethod) AS Method
+      FROM tblPayment p LEFT JOIN tblPaymentMethod m ON m.PaymentMethodId = p.PaymentMethodId) p
+JOIN tblOrder o ON o.OrderId = p.OrderId
+WHERE COALESCE(o.IsDeleted, 0) = 0 AND COALESCE(p.IsDeleted, 0) = 0 AND o.OrderStatusId <> 3;
+
 DELIMITER //
 
 CREATE PROCEDURE pr_SELECT_OrderDetailByOrderId(IN pOrderId BIGINT)
@@ -376,25 +394,22 @@ BEGIN
   ORDER BY i.OrderItemId;
 END //
 
--- The return order stands in the order's place: its id, number, status and totals.
+-- A return's receipt in its own shape: the return's id, status and restocking fee on each line.
 CREATE PROCEDURE pr_RECEIPT_ReturnOrderDetail(IN pReturnOrderGlobalId VARCHAR(64))
 BEGIN
-  SELECT COALESCE(i.ReturnOrderItemId, 0) AS SalesOrderReceiptId, ro.ReturnOrderId AS OrderId, ro.OpenRegisterId,
-         ro.ReturnOrderStatusId AS OrderStatusId, ro.ReturnOrderStatus AS OrderStatus, ro.CustomerId, ro.OrderDiscount,
-         ro.OrderNote, ro.OrderSubTotal, ro.OrderTax, ro.OrderShipping, ro.OrderTotal, ro.CreatedBy, ro.CreatedDate,
-         ro.UpdatedBy, ro.UpdatedDate, ro.OrderDiscountPercentage, ro.OrderTaxRate, ro.GlobalId, ro.OrganizationId,
-         ro.RegisterId, ro.RegisterName, ro.OutletId, ro.OutletName, ro.CustomerName, ro.OrderProcessedDate,
-         NULL AS OrderParkedDate, ro.CustomerPhone,
+  SELECT ro.ReturnOrderId, ro.OrderId, ro.OpenRegisterId, ro.ReturnOrderStatusId, ro.ReturnOrderStatus, ro.CustomerId,
+         ro.OrderDiscount, ro.OrderNote, ro.OrderSubTotal, ro.OrderTax, ro.OrderShipping, ro.OrderTotal, ro.CreatedBy,
+         ro.CreatedDate, ro.UpdatedBy, ro.UpdatedDate, ro.OrderTaxRate, ro.GlobalId, ro.OrganizationId, ro.RegisterId,
+         ro.RegisterName, ro.OutletId, ro.OutletName, ro.CustomerName, ro.OrderProcessedDate, ro.CustomerPhone,
          (SELECT CAST(SUM(x.Quantity) AS INT) FROM tblReturnOrderItem x
           WHERE x.ReturnOrderId = ro.ReturnOrderId AND COALESCE(x.IsDeleted, 0) = 0) AS ItemCount,
-         ro.OrderNumber, ro.AssignedToEmployeeId, ro.AssignedToEmployeeName, ou.SalesTaxRate, ou.PhysicalAddress,
-         ou.PhysicalCity, ou.PhysicalStateCode, ou.PhysicalPostalCode, ou.PhysicalCountryCode, ou.PhysicalPhoneNumber,
-         r.SalesReceiptHeaderText, r.SalesReceiptFooterText, i.ProductId, i.ProductCode, i.ProductName, i.ProductSku,
-         i.Quantity, i.UnitPrice, NULL AS ItemDiscount, NULL AS ItemDiscountPercentage, i.ItemTotal, i.ItemNote,
-         ro.OrderTypeId, ot.OrderType, NULL AS UtcOffset, COALESCE(ou.TimeZoneCode, org.TimeZoneCode) AS TimeZoneCode,
+         ro.OrderNumber, ro.AssignedToEmployeeId, ro.AssignedToEmployeeName, ro.RestockingFee, ro.RestockingFeePercentage,
+         ou.SalesTaxRate, ou.PhysicalAddress, ou.PhysicalCity, ou.PhysicalStateCode, ou.PhysicalPostalCode,
+         ou.PhysicalCountryCode, ou.PhysicalPhoneNumber, r.SalesReceiptHeaderText, r.SalesReceiptFooterText,
+         i.ProductId, i.ProductCode, i.ProductName, i.ProductSku, i.Quantity, i.UnitPrice, i.ItemTotal, i.ItemNote,
+         NULL AS UtcOffset, COALESCE(ou.TimeZoneCode, org.TimeZoneCode) AS TimeZoneCode,
          ro.OrderCreatedDate, ro.CreatedBy AS OrderCreatedBy, ro.CreatedByName AS OrderCreatedByName
   FROM tblReturnOrder ro
-  LEFT JOIN tblOrderType ot ON ot.OrderTypeId = ro.OrderTypeId
   LEFT JOIN tblRegister r ON r.RegisterId = ro.RegisterId
   LEFT JOIN tblOutlet ou ON ou.OutletId = ro.OutletId
   LEFT JOIN tblOrganization org ON org.OrganizationId = ro.OrganizationId
@@ -403,8 +418,7 @@ BEGIN
   ORDER BY i.ReturnOrderItemId;
 END //
 
--- Reports read into SalesReport: one row per order, or per day (GlobalId the day), per day and
--- payment method, or per product; OrderId is 0 on rows that stand for no single order.
+-- The sales report: one row per live, unvoided order processed in the range, with the methods it was paid by.
 CREATE PROCEDURE pr_REPORT_Sales(IN pOrganizationId BIGINT, IN pStartDateTime DATETIME, IN pEndDateTime DATETIME)
 BEGIN
   SELECT v.GlobalId, v.OrderId, v.OpenRegisterId, v.OrderStatusId, v.OrderStatus, v.CustomerId, v.OrderTotal, v.OrderTax,
@@ -421,8 +435,8 @@ END //
 
 CREATE PROCEDURE pr_REPORT_ReturnOrder(IN pOrganizationId BIGINT, IN pStartDateTime DATETIME, IN pEndDateTime DATETIME)
 BEGIN
-  SELECT ro.GlobalId, ro.ReturnOrderId AS OrderId, ro.OpenRegisterId, ro.ReturnOrderStatusId AS OrderStatusId,
-         ro.ReturnOrderStatus AS OrderStatus, ro.CustomerId, ro.OrderTotal, ro.OrderTax, ro.RegisterId, ro.RegisterName,
+  SELECT ro.GlobalId, ro.ReturnOrderId AS OrderId, ro.OpenRegisterId, ro.ReturnOrderStatusId, ro.ReturnOrderStatus,
+         ro.CustomerId, ro.OrderTotal, ro.OrderTax, ro.RegisterId, ro.RegisterName,
          ro.OutletId, ro.OutletName, ro.CustomerName, ro.OrderProcessedDate,
          (SELECT CAST(SUM(x.Quantity) AS INT) FROM tblReturnOrderItem x
           WHERE x.ReturnOrderId = ro.ReturnOrderId AND COALESCE(x.IsDeleted, 0) = 0) AS ItemCount,
@@ -436,14 +450,13 @@ BEGIN
   ORDER BY ro.OrderProcessedDate, ro.ReturnOrderId;
 END //
 
+-- One row per day with sales: its order count, item count, tax and total.
 CREATE PROCEDURE pr_REPORT_SalesDaily(IN pOrganizationId BIGINT, IN pStartDateTime DATETIME, IN pEndDateTime DATETIME)
 BEGIN
-  SELECT DATE_FORMAT(DATE(v.OrderProcessedDate), '%Y-%m-%d') AS GlobalId, 0 AS OrderId, NULL AS OpenRegisterId,
-         NULL AS OrderStatusId, NULL AS OrderStatus, NULL AS CustomerId, COALESCE(SUM(v.OrderTotal), 0) AS OrderTotal,
-         COALESCE(SUM(v.OrderTax), 0) AS OrderTax, NULL AS RegisterId, NULL AS RegisterName, NULL AS OutletId,
-         NULL AS OutletName, NULL AS CustomerName, CAST(DATE(v.OrderProcessedDate) AS DATETIME) AS OrderProcessedDate,
-         CAST(COALESCE(SUM(v.ItemCount), 0) AS INT) AS ItemCount, NULL AS OrderNumber, NULL AS AssignedToEmployeeId,
-         NULL AS AssignedToEmployeeName, NULL AS PaymentMethod
+  SELECT DATE_FORMAT(DATE(v.OrderProcessedDate), '%Y-%m-%d') AS GlobalId,
+         CAST(DATE(v.OrderProcessedDate) AS DATETIME) AS OrderDate, CAST(COUNT(*) AS INT) AS OrderCount,
+         COALESCE(SUM(v.OrderTax), 0) AS OrderTax, COALESCE(SUM(v.OrderTotal), 0) AS OrderTotal,
+         CAST(COALESCE(SUM(v.ItemCount), 0) AS INT) AS OrderItemCount
   FROM vwOrder v
   WHERE v.OrganizationId = pOrganizationId AND COALESCE(v.IsDeleted, 0) = 0 AND v.OrderStatusId <> 3
     AND v.OrderProcessedDate >= DATE(pStartDateTime) AND v.OrderProcessedDate < DATE(pEndDateTime) + INTERVAL 1 DAY
@@ -451,42 +464,34 @@ BEGIN
   ORDER BY DATE(v.OrderProcessedDate);
 END //
 
--- Payments of the period's live, unvoided sales orders, summed by payment date (or month) and method.
+-- Every day (month) of the range, quiet ones at 0: its sales, returns, payments and each method's sum.
 CREATE PROCEDURE pr_REPORT_SalesAndPaymentDaily(IN pOrganizationId BIGINT, IN pStartDateTime DATETIME, IN pEndDateTime DATETIME)
 BEGIN
-  SELECT CONCAT(DATE_FORMAT(DATE(p.PaymentDate), '%Y-%m-%d'), ' ', COALESCE(pm.PaymentMethod, p.PaymentMethod, '')) AS GlobalId,
-         0 AS OrderId, NULL AS OpenRegisterId, NULL AS OrderStatusId, NULL AS OrderStatus, NULL AS CustomerId,
-         COALESCE(SUM(p.Amount), 0) AS OrderTotal, NULL AS OrderTax, NULL AS RegisterId, NULL AS RegisterName,
-         NULL AS OutletId, NULL AS OutletName, NULL AS CustomerName, CAST(DATE(p.PaymentDate) AS DATETIME) AS OrderProcessedDate,
-         CAST(COUNT(DISTINCT p.OrderId) AS INT) AS ItemCount, NULL AS OrderNumber, NULL AS AssignedToEmployeeId,
-         NULL AS AssignedToEmployeeName, COALESCE(pm.PaymentMethod, p.PaymentMethod) AS PaymentMethod
-  FROM tblPayment p
-  JOIN tblOrder o ON o.OrderId = p.OrderId
-  LEFT JOIN tblPaymentMethod pm ON pm.PaymentMethodId = p.PaymentMethodId
-  WHERE o.OrganizationId = pOrganizationId AND COALESCE(o.IsDeleted, 0) = 0 AND COALESCE(p.IsDeleted, 0) = 0
-    AND o.OrderStatusId <> 3
-    AND p.PaymentDate >= DATE(pStartDateTime) AND p.PaymentDate < DATE(pEndDateTime) + INTERVAL 1 DAY
-  GROUP BY DATE(p.PaymentDate), COALESCE(pm.PaymentMethod, p.PaymentMethod)
-  ORDER BY DATE(p.PaymentDate), MIN(p.PaymentMethodId);
+  SELECT CAST(DATE(pStartDateTime) + INTERVAL d.seq DAY AS DATETIME) AS Date,
+         COALESCE(SUM(v.OrderTotal), 0) AS OrderTotal, COALESCE(SUM(v.ReturnOrderTotal), 0) AS ReturnOrderTotal,
+         COALESCE(SUM(v.PaymentTotal), 0) AS PaymentTotal, COALESCE(SUM(v.PaymentCash), 0) AS PaymentCash,
+         COALESCE(SUM(v.PaymentCheck), 0) AS PaymentCheck, COALESCE(SUM(v.PaymentCreditCard), 0) AS PaymentCreditCard,
+         COALESCE(SUM(v.PaymentDebitCard), 0) AS PaymentDebitCard, COALESCE(SUM(v.PaymentGiftCard), 0) AS PaymentGiftCard
+  FROM seq_0_to_99999 d
+  LEFT JOIN vwSalesAndPayment v ON v.OrganizationId = pOrganizationId AND v.Day = DATE(pStartDateTime) + INTERVAL d.seq DAY
+  WHERE d.seq <= DATEDIFF(pEndDateTime, pStartDateTime)
+  GROUP BY d.seq
+  ORDER BY d.seq;
 END //
 
 CREATE PROCEDURE pr_REPORT_SalesAndPaymentMonthly(IN pOrganizationId BIGINT, IN pStartDateTime DATETIME, IN pEndDateTime DATETIME)
 BEGIN
-  SELECT CONCAT(DATE_FORMAT(p.PaymentDate, '%Y-%m'), ' ', COALESCE(pm.PaymentMethod, p.PaymentMethod, '')) AS GlobalId,
-         0 AS OrderId, NULL AS OpenRegisterId, NULL AS OrderStatusId, NULL AS OrderStatus, NULL AS CustomerId,
-         COALESCE(SUM(p.Amount), 0) AS OrderTotal, NULL AS OrderTax, NULL AS RegisterId, NULL AS RegisterName,
-         NULL AS OutletId, NULL AS OutletName, NULL AS CustomerName,
-         CAST(DATE_FORMAT(p.PaymentDate, '%Y-%m-01') AS DATETIME) AS OrderProcessedDate,
-         CAST(COUNT(DISTINCT p.OrderId) AS INT) AS ItemCount, NULL AS OrderNumber, NULL AS AssignedToEmployeeId,
-         NULL AS AssignedToEmployeeName, COALESCE(pm.PaymentMethod, p.PaymentMethod) AS PaymentMethod
-  FROM tblPayment p
-  JOIN tblOrder o ON o.OrderId = p.OrderId
-  LEFT JOIN tblPaymentMethod pm ON pm.PaymentMethodId = p.PaymentMethodId
-  WHERE o.OrganizationId = pOrganizationId AND COALESCE(o.IsDeleted, 0) = 0 AND COALESCE(p.IsDeleted, 0) = 0
-    AND o.OrderStatusId <> 3
-    AND p.PaymentDate >= DATE(pStartDateTime) AND p.PaymentDate < DATE(pEndDateTime) + INTERVAL 1 DAY
-  GROUP BY DATE_FORMAT(p.PaymentDate, '%Y-%m'), COALESCE(pm.PaymentMethod, p.PaymentMethod)
-  ORDER BY DATE_FORMAT(p.PaymentDate, '%Y-%m'), MIN(p.PaymentMethodId);
+  SELECT YEAR(m.Month) AS Year, MONTH(m.Month) AS MonthNumber,
+         COALESCE(SUM(v.OrderTotal), 0) AS OrderTotal, COALESCE(SUM(v.ReturnOrderTotal), 0) AS ReturnOrderTotal,
+         COALESCE(SUM(v.PaymentTotal), 0) AS PaymentTotal, COALESCE(SUM(v.PaymentCash), 0) AS PaymentCash,
+         COALESCE(SUM(v.PaymentCheck), 0) AS PaymentCheck, COALESCE(SUM(v.PaymentCreditCard), 0) AS PaymentCreditCard,
+         COALESCE(SUM(v.PaymentDebitCard), 0) AS PaymentDebitCard, COALESCE(SUM(v.PaymentGiftCard), 0) AS PaymentGiftCard
+  FROM (SELECT DATE(DATE_FORMAT(pStartDateTime, '%Y-%m-01')) + INTERVAL seq MONTH AS Month FROM seq_0_to_99999
+        WHERE seq <= PERIOD_DIFF(DATE_FORMAT(pEndDateTime, '%Y%m'), DATE_FORMAT(pStartDateTime, '%Y%m'))) m
+  LEFT JOIN vwSalesAndPayment v ON v.OrganizationId = pOrganizationId AND v.Day BETWEEN m.Month AND LAST_DAY(m.Month)
+    AND v.Day BETWEEN DATE(pStartDateTime) AND DATE(pEndDateTime)
+  GROUP BY m.Month
+  ORDER BY m.Month;
 END //
 
 CREATE PROCEDURE pr_REPORT_EmployeeSales(IN pOrganizationId BIGINT, IN pStartDateTime DATETIME, IN pEndDateTime DATETIME)
@@ -513,15 +518,13 @@ BEGIN
   ORDER BY OrderTotal DESC, v.CustomerId;
 END //
 
--- One row per product: its GlobalId, the quantity sold (ItemCount) and the amount (OrderTotal).
+-- One row per product sold in the range: the quantity (ItemCount) and the amount (ItemAmount).
 CREATE PROCEDURE pr_REPORT_ItemSales(IN pOrganizationId BIGINT, IN pStartDateTime DATETIME, IN pEndDateTime DATETIME)
 BEGIN
   SELECT COALESCE(MIN(it.GlobalId), MIN(i.ProductGlobalId), CONCAT('Product-', COALESCE(i.ProductId, 0))) AS GlobalId,
-         0 AS OrderId, NULL AS OpenRegisterId, NULL AS OrderStatusId, NULL AS OrderStatus, NULL AS CustomerId,
-         COALESCE(SUM(i.ItemTotal), 0) AS OrderTotal, NULL AS OrderTax, NULL AS RegisterId, NULL AS RegisterName,
-         NULL AS OutletId, NULL AS OutletName, NULL AS CustomerName, NULL AS OrderProcessedDate,
-         CAST(COALESCE(SUM(i.Quantity), 0) AS INT) AS ItemCount, NULL AS OrderNumber, NULL AS AssignedToEmployeeId,
-         NULL AS AssignedToEmployeeName, NULL AS PaymentMethod
+         i.ProductId, COALESCE(MIN(it.Sku), MIN(i.ProductSku)) AS ProductSku,
+         COALESCE(MIN(it.Name), MIN(i.ProductName)) AS ProductName, COALESCE(MIN(it.Code), MIN(i.ProductCode)) AS ProductCode,
+         CAST(COALESCE(SUM(i.Quantity), 0) AS INT) AS ItemCount, COALESCE(SUM(i.ItemTotal), 0) AS ItemAmount
   FROM tblOrderItem i
   JOIN tblOrder o ON o.OrderId = i.OrderId
   LEFT JOIN tblItem it ON it.ItemId = i.ProductId
@@ -529,23 +532,20 @@ BEGIN
     AND o.OrderStatusId <> 3
     AND o.OrderProcessedDate >= DATE(pStartDateTime) AND o.OrderProcessedDate < DATE(pEndDateTime) + INTERVAL 1 DAY
   GROUP BY i.ProductId
-  ORDER BY OrderTotal DESC, i.ProductId;
+  ORDER BY ItemAmount DESC, i.ProductId;
 END //
 
--- Store visits of the organization's store (by its StoreUriName), counted per day into ItemCount.
+-- The visits to the organization's store (by its StoreUriName) in the range, one per row.
 CREATE PROCEDURE pr_REPORT_StoreVisitor(IN pOrganizationId BIGINT, IN pStartDateTime DATETIME, IN pEndDateTime DATETIME)
 BEGIN
-  SELECT DATE_FORMAT(DATE(l.CreatedDate), '%Y-%m-%d') AS GlobalId, 0 AS OrderId, NULL AS OpenRegisterId,
-         NULL AS OrderStatusId, NULL AS OrderStatus, NULL AS CustomerId, NULL AS OrderTotal, NULL AS OrderTax,
-         NULL AS RegisterId, NULL AS RegisterName, NULL AS OutletId, NULL AS OutletName, NULL AS CustomerName,
-         CAST(DATE(l.CreatedDate) AS DATETIME) AS OrderProcessedDate, CAST(COUNT(*) AS INT) AS ItemCount,
-         NULL AS OrderNumber, NULL AS AssignedToEmployeeId, NULL AS AssignedToEmployeeName, NULL AS PaymentMethod
+  SELECT CONCAT('AppStoreLog-', l.AppStoreLogId) AS GlobalId, l.AppStoreLogId, l.AppVersion, l.StoreUriName, l.Uri,
+         l.Domain, l.IP, l.City, l.Region, l.CountryCode, l.TimeZone, l.UTCOffset, l.Currency, l.CreatedDate,
+         NULL AS CreatedBy, l.IPVersion, CAST(l.UserOrgId AS CHAR) AS UserOrgId
   FROM tblAppStoreLog l
   WHERE COALESCE(l.IsDeleted, 0) = 0
     AND l.StoreUriName IN (SELECT s.StoreUriName FROM tblOrganization s WHERE s.OrganizationId = pOrganizationId AND s.IsStore = 1)
     AND l.CreatedDate >= DATE(pStartDateTime) AND l.CreatedDate < DATE(pEndDateTime) + INTERVAL 1 DAY
-  GROUP BY DATE(l.CreatedDate)
-  ORDER BY DATE(l.CreatedDate);
+  ORDER BY l.CreatedDate, l.AppStoreLogId;
 END //
 
 -- Charts: one point per day of the last 30 (today included), labelled yyyy-MM-dd, 0 on quiet days.
