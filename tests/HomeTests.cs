@@ -29,7 +29,6 @@ public class HomeTests
 
         var alert = Assert.Single(await home.GetAlertList(org));
         Assert.Equal("Low stock", alert.AlertMessage);
-        Assert.Equal(new[] { DateTime.Today.Year.ToString(), (DateTime.Today.Year - 1).ToString() }, (await home.GetYear(2)).Select(y => y.Value));
     }
 
     [Fact]

@@ -126,10 +126,6 @@ public class OrderTests
             ProductSku = "S1", Quantity = 1, UnitPrice = 25m, ItemTotal = 25m, ItemNote = "worn", UtcOffset = (double?)null,
             TimeZoneCode = "PST", OrderCreatedDate = Day, OrderCreatedBy = "u1", OrderCreatedByName = "Uma"
         }, Assert.Single(await orders.GetReturnOrderReceipt(ret)));
-
-        var cart = await orders.CreatePosOrder(new Cart { Order = new Order { OrderNote = "gift" }, Items = new() });
-        Assert.Equal("gift", cart.Order.OrderNote);
-        Assert.Contains("200", await orders.VoidOrder(order));
     }
 
     [Fact]

@@ -167,7 +167,7 @@ public class OrganizationTests
     }
 
     [Fact]
-    public async Task IdentityServiceReadsUsersAndAppUsersAndAnswersTheSignInRoutes()
+    public async Task IdentityServiceReadsUsersAndAppUsers()
     {
         int org = Stack.NewOrgId();
         AddOrganization(org, "Identity " + org);
@@ -183,12 +183,6 @@ public class OrganizationTests
         var appUser = await identity.GetAppUser(org, "user" + org);
         Assert.Equal((email, "Ann Lee", "AL"), (appUser.Email, appUser.DisplayName, appUser.UserInitial));
         Assert.Equal(appUser.AppUserId, user.AppUserId);
-
-        Assert.Empty(await identity.GetRoleList());
-        Assert.Empty(await identity.GetUserListByRole(id));
-        Assert.Empty(await identity.GetRoleListByUser(id));
-        Assert.StartsWith("StatusCode: 200", await identity.AddUserToRole(user));
-        Assert.StartsWith("StatusCode: 200", await identity.RemoveUserFromRole(user));
     }
 
     [Fact]

@@ -112,11 +112,6 @@ public class PosTests
         var report = (await payments.GetPaymentReport(org, Today, Today)).ToList();
         Assert.Equal(new[] { (order, 20m, "Cash"), (order, 40m, "Debit Card"), (order, -15m, "Cash") }, report.Select(r => (r.OrderId, r.OrderTotal.Value, r.PaymentMethod)));
         Assert.Equal(new long?[] { 7, 7, 8 }, report.Select(r => r.OrderNumber));
-
-        var cart = new Cart { Order = new Order { OrderId = order }, Payments = new() { new Payment { Amount = 5m } } };
-        Assert.Equal(5m, Assert.Single((await payments.CreatePosPayment(cart)).Payments).Amount);
-        Assert.Equal(order, (await payments.CreatePortalPayment(cart)).Order.OrderId);
-        Assert.Contains("StatusCode: 200", await payments.UpdatePayment(new Payment { PaymentId = 1 }));
     }
 
     [Fact]

@@ -79,9 +79,11 @@ public static class Stack
         string error = start.StandardError.ReadToEnd();
         start.WaitForExit();
         if (start.ExitCode != 0) throw new InvalidOperationException("MariaDB did not start: " + error);
+        // Not waited for: the test host is ended soon after exit begins, and the SMTP stand-in's
+        // handler must get its turn too.
         AppDomain.CurrentDomain.ProcessExit += (_, _) =>
         {
-            Process.Start("bash", new[] { "-c", $"kill $(cat '{data}/mysqld.pid'); sleep 1; rm -rf '{data}' '{data}.log' '{data}.install.log'" })?.WaitForExit();
+            Process.Start("bash", new[] { "-c", $"kill $(cat '{data}/mysqld.pid'); sleep 1; rm -rf '{data}' '{data}.log' '{data}.install.log'" });
         };
         return $"Server=127.0.0.1;Port={port};Database=brideren;User=root;";
     }

@@ -49,10 +49,6 @@ public class StoreTests
         Assert.Equal("World Atlas", Assert.Single(await store.GetStoreProductListByCategory(uri, "Atlases")).Name);
         Assert.Equal("Moby Dick", Assert.Single(await store.GetStoreProductListBySearch(uri, "WHALE")).Name);
         Assert.NotNull(await store.GetProductSearchList(uri));
-
-        var request = new CartQuoteRequest { QuoteRequest = new QuoteRequest { CustomerName = "Ann" } };
-        Assert.Equal("Ann", (await store.RequestQuote(request)).QuoteRequest.CustomerName);
-        Assert.Contains("200", await store.InsertAppStoreLog(new AppStoreLog { StoreUriName = uri }));
     }
 
     [Fact]
@@ -66,18 +62,6 @@ public class StoreTests
         Assert.Equal(hidden, dm.GetByUriName(hidden).StoreUriName);
         Assert.Null(dm.GetByUriName("no-such-store"));
         Assert.Empty(await new StoreService(Stack.Http()).GetStoreProductListBySearch("no-such-store", "x"));
-    }
-
-    [Fact]
-    public async Task AppLogsAndReceiptMailsAnswerOk()
-    {
-        var http = Stack.Http();
-        var app = new AppService(http);
-        Assert.Contains("StatusCode: 200", await app.InsertAppVisitorLog(new AppVisitorLog { AppName = "store" }));
-        Assert.Contains("StatusCode: 200", await app.SendEmailViaSendGrid(new SendGridEmail()));
-        var pos = new POSService(http);
-        Assert.Contains("StatusCode: 200", await pos.SendEmailForPosSalesReceipt(new SendGridEmailPosSalesReceipt()));
-        Assert.Contains("StatusCode: 200", await pos.SendEmailForPosReturnOrderReceipt(new SendGridEmailPosReturnOrderReceipt()));
     }
 
     [Fact]

@@ -28,5 +28,4 @@ public class Customer
     public DateTime? UpdatedDate { get; set; }
     public string? GlobalId { get; set; }
     public long? OrganizationId { get; set; }
-    /// <summary>The link's own GlobalId on the parent and child lists, which CustomerParentChildDM.Remove matches.</summary>
 }

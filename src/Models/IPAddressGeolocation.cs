@@ -6,9 +6,4 @@ namespace BrideRen.Models;
 public class IPAddressGeolocation
 {
     public string? Ip { get; set; }
-    public string? City { get; set; }
-    public string? Region { get; set; }
-    public string? Country { get; set; }
-    public decimal? Latitude { get; set; }
-    public decimal? Longitude { get; set; }
 }
