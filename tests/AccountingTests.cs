@@ -83,6 +83,7 @@ public class AccountingTests
         Purchase(org, true, "2026-03-20", 30m);
 
         var income = Assert.Single(await accounting.GetIncomeList(org));
+        Assert.Null(income.CustomerName);
         income.IncomeCategoryId = sales.IncomeCategoryId;
         income.IncomeToFinancialAccountId = cash.FinancialAccountId;
         income.IncomeReferenceNumber = "R-7";

@@ -106,9 +106,10 @@ public class ContentTests
         long photoId = Assert.Single(await content.GetPhotoList(org)).PhotoId;
 
         var link = new PhotoTagItem { PhotoGlobalId = photo.GlobalId, TagGlobalId = tag.GlobalId, UpdatedBy = "test" };
-        Assert.Equal(tag.GlobalId, (await content.AddTagToPhoto(link)).TagGlobalId);
+        var added = await content.AddTagToPhoto(link);
+        Assert.Equal(tag.GlobalId, added.TagGlobalId);
         var item = Assert.Single(await content.GetPhotoTagItemList((int)photoId));
-        Assert.Equal(("Red", photo.GlobalId), (item.Tag, item.PhotoGlobalId));
+        Assert.Equal(("Red", photo.GlobalId, added.PhotoTagItemId), (item.Tag, item.PhotoGlobalId, item.PhotoTagItemId));
         Assert.Equal(photo.GlobalId, Assert.Single(await content.GetPhotoListByTagName(org, "red")).GlobalId);
         Assert.Equal(1, Assert.Single(await content.GetPhotoTagList(org)).PhotoCount);
 
@@ -218,6 +219,7 @@ public class ContentTests
         new PhotoDM(db).Remove(photo);
         db.ChangeTracker.Clear();
         Assert.Equal(0, dm.GetByGlobalId(red).PhotoCount);
+        Assert.Empty(dm.GetItemAllByOrgId(org));
         Assert.Throws<NullReferenceException>(() => dm.RemoveTagFromPhoto(new PhotoTagItem { PhotoGlobalId = "NO-SUCH-PHOTO", TagGlobalId = red }));
     }
 

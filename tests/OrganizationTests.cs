@@ -204,7 +204,8 @@ public class OrganizationTests
         var dm = new AppUserDM(db);
 
         Assert.Equal(new[] { "Cashier " + org, "Manager " + org }, dm.GetRoles(org, email).Select(r => r.AppRoleName));
-        Assert.True(dm.IsUserInRole(org, email, "Anything"));
+        Assert.False(dm.IsUserInRole(org, email, "Anything"));
+        Assert.True(dm.IsUserInRole(org, email, "Manager " + org));
         Assert.False(dm.IsUserInRole(org, "norole@example.com", "Cashier"));
         Assert.False(dm.IsUserInRole(Stack.NewOrgId(), email, "Cashier"));
         Assert.Equal("k.png", dm.GetProfilePhotoUrl(org, email));

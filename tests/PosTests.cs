@@ -92,6 +92,7 @@ public class PosTests
         Stack.Sql("INSERT INTO tblOrder (OrganizationId, OpenRegisterId, OrderStatusId, OrderNumber, OrderTotal, GlobalId) VALUES (@p0, @p1, 2, 7, 60, @p2)", org, session, orderGlobalId);
         long order = Id("SELECT OrderId AS Value FROM tblOrder WHERE GlobalId = {0}", orderGlobalId);
         Stack.Sql("INSERT INTO tblOrderItem (OrderId, Quantity, OrganizationId) VALUES (@p0, 2, @p1), (@p0, 1, @p1)", order, org);
+        Stack.Sql("INSERT INTO tblCustomer (OrganizationId, Company) VALUES (@p0, 'Acme'); UPDATE tblOrder SET CustomerId = LAST_INSERT_ID() WHERE OrderId = @p1", org, order);
         Stack.Sql("INSERT INTO tblReturnOrder (OrganizationId, OpenRegisterId, SalesOrderId, OrderNumber, ReturnOrderStatus, GlobalId) VALUES (@p0, @p1, @p2, 8, 'Refunded', @p3)", org, session, order, returnGlobalId);
         long returnOrder = Id("SELECT ReturnOrderId AS Value FROM tblReturnOrder WHERE GlobalId = {0}", returnGlobalId);
         Pay(org, order, null, session, 1, 20m, Today.AddHours(9));
@@ -106,6 +107,7 @@ public class PosTests
         var receipt = (await payments.GetSalesOrderPaymentReceipt(orderGlobalId)).ToList();
         Assert.Equal(new[] { ("Cash", 20m), ("Debit Card", 40m) }, receipt.Select(r => (r.ProductName, r.ItemTotal.Value)));
         Assert.All(receipt, r => Assert.Equal((order, 7L, "Back", 3), (r.OrderId, r.OrderNumber.Value, r.RegisterName, r.ItemCount.Value)));
+        Assert.All(receipt, r => Assert.Equal("Acme", r.CustomerName));
         var refund = Assert.Single(await payments.GetReturnOrderPaymentReceipt(returnGlobalId));
         Assert.Equal((returnOrder, "Refunded", -15m), (refund.OrderId, refund.OrderStatus, refund.ItemTotal));
 

@@ -133,13 +133,14 @@ public class ProductTests
 
         var veilRow = await products.GetProduct(veil);
         Assert.Equal(("Gold, Lace", $"{gold.ItemTagId},{lace.ItemTagId}"), (veilRow.Tags, veilRow.TagIds));
-        Assert.Equal(new[] { "Gold", "Lace" }, (await products.GetProductTagItemList((int)veilId)).Select(t => t.Tag));
+        var veilTags = await products.GetProductTagItemList((int)veilId);
+        Assert.Equal(new[] { ("Gold", (long?)veilId), ("Lace", veilId) }, veilTags.Select(t => (t.Tag, t.ItemId)));
         Assert.Equal(new[] { "Ring", "Veil" }, (await products.GetProductListByTagId((int)gold.ItemTagId)).Select(p => p.Name));
         Assert.Equal(new int?[] { 2, 1 }, (await products.GetProductTagList(org)).Select(t => t.ProductCount));
         using (var db = Stack.Db())
             Assert.Equal(new[] { ("Gold", (int?)2), ("Lace", 1) }, new ItemTagDM(db).GetItemAllByOrgId(org).Select(t => (t.Tag, t.ProductCount)));
 
-        await products.DeleteProductTagItem(new ProductTagItem { ItemId = veilId, ItemTagId = gold.ItemTagId });
+        await products.DeleteProductTagItem(veilTags.First());
         Assert.Equal(("Lace", $"{lace.ItemTagId}"), ((await products.GetProduct(veil)).Tags, (await products.GetProduct(veil)).TagIds));
 
         lace.Tag = "Silk";
@@ -232,8 +233,9 @@ public class ProductTests
         await products.CreateParentChild(new ProductParentChild { ParentProductId = set, ChildProductId = ring, OrganizationId = org, UpdatedBy = "test" });
         Assert.NotNull(link.ProductParentChildGlobalId);
 
-        Assert.Equal(2, (await products.GetChildProductList((int)set)).Count());
-        Assert.Single(await products.GetParentProductList((int)veil));
+        Assert.Equal(new[] { "Veil", "Ring" }, (await products.GetChildProductList((int)set)).Select(p => p.Name));
+        var parent = Assert.Single(await products.GetParentProductList((int)veil));
+        Assert.Equal((set, link.ProductParentChildGlobalId), (parent.ItemId, parent.ItemParentChildGlobalId));
         using (var db = Stack.Db())
             Assert.Equal(new[] { veil, ring }, new ItemParentChildDM(db).GetChildAllByItemId((int)set).Select(l => l.ChildProductId));
 

@@ -21,8 +21,8 @@ public class ProjectTests
     public async Task ProjectServiceWritesProjectsStakeholdersAndActivities()
     {
         int org = Stack.NewOrgId();
-        long employee = Insert("Employee", "INSERT INTO tblEmployee (OrganizationId, FirstName, LastName, GlobalId) VALUES (@p0, 'Ann', 'Lee', @p1)", org);
-        long customer = Insert("Customer", "INSERT INTO tblCustomer (OrganizationId, DisplayName, GlobalId) VALUES (@p0, 'Bo Chan', @p1)", org);
+        long employee = Insert("Employee", "INSERT INTO tblEmployee (OrganizationId, FirstName, LastName, GlobalId) VALUES (@p0, 'Ann', '', @p1)", org);
+        long customer = Insert("Customer", "INSERT INTO tblCustomer (OrganizationId, FirstName, LastName, GlobalId) VALUES (@p0, 'Bo', 'Chan', @p1)", org);
         long supplier = Insert("Supplier", "INSERT INTO tblSupplier (OrganizationId, Name, GlobalId) VALUES (@p0, 'Acme', @p1)", org);
         var service = new ProjectService(Stack.Http());
 
@@ -31,8 +31,8 @@ public class ProjectTests
         project.ProjectCode = "P-7";
         Assert.Equal("P-7", (await service.UpdateProject(project)).ProjectCode);
 
-        var stakeholder = await service.CreateProjectStakeholder(new ProjectStakeholder { ProjectId = project.ProjectId, EmployeeId = employee, Role = "Lead", OrganizationId = org });
-        Assert.Equal("Ann Lee", stakeholder.EmployeeName);
+        var stakeholder = await service.CreateProjectStakeholder(new ProjectStakeholder { ProjectId = project.ProjectId, EmployeeId = employee, CustomerId = customer, Role = "Lead", OrganizationId = org });
+        Assert.Equal(("Ann", "Bo Chan"), (stakeholder.EmployeeName, stakeholder.CustomerName));
         stakeholder.Role = "Owner";
         Assert.Equal("Owner", (await service.UpdateProjectStakeholder(stakeholder)).Role);
         Assert.Equal("Owner", Assert.Single(await service.GetProjectStakeholderList((int)project.ProjectId)).Role);
@@ -46,7 +46,7 @@ public class ProjectTests
             Name = "Kick-off", IsFullDay = true, StartDateTime = new DateTime(2025, 5, 6, 10, 0, 0), EndDateTime = new DateTime(2025, 5, 6, 11, 0, 0),
             ActivityTypeId = type.ActivityTypeId, ProjectId = project.ProjectId, SupplierId = supplier, CustomerId = customer, AssignedTo = employee, OrganizationId = org
         });
-        Assert.Equal((new DateTime(2025, 5, 6), "Phone call", "Ann Lee"), (activity.StartDateTime.Value, activity.ActivityType, activity.AssignedToName));
+        Assert.Equal((new DateTime(2025, 5, 6), "Phone call", "Ann", "Bo Chan"), (activity.StartDateTime.Value, activity.ActivityType, activity.AssignedToName, activity.CustomerName));
         activity.Note = "bring plans";
         Assert.Equal("bring plans", (await service.UpdateActivity(activity)).Note);
 

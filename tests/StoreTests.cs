@@ -15,7 +15,7 @@ public class StoreTests
     private static (int org, string uri, long category) PutStore(bool productionReady = true)
     {
         int org = Stack.NewOrgId();
-        string uri = "store" + org;
+        string uri = "corner shop" + org;
         Stack.Sql("INSERT INTO tblStoreCategory (StoreCategory) VALUES (@p0)", "Books " + org);
         using var db = Stack.Db();
         long category = db.Database.SqlQueryRaw<long>("SELECT MAX(StoreCategoryId) AS Value FROM tblStoreCategory").Single();
@@ -48,7 +48,7 @@ public class StoreTests
         Assert.Equal(new[] { "Moby Dick", "World Atlas" }, withChild.ProductList.Select(p => p.Name).OrderBy(n => n));
         Assert.Equal("World Atlas", Assert.Single(await store.GetStoreProductListByCategory(uri, "Atlases")).Name);
         Assert.Equal("Moby Dick", Assert.Single(await store.GetStoreProductListBySearch(uri, "WHALE")).Name);
-        Assert.NotNull(await store.GetProductSearchList(uri));
+        Assert.Equal(new[] { "Moby Dick", "World Atlas" }, (await store.GetProductSearchList(uri)).Select(s => s.SearchTextName));
 
         var request = new CartQuoteRequest { QuoteRequest = new QuoteRequest { CustomerName = "Ann" } };
         Assert.Equal("Ann", (await store.RequestQuote(request)).QuoteRequest.CustomerName);

@@ -52,11 +52,12 @@ public class SupplierTests
         order.Note = "rush";
         Assert.Equal("rush", (await service.UpdatePurchaseOrder(order)).Note);
 
-        long item = Insert("Item", "INSERT INTO tblItem (OrganizationId, Name, Sku, GlobalId) VALUES (@p0, 'Pen', 'P-1', @p1)", org);
+        long item = Insert("Item", "INSERT INTO tblItem (OrganizationId, Name, Sku, GlobalId, ProfilePhoto) VALUES (@p0, 'Pen', 'P-1', @p1, 'pen.jpg')", org);
         Stack.Sql("INSERT INTO tblPurchaseOrderItem (PurchaseOrderId, ItemId, Quantity, UnitPrice, OrganizationId, GlobalId) VALUES (@p0, @p1, 3, 2.50, @p2, UUID())",
             order.PurchaseOrderId, item, org);
         var line = Assert.Single(await service.GetPurchaseOrderItemListForPurchaseOrder((int)order.PurchaseOrderId));
-        Assert.Equal("Pen", line.ItemName);
+        Assert.Equal(("Pen", "pen.jpg"), (line.ItemName, line.ProfilePhotoUrl));
+        using (var db = Stack.Db()) Assert.Equal("pen.jpg", Assert.Single(new PurchaseOrderItemDM(db).GetAllByOrgId(org)).ProfilePhotoUrlS);
         Assert.Equal(7.5m, line.ItemTotal);
         Assert.Equal(order.GlobalId, Assert.Single(await service.GetPurchaseOrderListForProduct((int)item)).GlobalId);
         Assert.Equal(order.GlobalId, Assert.Single(await service.GetPurchaseOrderListForSupplier((int)supplier.SupplierId)).GlobalId);
@@ -64,7 +65,8 @@ public class SupplierTests
         Assert.Equal((500L, 3, 2.5m), (cost.PurchaseOrderNumber.Value, cost.Quantity.Value, cost.UnitCost.Value));
 
         Stack.Sql("INSERT INTO tblPurchaseList (ItemId, Quantity, OrganizationId, GlobalId) VALUES (@p0, 4, @p1, UUID())", item, org);
-        Assert.Equal("Pen", Assert.Single(await service.GetPurchaseList(org)).Name);
+        var listed = Assert.Single(await service.GetPurchaseList(org));
+        Assert.Equal(("Pen", "pen.jpg"), (listed.Name, listed.ProfilePhotoUrlM));
         Stack.Sql("INSERT INTO tblAddress (SupplierId, Street, OrganizationId, GlobalId) VALUES (@p0, '9 Mill Rd', @p1, UUID())", supplier.SupplierId, org);
         Assert.Equal("9 Mill Rd", Assert.Single(await service.GetAddressList(supplier.GlobalId)).Street);
         Assert.Equal(new[] { "Draft", "Approved", "Submitted", "Received" }, (await service.GetPurchaseOrderStatusList()).Select(s => s.PurchaseOrderStatusName));

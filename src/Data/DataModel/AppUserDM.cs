@@ -17,10 +17,6 @@ namespace BrideRen.Data.DataModel
         {
 
         }
-        /// <summary>
-        /// pRoleName is never sent to the procedure; the result is true when the user has any role
-        /// row at all in the organization.
-        /// </summary>
         public bool IsUserInRole(int pOrgId, string pEmail, string pRoleName)
         {
 
@@ -32,12 +28,7 @@ namespace BrideRen.Data.DataModel
             // the same procedure through dsAppRole.
             var items = dbCDB.dsAppUser.FromSqlRaw("exec pr_SELECT_AppRoleAllByAppUser @OrganizationId, @Email", pOrganizationId, pEmailX).ToList();
 
-            if(items.Count == 0)
-            {
-                return false;
-            }
-
-            return true;
+            return items.Any(u => u.Roles.Split(", ").Contains(pRoleName));
 
 
 

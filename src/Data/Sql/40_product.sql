@@ -206,12 +206,13 @@ BEGIN
 END //
 
 -- Distinct search texts of the organization's products: SKU gives the product numbers, any other
--- result type the product names.
+-- result type the product names; STORE only those of the products shown in the store.
 CREATE PROCEDURE pr_SELECT_ProductSearchTextList(IN pOrganizationId BIGINT, IN pResultType VARCHAR(50))
 BEGIN
   SELECT DISTINCT CASE WHEN UPPER(pResultType) = 'SKU' THEN Sku ELSE Name END AS SearchTextName
   FROM tblItem
   WHERE OrganizationId = pOrganizationId AND COALESCE(IsDeleted, 0) = 0
+    AND (IsStoreDisplay = 1 OR COALESCE(UPPER(pResultType), '') <> 'STORE')
     AND COALESCE(CASE WHEN UPPER(pResultType) = 'SKU' THEN Sku ELSE Name END, '') <> ''
   ORDER BY SearchTextName;
 END //

@@ -127,7 +127,8 @@ END //
 CREATE PROCEDURE pr_SELECT_PhotoTagItemAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
   SELECT * FROM vwPhotoTag t WHERE t.OrganizationId = pOrganizationId AND COALESCE(t.IsDeleted, 0) = 0
-    AND EXISTS (SELECT 1 FROM tblPhotoTagItem ti WHERE ti.PhotoTagId = t.PhotoTagId)
+    AND EXISTS (SELECT 1 FROM tblPhotoTagItem ti JOIN tblPhoto p ON p.PhotoId = ti.PhotoId
+                WHERE ti.PhotoTagId = t.PhotoTagId AND COALESCE(p.IsDeleted, 0) = 0)
   ORDER BY t.Tag;
 END //
 

@@ -86,12 +86,13 @@ CREATE VIEW vwSupplier AS
 -- Every Activity column.
 CREATE VIEW vwActivity AS
   SELECT a.ActivityId, a.ActivityTypeId, t.ActivityType, a.UpdatedDate, a.UpdatedBy, a.CreatedBy, a.CreatedDate,
-         a.GlobalId, a.Name, a.Note, a.CustomerId, c.DisplayName AS CustomerName, a.StartDateTime, a.EndDateTime,
+         a.GlobalId, a.Name, a.Note, a.CustomerId,
+         COALESCE(NULLIF(c.DisplayName, ''), NULLIF(TRIM(CONCAT_WS(' ', c.FirstName, c.LastName)), ''), c.Company) AS CustomerName, a.StartDateTime, a.EndDateTime,
          DATE_FORMAT(a.StartDateTime, '%c/%e/%Y') AS StartDateTimeDate, DATE_FORMAT(a.StartDateTime, '%l:%i %p') AS StartDateTimeTime,
          DATE_FORMAT(a.EndDateTime, '%c/%e/%Y') AS EndDateTimeDate, DATE_FORMAT(a.EndDateTime, '%l:%i %p') AS EndDateTimeTime,
          a.OrganizationId, a.Link, a.IsCompleted, a.IsFullDay, NULL AS ActivityStatus,
          (SELECT COUNT(*) FROM tblFile f WHERE f.ActivityId = a.ActivityId AND COALESCE(f.IsDeleted, 0) = 0) AS AttachmentCount,
-         a.SupplierId, a.AssignedTo, a.ProjectId, CASE WHEN e.EmployeeId IS NOT NULL THEN CONCAT_WS(' ', e.FirstName, e.LastName) END AS AssignedToName,
+         a.SupplierId, a.AssignedTo, a.ProjectId, NULLIF(TRIM(CONCAT_WS(' ', e.FirstName, e.LastName)), '') AS AssignedToName,
          NULL AS ActivityStatusId, p.Name AS ProjectName, s.Name AS SupplierName, a.IsDeleted
   FROM tblActivity a
   LEFT JOIN tblActivityType t ON t.ActivityTypeId = a.ActivityTypeId
@@ -115,7 +116,8 @@ CREATE VIEW vwProject AS
 CREATE VIEW vwProjectStakeholder AS
   SELECT ps.ProjectStakeholderId, ps.Role, ps.GlobalId, ps.CreatedBy, NULL AS CreatedByName, ps.CreatedDate,
          ps.UpdatedBy, NULL AS UpdatedByName, ps.UpdatedDate, ps.ProjectId, ps.OrganizationId, ps.CustomerId,
-         ps.EmployeeId, ps.SupplierId, c.DisplayName AS CustomerName, CASE WHEN e.EmployeeId IS NOT NULL THEN CONCAT_WS(' ', e.FirstName, e.LastName) END AS EmployeeName,
+         ps.EmployeeId, ps.SupplierId, COALESCE(NULLIF(c.DisplayName, ''), NULLIF(TRIM(CONCAT_WS(' ', c.FirstName, c.LastName)), ''), c.Company) AS CustomerName,
+         NULLIF(TRIM(CONCAT_WS(' ', e.FirstName, e.LastName)), '') AS EmployeeName,
          s.Name AS SupplierName, ps.Note, ps.IsDeleted
   FROM tblProjectStakeholder ps
   LEFT JOIN tblCustomer c ON c.CustomerId = ps.CustomerId
@@ -216,7 +218,7 @@ BEGIN
   SELECT pi.PurchaseOrderItemId, pi.CreatedBy, pi.CreatedDate, pi.UpdatedBy, pi.UpdatedDate, pi.PurchaseOrderId,
          pi.ItemId, i.Name AS ItemName, i.Code AS ItemCode, i.Sku AS ItemSku, pi.Quantity, pi.UnitPrice, pi.ItemNote,
          COALESCE(pi.Quantity, 0) * COALESCE(pi.UnitPrice, 0) AS ItemTotal, pi.GlobalId, i.GlobalId AS ProductGlobalId,
-         i.Name AS ProductName, NULL AS ProfilePhotoUrl, NULL AS ProfilePhotoUrlM, NULL AS ProfilePhotoUrlS,
+         i.Name AS ProductName, i.ProfilePhoto AS ProfilePhotoUrl, i.ProfilePhoto AS ProfilePhotoUrlM, i.ProfilePhoto AS ProfilePhotoUrlS,
          pi.OrganizationId, pi.QuantityReceived, pi.UnitPriceSell
   FROM tblPurchaseOrderItem pi
   LEFT JOIN tblItem i ON i.ItemId = pi.ItemId
@@ -229,7 +231,7 @@ BEGIN
   SELECT pi.PurchaseOrderItemId, pi.CreatedBy, pi.CreatedDate, pi.UpdatedBy, pi.UpdatedDate, pi.PurchaseOrderId,
          pi.ItemId, i.Name AS ItemName, i.Code AS ItemCode, i.Sku AS ItemSku, pi.Quantity, pi.UnitPrice, pi.ItemNote,
          COALESCE(pi.Quantity, 0) * COALESCE(pi.UnitPrice, 0) AS ItemTotal, pi.GlobalId, i.GlobalId AS ProductGlobalId,
-         i.Name AS ProductName, NULL AS ProfilePhotoUrl, NULL AS ProfilePhotoUrlM, NULL AS ProfilePhotoUrlS,
+         i.Name AS ProductName, i.ProfilePhoto AS ProfilePhotoUrl, i.ProfilePhoto AS ProfilePhotoUrlM, i.ProfilePhoto AS ProfilePhotoUrlS,
          pi.OrganizationId, pi.QuantityReceived, pi.UnitPriceSell
   FROM tblPurchaseOrderItem pi
   JOIN tblPurchaseOrder po ON po.PurchaseOrderId = pi.PurchaseOrderId
@@ -261,7 +263,7 @@ CREATE PROCEDURE pr_SELECT_PurchaseListAllByOrgId(IN pOrganizationId BIGINT)
 BEGIN
   SELECT pl.PurchaseListId, pl.UpdatedDate, pl.UpdatedBy, NULL AS UpdatedByName, pl.ItemId, pl.Quantity, pl.GlobalId,
          i.Name, i.Code, i.Sku, i.PricePerUnitSale, i.PricePerUnitPurchase, i.GlobalId AS ItemGlobalId, i.InventoryCount,
-         i.SupplierId, s.Name AS SupplierName, NULL AS ProfilePhotoUrl, NULL AS ProfilePhotoUrlM, NULL AS ProfilePhotoUrlS
+         i.SupplierId, s.Name AS SupplierName, i.ProfilePhoto AS ProfilePhotoUrl, i.ProfilePhoto AS ProfilePhotoUrlM, i.ProfilePhoto AS ProfilePhotoUrlS
   FROM tblPurchaseList pl
   LEFT JOIN tblItem i ON i.ItemId = pl.ItemId
   LEFT JOIN tblSupplier s ON s.SupplierId = i.SupplierId

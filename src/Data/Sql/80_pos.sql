@@ -133,7 +133,7 @@ BEGIN
          o.OrderDiscount, o.OrderNote, o.OrderSubTotal, o.OrderTax, o.OrderShipping, o.OrderTotal, o.CreatedBy, o.CreatedDate,
          o.UpdatedBy, o.UpdatedDate, o.OrderDiscountPercentage, o.OrderTaxRate, o.GlobalId, o.OrganizationId,
          r.RegisterId, r.Name AS RegisterName, ou.OutletId, ou.Name AS OutletName,
-         NULLIF(TRIM(CONCAT_WS(' ', c.FirstName, c.LastName)), '') AS CustomerName, o.OrderProcessedDate, o.OrderParkedDate,
+         COALESCE(NULLIF(c.DisplayName, ''), NULLIF(TRIM(CONCAT_WS(' ', c.FirstName, c.LastName)), ''), c.Company) AS CustomerName, o.OrderProcessedDate, o.OrderParkedDate,
          c.Phone AS CustomerPhone,
          CAST((SELECT SUM(i.Quantity) FROM tblOrderItem i WHERE i.OrderId = o.OrderId AND COALESCE(i.IsDeleted, 0) = 0) AS SIGNED) AS ItemCount,
          o.OrderNumber, o.AssignedToEmployeeId, NULLIF(TRIM(CONCAT_WS(' ', e.FirstName, e.LastName)), '') AS AssignedToEmployeeName,

@@ -11,7 +11,8 @@ LEFT JOIN tblFinancialAccount a ON a.FinancialAccountId = l.FinancialAccountId;
 
 -- An Income: an order with its customer's name, income category and the account it went to.
 CREATE VIEW vwIncome AS
-SELECT o.OrderId, o.OrderNumber, o.OrderProcessedDate, CONCAT_WS(' ', cu.FirstName, cu.LastName) AS CustomerName,
+SELECT o.OrderId, o.OrderNumber, o.OrderProcessedDate,
+       COALESCE(NULLIF(cu.DisplayName, ''), NULLIF(TRIM(CONCAT_WS(' ', cu.FirstName, cu.LastName)), ''), cu.Company) AS CustomerName,
        o.OrderTotal, o.OrderNote, o.IncomeCategoryId, ic.Category, o.IncomeToFinancialAccountId,
        a.FinancialAccount AS IncomeToFinancialAccountName, o.IncomeReferenceNumber,
        o.UpdatedBy, NULL AS UpdatedByName, o.UpdatedDate, o.GlobalId, o.OrganizationId, o.IsIncome, o.IsDeleted

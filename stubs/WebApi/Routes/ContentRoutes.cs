@@ -94,11 +94,12 @@ public static partial class StandIn
             return dm.GetByGlobalId(item.GlobalId);
         });
 
-        // Tag links have no single-row getter: the writes answer the body back.
+        // Tag links have no single-row getter: the writes answer the body back, a new link with the
+        // id the data model gives (-1 when the pair was already linked).
         app.MapGet("/api/phototagitem/{id}", (int id, CDBDataContext db) => new PhotoTagDM(db).GetItemAllByPhotoId(id));
         app.MapPost("/api/PhotoTagItem", (PhotoTagItem item, CDBDataContext db) =>
         {
-            new PhotoTagDM(db).AddTagToPhoto(item);
+            item.PhotoTagItemId = new PhotoTagDM(db).AddTagToPhoto(item);
             return item;
         });
         app.MapDelete("/api/PhotoTagItem", ([FromBody] PhotoTagItem item, CDBDataContext db) =>

@@ -16,8 +16,8 @@ public static partial class StandIn
             "all" => Results.Ok(new ItemDM(db).GetAllByOrgId(id)),
             "tag" => Results.Ok(new ItemDM(db).GetAllByTagId(id)),
             "pos" => Results.Ok(new ItemDM(db).GetAllForPOSByOrgId(id)),
-            "parent" => Results.Ok(new ItemParentChildDM(db).GetParentAllByItemId(id)),
-            "child" => Results.Ok(new ItemParentChildDM(db).GetChildAllByItemId(id)),
+            "parent" => Results.Ok(Linked(db, new ItemParentChildDM(db).GetParentAllByItemId(id), l => l.ParentProductId)),
+            "child" => Results.Ok(Linked(db, new ItemParentChildDM(db).GetChildAllByItemId(id), l => l.ChildProductId)),
             _ => Results.Ok(new List<Product>())
         });
         app.MapGet("/api/product/{globalId}", (string globalId, CDBDataContext db) => new ItemDM(db).GetByGlobalId(globalId));
@@ -118,7 +118,8 @@ public static partial class StandIn
 
         // id is the product whose tag links are listed. A link has no getter: writes answer the
         // body, a new link with the id the data model gives (-1 when the pair was already linked).
-        app.MapGet("/api/producttagitem", (int id, CDBDataContext db) => new ItemTagDM(db).GetItemAllByItemId(id));
+        app.MapGet("/api/producttagitem", (int id, CDBDataContext db) => new ItemTagDM(db).GetItemAllByItemId(id).Select(t => new ProductTagItem
+            { ItemId = id, ItemTagId = t.ItemTagId, Tag = t.Tag, OrganizationId = t.OrganizationId, CreatedBy = t.CreatedBy, CreatedDate = t.CreatedDate }));
         app.MapPost("/api/producttagitem", (ProductTagItem item, CDBDataContext db) =>
         {
             item.ItemTagItemId = new ItemTagDM(db).AddTagToItem(item);
@@ -163,4 +164,9 @@ public static partial class StandIn
             return item;
         });
     }
+
+    /// <summary>The products the links point to (read from the link's organization), each with its link's GlobalId.</summary>
+    private static IEnumerable<Product> Linked(CDBDataContext db, List<ProductParentChild> links, Func<ProductParentChild, long> product)
+        => links.SelectMany(l => new ItemDM(db).GetAllByOrgId((int)(l.OrganizationId ?? 0)).Where(p => p.ItemId == product(l))
+            .Select(p => { p.ItemParentChildGlobalId = l.ProductParentChildGlobalId; return p; }));
 }

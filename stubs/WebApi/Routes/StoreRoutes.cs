@@ -1,6 +1,8 @@
 using BrideRen.Data;
 using BrideRen.Data.DataModel;
 using BrideRen.Models;
+using Microsoft.AspNetCore.Http.Features;
+using System.Web;
 
 namespace BrideRen.WebApi;
 
@@ -14,7 +16,9 @@ public static partial class StandIn
     {
         app.MapGet("/api/store", (CDBDataContext db) => new StoreDM(db).GetAllByActive());
         app.MapGet("/api/storecategory", (CDBDataContext db) => new StoreCategoryDM(db).GetAll());
-        app.MapGet("/api/store/{uriName}", (string uriName, CDBDataContext db) => new StoreDM(db).GetByUriName(uriName));
+        // The client sends UriName through HttpUtility.UrlEncode (a space as '+'): decode the raw segment the same way.
+        app.MapGet("/api/store/{uriName}", (HttpContext http, CDBDataContext db) => new StoreDM(db).GetByUriName(
+            HttpUtility.UrlDecode(http.Features.Get<IHttpRequestFeature>().RawTarget.Split('?')[0].Split('/').Last())));
         app.MapGet("/api/storeproductcategory", (string id, CDBDataContext db) =>
             new ItemProductTypeDM(db).GetAllByOrgId(StoreOrgId(db, id)).Where(c => c.IsStoreDisplay));
         app.MapGet("/api/storeproduct", (string id, string category, string searchtext, CDBDataContext db) =>
