@@ -93,7 +93,8 @@ public class PosTests
         long order = Id("SELECT OrderId AS Value FROM tblOrder WHERE GlobalId = {0}", orderGlobalId);
         Stack.Sql("INSERT INTO tblOrderItem (OrderId, Quantity, OrganizationId) VALUES (@p0, 2, @p1), (@p0, 1, @p1)", order, org);
         Stack.Sql("INSERT INTO tblCustomer (OrganizationId, Company) VALUES (@p0, 'Acme'); UPDATE tblOrder SET CustomerId = LAST_INSERT_ID() WHERE OrderId = @p1", org, order);
-        Stack.Sql("INSERT INTO tblReturnOrder (OrganizationId, OpenRegisterId, SalesOrderId, OrderNumber, ReturnOrderStatus, GlobalId) VALUES (@p0, @p1, @p2, 8, 'Refunded', @p3)", org, session, order, returnGlobalId);
+        Stack.Sql("INSERT INTO tblReturnOrder (OrganizationId, OpenRegisterId, SalesOrderId, CustomerId, OrderNumber, ReturnOrderStatus, GlobalId) " +
+                  "SELECT @p0, @p1, @p2, CustomerId, 8, 'Refunded', @p3 FROM tblOrder WHERE OrderId = @p2", org, session, order, returnGlobalId);
         long returnOrder = Id("SELECT ReturnOrderId AS Value FROM tblReturnOrder WHERE GlobalId = {0}", returnGlobalId);
         Pay(org, order, null, session, 1, 20m, Today.AddHours(9));
         Pay(org, order, null, session, 4, 40m, Today.AddHours(10));
@@ -109,11 +110,12 @@ public class PosTests
         Assert.All(receipt, r => Assert.Equal((order, 7L, "Back", 3), (r.OrderId, r.OrderNumber.Value, r.RegisterName, r.ItemCount.Value)));
         Assert.All(receipt, r => Assert.Equal("Acme", r.CustomerName));
         var refund = Assert.Single(await payments.GetReturnOrderPaymentReceipt(returnGlobalId));
-        Assert.Equal((returnOrder, "Refunded", -15m), (refund.OrderId, refund.OrderStatus, refund.ItemTotal));
+        Assert.Equal((returnOrder, "Refunded", -15m, "Acme"), (refund.OrderId, refund.OrderStatus, refund.ItemTotal, refund.CustomerName));
 
         var report = (await payments.GetPaymentReport(org, Today, Today)).ToList();
         Assert.Equal(new[] { (order, 20m, "Cash"), (order, 40m, "Debit Card"), (order, -15m, "Cash") }, report.Select(r => (r.OrderId, r.OrderTotal.Value, r.PaymentMethod)));
         Assert.Equal(new long?[] { 7, 7, 8 }, report.Select(r => r.OrderNumber));
+        Assert.All(report, r => Assert.Equal("Acme", r.CustomerName));
     }
 
     [Fact]
