@@ -1,12 +1,24 @@
 using BrideRen.Data.DataModel;
 using BrideRen.Models;
 using BrideRen.Services;
+using BrideRen.Data;
+using BrideRen.WebApi;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Diagnostics;
 
 namespace BrideRen.Tests;
 
 /// <summary>Job 13: accounting.</summary>
 public class AccountingTests
 {
+    /// <summary>Fails the given SaveChanges of its context, as a constraint or a timeout would.</summary>
+    private sealed class FailingSave(int failing) : SaveChangesInterceptor
+    {
+        private int saves;
+        public override InterceptionResult<int> SavingChanges(DbContextEventData eventData, InterceptionResult<int> result) =>
+            ++saves == failing ? throw new InvalidOperationException("save failed") : result;
+    }
+
     private static string NewGlobalId() => Guid.NewGuid().ToString().ToUpper();
 
     private static string Order(int org, bool income, string processed, decimal total, bool deleted = false)
@@ -54,7 +66,8 @@ public class AccountingTests
         Assert.Equal(entry.FinancialAccountLedgerId, credit.LinkedLedgerId);
         Assert.Equal(credit.FinancialAccountLedgerId, entry.LinkedLedgerId);
 
-        Assert.Equal(120m, Assert.Single(await accounting.GetFinancialAccountStatementList(bank.GlobalId, new DateTime(2026, 2, 3))).Balance);
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("en-GB");
+        Assert.Equal(120m, Assert.Single(await accounting.GetFinancialAccountStatementList(bank.GlobalId, new DateTime(2026, 3, 1))).Balance);
         Assert.Equal(-120m, Assert.Single(await accounting.GetFinancialAccountStatementList(cash.GlobalId, new DateTime(2026, 2, 3))).Balance);
         var report = await accounting.GetFinanicalAccountLedgerReport(org, new DateTime(2026, 2, 1), new DateTime(2026, 2, 28));
         Assert.Equal(new[] { "Cash", "Checking" }, report.Select(r => r.FinancialAccountName));
@@ -125,6 +138,10 @@ public class AccountingTests
         ledger.Add(Entry(cash.FinancialAccountId, bank.FinancialAccountId, new DateTime(2026, 4, 2, 15, 30, 0), 40m));
         string gone = ledger.Add(Entry(cash.FinancialAccountId, bank.FinancialAccountId, new DateTime(2026, 4, 2, 16, 0, 0), 5m));
         ledger.Add(Entry(cash.FinancialAccountId, bank.FinancialAccountId, new DateTime(2026, 4, 3), 25m));
+        var options = new DbContextOptionsBuilder<CDBDataContext>();
+        StandIn.UseMariaDb(options, Stack.Connection);
+        using (var failing = new CDBDataContext(options.AddInterceptors(new FailingSave(2)).Options))
+            Assert.Throws<InvalidOperationException>(() => new FinancialAccountLedgerDM(failing).Add(Entry(cash.FinancialAccountId, bank.FinancialAccountId, new DateTime(2026, 4, 2), 9m)));
         Stack.Sql("UPDATE tblFinancialAccountLedger l JOIN tblFinancialAccountLedger d ON d.GlobalId = @p0 SET l.IsDeleted = 1 WHERE l.FinancialAccountLedgerId IN (d.FinancialAccountLedgerId, d.LinkedLedgerId)", gone);
 
         var statement = new FinancialAccountStatementDM(db).GetByAccountGlobalId(cash.GlobalId, new DateTime(2026, 4, 2));

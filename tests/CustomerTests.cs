@@ -1,6 +1,7 @@
 using BrideRen.Data.DataModel;
 using BrideRen.Models;
 using BrideRen.Services;
+using System.Net;
 
 namespace BrideRen.Tests;
 
@@ -16,6 +17,8 @@ public class CustomerTests
 
         var group = await customers.CreateCustomerGroup(new CustomerGroup { CustomerGroupName = " Regulars ", OrganizationId = org, UpdatedBy = "test" });
         Assert.Equal("Regulars", group.CustomerGroupName);
+        await Assert.ThrowsAsync<HttpRequestException>(() => new CustomerService(Stack.Rejecting(HttpStatusCode.BadRequest, "{\"title\":\"CustomerGroupName is required\"}"))
+            .CreateCustomerGroup(new CustomerGroup { OrganizationId = org }));
         var created = await customers.CreateCustomer(new Customer { FirstName = "Ada", LastName = "Lovelace", DisplayName = "Ada Lovelace", Email = "ada@example.com", CustomerGroupId = group.CustomerGroupId, OrganizationId = org, UpdatedBy = "test" });
         Assert.Equal("1000", created.CustomerCode);
         Assert.Equal("Regulars", created.CustomerGroupName);

@@ -193,6 +193,7 @@ public class OrderTests
         Assert.Equal(40m, chart.Sum(c => c.Value));
         var visits = (await store.GetChartDataForStoreLogLast30Days(org)).ToList();
         Assert.Equal((30, 2m), (visits.Count, visits.Sum(c => c.Value.Value)));
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("en-GB");
         var visit = Assert.Single(await store.GetStoreVisitorReport(org, from, to));
         Assert.Equivalent(new
         {

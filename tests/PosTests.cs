@@ -2,6 +2,7 @@ using BrideRen.Data.DataModel;
 using BrideRen.Helpers;
 using BrideRen.Models;
 using BrideRen.Services;
+using System.Net;
 using Microsoft.EntityFrameworkCore;
 
 namespace BrideRen.Tests;
@@ -100,6 +101,8 @@ public class PosTests
         Pay(org, order, null, session, 4, 40m, Today.AddHours(10));
         Pay(org, null, returnOrder, session, 1, -15m, Today.AddHours(11));
         var payments = new PaymentService(Stack.Http());
+        await Assert.ThrowsAsync<HttpRequestException>(() => new PaymentService(Stack.Rejecting(HttpStatusCode.PaymentRequired, "{\"error\":\"Card declined\"}"))
+            .CreatePosPayment(new Cart()));
 
         Assert.Equal(new[] { ("Cash", 20m), ("Debit Card", 40m) }, (await payments.GetPaymentListByOrderId((int)order)).Select(p => (p.PaymentMethod, p.Amount.Value)));
         Assert.Equal(-15m, Assert.Single(await payments.GetPaymentListByReturnOrderId((int)returnOrder)).Amount);

@@ -50,7 +50,7 @@ public class ProjectTests
         activity.Note = "bring plans";
         Assert.Equal("bring plans", (await service.UpdateActivity(activity)).Note);
 
-        Assert.Contains("200", await service.MarkActivityAsCompleted(activity));
+        Assert.Contains("\"isCompleted\":true", await service.MarkActivityAsCompleted(activity));
         foreach (var list in new[] { service.GetActivityList(org), service.GetActivityListForSupplier((int)supplier), service.GetActivityListForProject((int)project.ProjectId),
                                      service.GetActivityListForCustomer((int)customer), service.GetActivityListForEmployee((int)employee) })
         {

@@ -47,6 +47,15 @@ public static class Stack
         return new HttpClient();
     }
 
+    /// <summary>An HttpClient whose every call is answered with this status and JSON body, as by a server that rejects it.</summary>
+    public static HttpClient Rejecting(HttpStatusCode status, string json) => new(new Rejection(status, json));
+
+    private sealed class Rejection(HttpStatusCode status, string json) : HttpMessageHandler
+    {
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken token) =>
+            Task.FromResult(new HttpResponseMessage(status) { Content = new StringContent(json, System.Text.Encoding.UTF8, "application/json") });
+    }
+
     /// <summary>Runs SQL with values as parameters @p0, @p1, ...</summary>
     public static void Sql(string sql, params object[] values)
     {

@@ -2,6 +2,7 @@ using BrideRen.Data.DataModel;
 using BrideRen.Helpers;
 using BrideRen.Models;
 using BrideRen.Services;
+using System.Net;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -65,8 +66,12 @@ public class StoreTests
     }
 
     [Fact]
-    public void EmailHelperSendsThroughSmtpWithEachConstructor()
+    public async Task EmailHelperSendsThroughSmtpWithEachConstructorAndAppServiceReadsTheFunctionsReply()
     {
+        var mail = new SendGridEmail();
+        Assert.Equal("", await new AppService(Stack.Http()).SendEmailViaSendGrid(mail));
+        await Assert.ThrowsAsync<HttpRequestException>(() => new AppService(Stack.Rejecting(HttpStatusCode.InternalServerError, "{\"error\":\"Mail not sent\"}")).SendEmailViaSendGrid(mail));
+
         string folder = Stack.MailFolder;
         string tag = Guid.NewGuid().ToString("N");
         var plain = new EmailHelper { Subject = "Plain " + tag };

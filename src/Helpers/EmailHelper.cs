@@ -7,7 +7,7 @@ using System.Resources;
 namespace BrideRen.Helpers
 {
     // EmailHelper class builds and sends HTML notification emails.
-    public class EmailHelper
+    public class EmailHelper : IDisposable
     {
         /// <summary>
         /// These four fields are never assigned; settings come from environment variables instead.
@@ -140,6 +140,15 @@ namespace BrideRen.Helpers
             message.Subject = Subject;
             message.Body = Body.ToString();
             smtpClient.Send(message);
+        }
+
+        /// <summary>
+        /// Releases the message and the SMTP connection once the caller has done sending.
+        /// </summary>
+        public void Dispose()
+        {
+            message.Dispose();
+            smtpClient.Dispose();
         }
 
 

@@ -12,8 +12,8 @@ namespace BrideRen.Models
         [NotMapped]
         public string UpdateType { get; set; }
 
-        public long ItemTagItemId { get; set; }
         [Key]
+        public long ItemTagItemId { get; set; }
         public long ItemTagId { get; set; }  
         /// <summary>
         /// The tag text is copied onto this row, and this class does not keep it in step with

@@ -40,108 +40,122 @@ public class AccountingService : BaseService, IAccountingService
     public async Task<FinancialAccount?> CreateFinancialAccount(FinancialAccount item)
     {
         using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/financialaccount", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<FinancialAccount>();
     }
 
     public async Task<FinancialAccount?> UpdateFinancialAccount(FinancialAccount item)
     {
         using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/financialaccount", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<FinancialAccount>();
     }
 
     public async Task<FinancialAccount?> DeleteFinancialAccount(FinancialAccount item)
     {
-        var request = new HttpRequestMessage
+        using var request = new HttpRequestMessage
         {
             Method = HttpMethod.Delete,
             RequestUri = new Uri(WebApiBaseUri + "/api/financialaccount"),
             Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(item), System.Text.Encoding.UTF8, "application/json")
         };
-        var response = await httpClient.SendAsync(request);
+        using var response = await httpClient.SendAsync(request);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<FinancialAccount>();
     }
 
     public async Task<FinancialAccountLedger?> CreateFinancialAccountLedger(FinancialAccountLedger item)
     {
         using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/FinancialAccountLedger", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<FinancialAccountLedger>();
     }
 
     public async Task<FinancialAccountLedger?> UpdateFinancialAccountLedger(FinancialAccountLedger item)
     {
         using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/FinancialAccountLedger", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<FinancialAccountLedger>();
     }
 
     public async Task<FinancialAccountLedger?> DeleteFinancialAccountLedger(FinancialAccountLedger item)
     {
-        var request = new HttpRequestMessage
+        using var request = new HttpRequestMessage
         {
             Method = HttpMethod.Delete,
             RequestUri = new Uri(WebApiBaseUri + "/api/FinancialAccountLedger"),
             Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(item), System.Text.Encoding.UTF8, "application/json")
         };
-        var response = await httpClient.SendAsync(request);
+        using var response = await httpClient.SendAsync(request);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<FinancialAccountLedger>();
     }
 
     public async Task<ExpenseCategory?> CreateExpenseCategory(ExpenseCategory item)
     {
         using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/ExpenseCategory", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<ExpenseCategory>();
     }
 
     public async Task<ExpenseCategory?> UpdateExpenseCategory(ExpenseCategory item)
     {
         using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/ExpenseCategory", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<ExpenseCategory>();
     }
 
     public async Task<ExpenseCategory?> DeleteExpenseCategory(ExpenseCategory item)
     {
-        var request = new HttpRequestMessage
+        using var request = new HttpRequestMessage
         {
             Method = HttpMethod.Delete,
             RequestUri = new Uri(WebApiBaseUri + "/api/ExpenseCategory"),
             Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(item), System.Text.Encoding.UTF8, "application/json")
         };
-        var response = await httpClient.SendAsync(request);
+        using var response = await httpClient.SendAsync(request);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<ExpenseCategory>();
     }
 
     public async Task<IncomeCategory?> CreateIncomeCategory(IncomeCategory item)
     {
         using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/IncomeCategory", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<IncomeCategory>();
     }
 
     public async Task<IncomeCategory?> UpdateIncomeCategory(IncomeCategory item)
     {
         using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/IncomeCategory", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<IncomeCategory>();
     }
 
     public async Task<IncomeCategory?> DeleteIncomeCategory(IncomeCategory item)
     {
-        var request = new HttpRequestMessage
+        using var request = new HttpRequestMessage
         {
             Method = HttpMethod.Delete,
             RequestUri = new Uri(WebApiBaseUri + "/api/IncomeCategory"),
             Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(item), System.Text.Encoding.UTF8, "application/json")
         };
-        var response = await httpClient.SendAsync(request);
+        using var response = await httpClient.SendAsync(request);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<IncomeCategory>();
     }
 
     public async Task<Expense?> UpdateExpense(Expense item)
     {
         using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/Expense", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<Expense>();
     }
 
     public async Task<Income?> UpdateIncome(Income item)
     {
         using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/Income", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<Income>();
     }
 
@@ -162,7 +176,7 @@ public class AccountingService : BaseService, IAccountingService
 
     public async Task<IEnumerable<FinancialAccountStatement>?> GetFinancialAccountStatementList(string AccountGlobalId, DateTime pEndDateTime)
     {
-        return await httpClient.GetFromJsonAsync<FinancialAccountStatement[]>(WebApiBaseUri + "/api/financialaccountstatement?id=" + AccountGlobalId + "&type=date&enddatetime=" + pEndDateTime.ToShortDateString());
+        return await httpClient.GetFromJsonAsync<FinancialAccountStatement[]>(WebApiBaseUri + "/api/financialaccountstatement?id=" + AccountGlobalId + "&type=date&enddatetime=" + pEndDateTime.ToString("s"));
     }
 
     public async Task<IEnumerable<FinancialAccountBalance>?> GetAccountBalanceList(int OrganizationId)
@@ -173,29 +187,32 @@ public class AccountingService : BaseService, IAccountingService
     public async Task<FinancialAccountBalance?> CreateFinancialAccountBalance(FinancialAccountBalance item)
     {
         using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/FinancialAccountBalance", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<FinancialAccountBalance>();
     }
 
     public async Task<FinancialAccountBalance?> UpdateFinancialAccountBalance(FinancialAccountBalance item)
     {
         using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/FinancialAccountBalance", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<FinancialAccountBalance>();
     }
 
     public async Task<FinancialAccountBalance?> DeleteFinancialAccountBalance(FinancialAccountBalance item)
     {
-        var request = new HttpRequestMessage
+        using var request = new HttpRequestMessage
         {
             Method = HttpMethod.Delete,
             RequestUri = new Uri(WebApiBaseUri + "/api/FinancialAccountBalance"),
             Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(item), System.Text.Encoding.UTF8, "application/json")
         };
-        var response = await httpClient.SendAsync(request);
+        using var response = await httpClient.SendAsync(request);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<FinancialAccountBalance>();
     }
 
     public async Task<IEnumerable<FinancialAccountLedgerReport>?> GetFinanicalAccountLedgerReport(int OrganizationId, DateTime pStartDateTime, DateTime pEndDateTime)
     {
-        return await httpClient.GetFromJsonAsync<FinancialAccountLedgerReport[]>(WebApiBaseUri + "/api/financialaccountledgerreport?id=" + OrganizationId.ToString() + "&type=all&startdatetime=" + pStartDateTime.ToShortDateString() + "&enddatetime=" + pEndDateTime.ToShortDateString());
+        return await httpClient.GetFromJsonAsync<FinancialAccountLedgerReport[]>(WebApiBaseUri + "/api/financialaccountledgerreport?id=" + OrganizationId.ToString() + "&type=all&startdatetime=" + pStartDateTime.ToString("s") + "&enddatetime=" + pEndDateTime.ToString("s"));
     }
 }

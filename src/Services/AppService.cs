@@ -10,12 +10,14 @@ public class AppService : BaseService, IAppService
     public async Task<String> InsertAppVisitorLog(AppVisitorLog Body)
     {
         using var response = await httpClient.PostAsJsonAsync(FunctionBaseUri + "/api/htInsertAppVisitorLog?code=" + FunctionKey, Body);
-        return response.ToString();
+        response.EnsureSuccessStatusCode();
+        return await response.Content.ReadAsStringAsync();
     }
 
     public async Task<String> SendEmailViaSendGrid(SendGridEmail Body)
     {
         using var response = await httpClient.PostAsJsonAsync(FunctionBaseUri + "/api/htSendEmailViaSendGrid?code=" + FunctionKey, Body);
-        return response.ToString();
+        response.EnsureSuccessStatusCode();
+        return await response.Content.ReadAsStringAsync();
     }
 }

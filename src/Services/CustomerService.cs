@@ -69,15 +69,17 @@ namespace BrideRen.Services
 
         public async Task<CustomerGroup> CreateCustomerGroup(CustomerGroup item)
         {
-            // PostAsJsonAsync does not check the status code; an error response body is still read
-            // as a CustomerGroup below.
+            // An error status throws HttpRequestException; only a success body is read as a
+            // CustomerGroup below.
             using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/CustomerGroup", item);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<CustomerGroup>();
         }
 
         public async Task<CustomerGroup> UpdateCustomerGroup(CustomerGroup item)
         {
             using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/CustomerGroup", item);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<CustomerGroup>();
         }
 
@@ -86,27 +88,29 @@ namespace BrideRen.Services
             // DELETE carries the whole object as a JSON body rather than an id in the URL, and
             // this body is serialised with Newtonsoft.Json while create and update use
             // System.Text.Json, so property naming can differ between the two.
-            var request = new HttpRequestMessage
+            using var request = new HttpRequestMessage
             {
                 Method = HttpMethod.Delete,
                 RequestUri = new Uri(WebApiBaseUri + "/api/CustomerGroup"),
                 Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
             };
-            // Unlike the create and update calls, this response is not wrapped in using, so it is
-            // left for the garbage collector to release.
-            var response = await httpClient.SendAsync(request);
+            // As in the create and update calls, this response is wrapped in using.
+            using var response = await httpClient.SendAsync(request);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<CustomerGroup>();
         }
 
         public async Task<Customer> CreateCustomer(Customer item)
         {
             using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/Customer", item);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<Customer>();
         }
 
         public async Task<Customer> UpdateCustomer(Customer item)
         {
             using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/Customer", item);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<Customer>();
         }
 
@@ -116,13 +120,14 @@ namespace BrideRen.Services
         /// </summary>
         public async Task<Customer> DeleteCustomer(Customer item)
         {
-            var request = new HttpRequestMessage
+            using var request = new HttpRequestMessage
             {
                 Method = HttpMethod.Delete,
                 RequestUri = new Uri(WebApiBaseUri + "/api/Customer"),
                 Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
             };
-            var response = await httpClient.SendAsync(request);
+            using var response = await httpClient.SendAsync(request);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<Customer>();
         }
 
@@ -145,42 +150,47 @@ namespace BrideRen.Services
         public async Task<CustomerParentChild> CreateParentChild(CustomerParentChild item)
         {
             using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/customerparentchild", item);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<CustomerParentChild>();
         }
 
         public async Task<CustomerParentChild> DeleteParentChild(CustomerParentChild item)
         {
-            var request = new HttpRequestMessage
+            using var request = new HttpRequestMessage
             {
                 Method = HttpMethod.Delete,
                 RequestUri = new Uri(WebApiBaseUri + "/api/customerparentchild"),
                 Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
             };
-            var response = await httpClient.SendAsync(request);
+            using var response = await httpClient.SendAsync(request);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<CustomerParentChild>();
         }
 
         public async Task<ContactMethod> CreateContactMethod(ContactMethod item)
         {
             using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/ContactMethod", item);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<ContactMethod>();
         }
 
         public async Task<ContactMethod> UpdateContactMethod(ContactMethod item)
         {
             using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/ContactMethod", item);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<ContactMethod>();
         }
 
         public async Task<ContactMethod> DeleteContactMethod(ContactMethod item)
         {
-            var request = new HttpRequestMessage
+            using var request = new HttpRequestMessage
             {
                 Method = HttpMethod.Delete,
                 RequestUri = new Uri(WebApiBaseUri + "/api/ContactMethod"),
                 Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
             };
-            var response = await httpClient.SendAsync(request);
+            using var response = await httpClient.SendAsync(request);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<ContactMethod>();
         }
     }

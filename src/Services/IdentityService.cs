@@ -46,19 +46,20 @@ namespace BrideRen.Services
             // These two calls go to FunctionBaseUri with FunctionKey passed as the code query
             // value, not to WebApiBaseUri.
             using var response = await httpClient.PostAsJsonAsync($"{FunctionBaseUri}/api/htAddIdentityUserToIdentityRole?code={FunctionKey}", Body);
-            // ToString on the response returns a text summary of status and headers, not the body.
-            return response.ToString();
+            // Returns the function's reply body; an error status throws HttpRequestException.
+            response.EnsureSuccessStatusCode();
+            return await response.Content.ReadAsStringAsync();
         }
         public async Task<string> RemoveUserFromRole(AspnetUser Body)
         {
             using var response = await httpClient.PostAsJsonAsync($"{FunctionBaseUri}/api/htRemoveIdentityUserFromIdentityRole?code={FunctionKey}", Body);
-            return response.ToString();
+            response.EnsureSuccessStatusCode();
+            return await response.Content.ReadAsStringAsync();
         }
         public async Task<AppUser> GetAppUser(int OrganizationId, string Username)
         {
-            // Username is appended to the query string without encoding, so characters like '&' or
-            // '+' would alter the query.
-            var response = await httpClient.GetFromJsonAsync<AppUser>(WebApiBaseUri + "/api/appuser/" + OrganizationId.ToString() + "?username=" + Username);
+            // Username is escaped, so characters like '&' or '+' reach the query as they are.
+            var response = await httpClient.GetFromJsonAsync<AppUser>(WebApiBaseUri + "/api/appuser/" + OrganizationId.ToString() + "?username=" + Uri.EscapeDataString(Username));
             return response;
         }
     }

@@ -24,9 +24,8 @@ namespace BrideRen.Services
 
         public async Task<IEnumerable<OpenCloseRegisterReport>> GetOpenCloseRegisterReport(int OrganizationId, DateTime pStartDateTime, DateTime pEndDateTime)
         {
-            // The dates are formatted in the current culture and the time of day is dropped, so
-            // the server sees only whole days.
-            return await httpClient.GetFromJsonAsync<OpenCloseRegisterReport[]>(WebApiBaseUri + "/api/OpenCloseRegisterReport?id=" + OrganizationId + "&type=all&startdatetime=" + pStartDateTime.ToShortDateString() + "&enddatetime=" + pEndDateTime.ToShortDateString());
+            // The sortable "s" format is the same on every machine locale and keeps the time of day.
+            return await httpClient.GetFromJsonAsync<OpenCloseRegisterReport[]>(WebApiBaseUri + "/api/OpenCloseRegisterReport?id=" + OrganizationId + "&type=all&startdatetime=" + pStartDateTime.ToString("s") + "&enddatetime=" + pEndDateTime.ToString("s"));
         }
 
         public async Task<IEnumerable<CloseRegisterReceipt>> GetCloseRegisterReceipt(string pOpenRegisterGlobalId)
@@ -67,6 +66,7 @@ namespace BrideRen.Services
                 "/api/OpenCloseRegister", item);
             try
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<OpenCloseRegister>();
             }
             catch
@@ -82,6 +82,7 @@ namespace BrideRen.Services
                 "/api/CloseRegisterPaymentMethod", item);
             try
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<CloseRegisterPaymentMethod>();
             }
             catch
@@ -91,8 +92,8 @@ namespace BrideRen.Services
         }
 
         /// <summary>
-        /// The returned string is the response description from ToString, not the send result; an
-        /// error status does not throw here.
+        /// The returned string is the function's reply body; an error status throws
+        /// HttpRequestException.
         /// </summary>
         public async Task<string> SendEmailForPosSalesReceipt(SendGridEmailPosSalesReceipt Body)
         {
@@ -100,7 +101,8 @@ namespace BrideRen.Services
                    "/api/htSendEmailForPosSalesReceipt?code=" + FunctionKey, Body);
             try
             {
-                return x.ToString();
+                x.EnsureSuccessStatusCode();
+                return await x.Content.ReadAsStringAsync();
             }
             catch
             {
@@ -114,7 +116,8 @@ namespace BrideRen.Services
                    "/api/htSendEmailForPosReturnOrderReceipt?code=" + FunctionKey, Body);
             try
             {
-                return x.ToString();
+                x.EnsureSuccessStatusCode();
+                return await x.Content.ReadAsStringAsync();
             }
             catch
             {

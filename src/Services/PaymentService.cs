@@ -29,17 +29,15 @@ namespace BrideRen.Services
 
         public async Task<IEnumerable<SalesReport>> GetPaymentReport(int OrganizationId, DateTime pStartDateTime, DateTime pEndDateTime)
         {
-            // ToShortDateString follows the current culture, so the date format in the query (for
-            // example 3/1/2024 or 01.03.2024) changes with the machine locale, and the time of day
-            // is dropped.
-            return await httpClient.GetFromJsonAsync<SalesReport[]>(WebApiBaseUri + "/api/paymentreport?id=" + OrganizationId + "&type=all&startdatetime=" + pStartDateTime.ToShortDateString() + "&enddatetime=" + pEndDateTime.ToShortDateString());
+            // The sortable "s" format is the same on every machine locale and keeps the time of day.
+            return await httpClient.GetFromJsonAsync<SalesReport[]>(WebApiBaseUri + "/api/paymentreport?id=" + OrganizationId + "&type=all&startdatetime=" + pStartDateTime.ToString("s") + "&enddatetime=" + pEndDateTime.ToString("s"));
         }
 
         public async Task<IEnumerable<OpenCloseRegister>> GetRegisterClosureListByCloseDateRange(int OrganizationId, DateTime StartDate, DateTime EndDate)
         {
             // The query key case here (StartDate, EndDate) differs from the payment report
             // (startdatetime), so each endpoint has to be changed by itself.
-            return await httpClient.GetFromJsonAsync<OpenCloseRegister[]>(WebApiBaseUri + "/api/opencloseregister?id=" + OrganizationId + "&type=all&StartDate=" + StartDate.ToShortDateString() + "&EndDate=" + EndDate.ToShortDateString());
+            return await httpClient.GetFromJsonAsync<OpenCloseRegister[]>(WebApiBaseUri + "/api/opencloseregister?id=" + OrganizationId + "&type=all&StartDate=" + StartDate.ToString("s") + "&EndDate=" + EndDate.ToString("s"));
         }
 
         public async Task<IEnumerable<CloseRegisterPaymentMethod>> GetPaymentMethodListByOpenRegisterId(int OpenRegisterId)
@@ -65,8 +63,8 @@ namespace BrideRen.Services
         }
 
         /// <summary>
-        /// The response status is not checked before the body is read as a Cart, so a failed
-        /// payment surfaces only as a parse error or an incomplete Cart.
+        /// A failed payment (an error status) throws HttpRequestException before the body is read
+        /// as a Cart.
         /// </summary>
         public async Task<Cart> CreatePosPayment(Cart Body)
         {
@@ -74,6 +72,7 @@ namespace BrideRen.Services
                 "/api/htCreatePosPayment?code=" + FunctionKey, Body);
             try
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<Cart>();
 
             }
@@ -90,6 +89,7 @@ namespace BrideRen.Services
                 "/api/htCreatePortalPayment?code=" + FunctionKey, Body);
             try
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<Cart>();
 
             }
@@ -100,8 +100,7 @@ namespace BrideRen.Services
         }
 
         /// <summary>
-        /// Returns HttpResponseMessage.ToString(), which describes the status line and headers, not
-        /// the response body; callers must not parse it as data.
+        /// Returns the function's reply body; an error status throws HttpRequestException.
         /// </summary>
         public async Task<string> UpdatePayment(Payment Body)
         {
@@ -109,9 +108,8 @@ namespace BrideRen.Services
                    "/api/htUpdatePayment?code=" + FunctionKey, Body);
             try
             {
-                // ToString does not throw on an error status, so a failed update still returns a
-                // string normally.
-                return x.ToString();
+                x.EnsureSuccessStatusCode();
+                return await x.Content.ReadAsStringAsync();
             }
             catch
             {

@@ -62,14 +62,16 @@ namespace BrideRen.Services
     public async Task<Product> CreateProduct(Product item)
     {
 	    using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/product", item);
-	    // PostAsJsonAsync does not check the status code. The returned Product is whatever the
+	    // An error status throws HttpRequestException. The returned Product is whatever the
 	    // service sends back, typically the stored item with its server-assigned fields.
+	    response.EnsureSuccessStatusCode();
 	    return await response.Content.ReadFromJsonAsync<Product>();
     }
 
     public async Task<Product> UpdateProduct(Product item)
     {
 	    using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/product", item);
+	    response.EnsureSuccessStatusCode();
 	    return await response.Content.ReadFromJsonAsync<Product>();
     }
 
@@ -79,15 +81,16 @@ namespace BrideRen.Services
       // with Newtonsoft.Json, while create and update use System.Text.Json, so the two paths may
       // name or format properties differently. The same pattern repeats in every Delete method
       // below.
-      var request = new HttpRequestMessage
+      using var request = new HttpRequestMessage
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/product"),
 	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
       };
-      var response = await httpClient.SendAsync(request);
+      using var response = await httpClient.SendAsync(request);
       // The response body is read as a Product whatever the status code, so a non-JSON error body
       // throws here. An empty success body comes back as null or throws, depending on the content.
+      response.EnsureSuccessStatusCode();
       return await response.Content.ReadFromJsonAsync<Product>();
     }
 
@@ -108,24 +111,27 @@ namespace BrideRen.Services
     public async Task<ProductCategory> CreateProductCategory(ProductCategory item)
     {
 	    using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/productcategory", item);
+	    response.EnsureSuccessStatusCode();
 	    return await response.Content.ReadFromJsonAsync<ProductCategory>();
     }
 
     public async Task<ProductCategory> UpdateProductCategory(ProductCategory item)
     {
 	    using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/productcategory", item);
+	    response.EnsureSuccessStatusCode();
 	    return await response.Content.ReadFromJsonAsync<ProductCategory>();
     }
 
     public async Task<ProductCategory> DeleteProductCategory(ProductCategory item)
     {
-      var request = new HttpRequestMessage
+      using var request = new HttpRequestMessage
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/productcategory"),
 	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
       };
-      var response = await httpClient.SendAsync(request);
+      using var response = await httpClient.SendAsync(request);
+      response.EnsureSuccessStatusCode();
       return await response.Content.ReadFromJsonAsync<ProductCategory>();
     }
 
@@ -137,24 +143,27 @@ namespace BrideRen.Services
     public async Task<ProductBrand> CreateProductBrand(ProductBrand item)
     {
 	    using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/productbrand", item);
+	    response.EnsureSuccessStatusCode();
 	    return await response.Content.ReadFromJsonAsync<ProductBrand>();
     }
 
     public async Task<ProductBrand> UpdateProductBrand(ProductBrand item)
     {
 	    using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/productbrand", item);
+	    response.EnsureSuccessStatusCode();
 	    return await response.Content.ReadFromJsonAsync<ProductBrand>();
     }
 
     public async Task<ProductBrand> DeleteProductBrand(ProductBrand item)
     {
-      var request = new HttpRequestMessage
+      using var request = new HttpRequestMessage
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/productbrand"),
 	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
       };
-      var response = await httpClient.SendAsync(request);
+      using var response = await httpClient.SendAsync(request);
+      response.EnsureSuccessStatusCode();
       return await response.Content.ReadFromJsonAsync<ProductBrand>();
     }
 
@@ -166,24 +175,27 @@ namespace BrideRen.Services
     public async Task<ProductTag> CreateProductTag(ProductTag item)
     {
 	    using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/producttag", item);
+	    response.EnsureSuccessStatusCode();
 	    return await response.Content.ReadFromJsonAsync<ProductTag>();
     }
 
     public async Task<ProductTag> UpdateProductTag(ProductTag item)
     {
 	    using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/producttag", item);
+	    response.EnsureSuccessStatusCode();
 	    return await response.Content.ReadFromJsonAsync<ProductTag>();
     }
 
     public async Task<ProductTag> DeleteProductTag(ProductTag item)
     {
-      var request = new HttpRequestMessage
+      using var request = new HttpRequestMessage
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/producttag"),
 	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
       };
-      var response = await httpClient.SendAsync(request);
+      using var response = await httpClient.SendAsync(request);
+      response.EnsureSuccessStatusCode();
       return await response.Content.ReadFromJsonAsync<ProductTag>();
     }
 
@@ -212,18 +224,20 @@ namespace BrideRen.Services
     public async Task<ProductTagItem> CreateProductTagItem(ProductTagItem item)
     {
 	    using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/producttagitem", item);
+	    response.EnsureSuccessStatusCode();
 	    return await response.Content.ReadFromJsonAsync<ProductTagItem>();
     }
 
     public async Task<ProductTagItem> DeleteProductTagItem(ProductTagItem item)
     {
-      var request = new HttpRequestMessage
+      using var request = new HttpRequestMessage
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/producttagitem"),
 	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
       };
-      var response = await httpClient.SendAsync(request);
+      using var response = await httpClient.SendAsync(request);
+      response.EnsureSuccessStatusCode();
       return await response.Content.ReadFromJsonAsync<ProductTagItem>();
     }
 
@@ -242,24 +256,27 @@ namespace BrideRen.Services
     public async Task<LabelQueue> CreateLabelQueue(LabelQueue item)
     {
       using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/labelqueue", item);
+      response.EnsureSuccessStatusCode();
       return await response.Content.ReadFromJsonAsync<LabelQueue>();
     }
 
     public async Task<LabelQueue> UpdateLabelQueue(LabelQueue item)
     {
       using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/labelqueue", item);
+      response.EnsureSuccessStatusCode();
       return await response.Content.ReadFromJsonAsync<LabelQueue>();
     }
 
     public async Task<LabelQueue> DeleteLabelQueue(LabelQueue item)
     {
-      var request = new HttpRequestMessage
+      using var request = new HttpRequestMessage
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/labelqueue"),
 	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
       };
-      var response = await httpClient.SendAsync(request);
+      using var response = await httpClient.SendAsync(request);
+      response.EnsureSuccessStatusCode();
       return await response.Content.ReadFromJsonAsync<LabelQueue>();
     }
 
@@ -268,18 +285,20 @@ namespace BrideRen.Services
       // A parent-child link is its own record. Deleting it goes through DeleteParentChild, not
       // through UpdateProduct.
       using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/productparentchild", item);
+      response.EnsureSuccessStatusCode();
       return await response.Content.ReadFromJsonAsync<ProductParentChild>();
     }
 
     public async Task<ProductParentChild> DeleteParentChild(ProductParentChild item)
     {
-      var request = new HttpRequestMessage
+      using var request = new HttpRequestMessage
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/productparentchild"),
 	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
       };
-      var response = await httpClient.SendAsync(request);
+      using var response = await httpClient.SendAsync(request);
+      response.EnsureSuccessStatusCode();
       return await response.Content.ReadFromJsonAsync<ProductParentChild>();
     }
 

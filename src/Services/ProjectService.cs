@@ -29,10 +29,10 @@ namespace BrideRen.Services
 
         public async Task<Project> CreateProject(Project item)
         {
-            // The response status is not checked, so an error reply reaches ReadFromJsonAsync and
-            // either fails to deserialize or yields an object built from the error body.
+            // An error status throws HttpRequestException before the body is read.
             using (HttpResponseMessage response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/Project", item))
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<Project>();
             }
         }
@@ -41,6 +41,7 @@ namespace BrideRen.Services
         {
             using (HttpResponseMessage response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/Project", item))
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<Project>();
             }
         }
@@ -54,14 +55,15 @@ namespace BrideRen.Services
             // HttpClient has no DeleteAsJson helper, so the request message is built by hand to
             // attach the body; it is serialized with Newtonsoft.Json, unlike the System.Text.Json
             // used for POST and PUT, so attribute naming may differ.
-            var request = new HttpRequestMessage
+            using var request = new HttpRequestMessage
             {
                 Method = HttpMethod.Delete,
                 RequestUri = new Uri(WebApiBaseUri + "/api/Project"),
                 Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
             };
-            // Here the response is not disposed, unlike in the create and update methods.
-            HttpResponseMessage response = await httpClient.SendAsync(request);
+            // As in the create and update methods, the response is disposed.
+            using HttpResponseMessage response = await httpClient.SendAsync(request);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<Project>();
         }
 
@@ -97,6 +99,7 @@ namespace BrideRen.Services
         {
             using (HttpResponseMessage response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/ActivityType", item))
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<ActivityType>();
             }
         }
@@ -105,19 +108,21 @@ namespace BrideRen.Services
         {
             using (HttpResponseMessage response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/ActivityType", item))
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<ActivityType>();
             }
         }
 
         public async Task<ActivityType> DeleteActivityType(ActivityType item)
         {
-            var request = new HttpRequestMessage
+            using var request = new HttpRequestMessage
             {
                 Method = HttpMethod.Delete,
                 RequestUri = new Uri(WebApiBaseUri + "/api/ActivityType"),
                 Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
             };
-            HttpResponseMessage response = await httpClient.SendAsync(request);
+            using HttpResponseMessage response = await httpClient.SendAsync(request);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<ActivityType>();
         }
 
@@ -125,6 +130,7 @@ namespace BrideRen.Services
         {
             using (HttpResponseMessage response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/Activity", item))
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<Activity>();
             }
         }
@@ -133,19 +139,21 @@ namespace BrideRen.Services
         {
             using (HttpResponseMessage response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/Activity", item))
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<Activity>();
             }
         }
 
         public async Task<Activity> DeleteActivity(Activity item)
         {
-            var request = new HttpRequestMessage
+            using var request = new HttpRequestMessage
             {
                 Method = HttpMethod.Delete,
                 RequestUri = new Uri(WebApiBaseUri + "/api/Activity"),
                 Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
             };
-            HttpResponseMessage response = await httpClient.SendAsync(request);
+            using HttpResponseMessage response = await httpClient.SendAsync(request);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<Activity>();
         }
 
@@ -160,6 +168,7 @@ namespace BrideRen.Services
         {
             using (HttpResponseMessage response = await httpClient.PostAsJsonAsync(WebApiBaseUri + "/api/projectstakeholder", item))
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<ProjectStakeholder>();
             }
         }
@@ -168,19 +177,21 @@ namespace BrideRen.Services
         {
             using (HttpResponseMessage response = await httpClient.PutAsJsonAsync(WebApiBaseUri + "/api/projectstakeholder", item))
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<ProjectStakeholder>();
             }
         }
 
         public async Task<ProjectStakeholder> DeleteProjectStakeholder(ProjectStakeholder item)
         {
-            var request = new HttpRequestMessage
+            using var request = new HttpRequestMessage
             {
                 Method = HttpMethod.Delete,
                 RequestUri = new Uri(WebApiBaseUri + "/api/projectstakeholder"),
                 Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
             };
-            HttpResponseMessage response = await httpClient.SendAsync(request);
+            using HttpResponseMessage response = await httpClient.SendAsync(request);
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<ProjectStakeholder>();
         }
 
@@ -192,9 +203,9 @@ namespace BrideRen.Services
         {
             using (HttpResponseMessage response = await httpClient.PostAsJsonAsync(FunctionBaseUri + "/api/htUpdateMarkCompletedForActivity?code=" + FunctionKey, Body))
             {
-                // Returns HttpResponseMessage.ToString(), a text summary of status and headers,
-                // not the response body.
-                return response.ToString();
+                // Returns the function's reply body; an error status throws HttpRequestException.
+                response.EnsureSuccessStatusCode();
+                return await response.Content.ReadAsStringAsync();
             }
         }
 

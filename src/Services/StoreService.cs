@@ -70,6 +70,7 @@ namespace BrideRen.Services
             // it creates.
             using (HttpResponseMessage response = await httpClient.PostAsJsonAsync(FunctionBaseUri + "/api/htRequestQuote?code=" + FunctionKey, Body))
             {
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadFromJsonAsync<CartQuoteRequest>();
             }
         }
@@ -77,8 +78,9 @@ namespace BrideRen.Services
         {
             using (HttpResponseMessage response = await httpClient.PostAsJsonAsync(FunctionBaseUri + "/api/htInsertAppStoreLog?code=" + FunctionKey, Body))
             {
-                // As with marking activities, returns the response summary text, not the body.
-                return response.ToString();
+                // As with marking activities, returns the reply body; an error status throws.
+                response.EnsureSuccessStatusCode();
+                return await response.Content.ReadAsStringAsync();
             }
         }
         public async Task<IEnumerable<ChartDataItem>> GetChartDataForStoreLogLast30Days(int OrganizationId)
@@ -87,9 +89,8 @@ namespace BrideRen.Services
         }
         public async Task<IEnumerable<StoreVisitorReport>> GetStoreVisitorReport(int OrganizationId, DateTime pStartDateTime, DateTime pEndDateTime)
         {
-            // ToShortDateString uses the current culture, so the same date may be sent as
-            // 03/04/2024 or 04.03.2024 depending on the machine, and the time of day is dropped.
-            return await httpClient.GetFromJsonAsync<StoreVisitorReport[]>(WebApiBaseUri + "/api/storevisitorreport/" + OrganizationId.ToString() + "?type=all&startdatetime=" + pStartDateTime.ToShortDateString() + "&enddatetime=" + pEndDateTime.ToShortDateString());
+            // The sortable "s" format is the same on every machine locale and keeps the time of day.
+            return await httpClient.GetFromJsonAsync<StoreVisitorReport[]>(WebApiBaseUri + "/api/storevisitorreport/" + OrganizationId.ToString() + "?type=all&startdatetime=" + pStartDateTime.ToString("s") + "&enddatetime=" + pEndDateTime.ToString("s"));
         }
     }
 }

@@ -103,14 +103,16 @@ public class SupplierService : BaseService, ISupplierService
     }
     public async Task<SupplierGroup> CreateSupplierGroup(SupplierGroup item)
     {
-        // Unlike the list calls, these do not check the status code; an error body is read as a
-        // SupplierGroup and may deserialize to null or an empty object.
+        // As the list calls do, these check the status code; an error status throws
+        // HttpRequestException before the body is read as a SupplierGroup.
         using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri+"/api/SupplierGroup", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<SupplierGroup>();
     }
     public async Task<SupplierGroup> UpdateSupplierGroup(SupplierGroup item)
     {
         using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri+"/api/SupplierGroup", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<SupplierGroup>();
     }
     public async Task<SupplierGroup> DeleteSupplierGroup(SupplierGroup item)
@@ -118,40 +120,44 @@ public class SupplierService : BaseService, ISupplierService
         // The item goes in the body of a DELETE, not in the URL, so the server must read the body
         // to find the record. The body uses Newtonsoft.Json while create and update use
         // System.Text.Json, so attribute-based renames may differ between the two.
-        var request = new HttpRequestMessage
+        using var request = new HttpRequestMessage
         {
             Method = HttpMethod.Delete,
             RequestUri = new Uri(WebApiBaseUri+"/api/SupplierGroup"),
             Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
         };
 
-        // This response is not disposed, unlike in create and update.
-        var response = await httpClient.SendAsync(request);
+        // This response is disposed, as in create and update.
+        using var response = await httpClient.SendAsync(request);
 
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<SupplierGroup>();
 
     }
     public async Task<Supplier> CreateSupplier(Supplier item)
     {
         using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri+"/api/Supplier", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<Supplier>();
     }
     public async Task<Supplier> UpdateSupplier(Supplier item)
     {
         using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri+"/api/Supplier", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<Supplier>();
     }
     public async Task<Supplier> DeleteSupplier(Supplier item)
     {
-        var request = new HttpRequestMessage
+        using var request = new HttpRequestMessage
         {
             Method = HttpMethod.Delete,
             RequestUri = new Uri(WebApiBaseUri+"/api/Supplier"),
             Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
         };
 
-        var response = await httpClient.SendAsync(request);
+        using var response = await httpClient.SendAsync(request);
 
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<Supplier>();
 
     }
@@ -159,25 +165,28 @@ public class SupplierService : BaseService, ISupplierService
     {
         using var response = await httpClient.PostAsJsonAsync(WebApiBaseUri+"/api/PurchaseOrder", item);
 
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<PurchaseOrder>();
 
     }
     public async Task<PurchaseOrder> UpdatePurchaseOrder(PurchaseOrder item)
     {
         using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri+"/api/PurchaseOrder", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<PurchaseOrder>();
     }
     public async Task<PurchaseOrder> DeletePurchaseOrder(PurchaseOrder item)
     {
-        var request = new HttpRequestMessage
+        using var request = new HttpRequestMessage
         {
             Method = HttpMethod.Delete,
             RequestUri = new Uri(WebApiBaseUri+"/api/PurchaseOrder"),
             Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
         };
 
-        var response = await httpClient.SendAsync(request);
+        using var response = await httpClient.SendAsync(request);
 
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<PurchaseOrder>();
 
     }
@@ -185,19 +194,21 @@ public class SupplierService : BaseService, ISupplierService
     public async Task<PurchaseOrderReceipt> UpdatePurchaseOrderReceipt(PurchaseOrderReceipt item)
     {
         using var response = await httpClient.PutAsJsonAsync(WebApiBaseUri+"/api/PurchaseOrderReceipt", item);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<PurchaseOrderReceipt>();
     }
     public async Task<PurchaseOrderReceipt> DeletePurchaseOrderReceipt(PurchaseOrderReceipt item)
     {
-        var request = new HttpRequestMessage
+        using var request = new HttpRequestMessage
         {
             Method = HttpMethod.Delete,
             RequestUri = new Uri(WebApiBaseUri+"/api/PurchaseOrderReceipt"),
             Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
         };
 
-        var response = await httpClient.SendAsync(request);
+        using var response = await httpClient.SendAsync(request);
 
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<PurchaseOrderReceipt>();
 
     }

@@ -1,7 +1,8 @@
 // Stand-in for SQL Server: the data models run "exec pr_X @a, @b" with SqlParameters, as SQL
 // Server takes them. This EF Core command interceptor, added beside the Pomelo MariaDB provider,
-// runs such a command as "CALL pr_X(@a, @b)" and hands each SqlParameter to MySqlConnector as a
-// parameter of the same name and value. Every other command passes through unchanged.
+// runs such a command as "CALL pr_X(@a, @b)" (NULL for each trailing parameter left off) and hands
+// each SqlParameter to MySqlConnector as a parameter of the same name and value. Every other
+// command passes through unchanged.
 using System.Collections;
 using System.Data;
 using System.Data.Common;
@@ -22,6 +23,7 @@ public class SqlServerStandIn : DbCommandInterceptor
     /// </summary>
     private sealed class ExecCommand : DbCommand
     {
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, int> ParameterCounts = new();
         private static readonly Regex Exec = new(@"^\s*exec(?:ute)?\s+(\w+)\s*(.*?)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private readonly MySqlCommand inner;
         private readonly ParameterList parameters = new();
@@ -32,12 +34,25 @@ public class SqlServerStandIn : DbCommandInterceptor
         {
             var match = Exec.Match(inner.CommandText);
             if (match.Success)
-                inner.CommandText = $"CALL {match.Groups[1].Value}({match.Groups[2].Value})";
+            {
+                // SQL Server gives a parameter left off the end its default, which is NULL in this
+                // schema; a CALL must name them all.
+                var args = match.Groups[2].Value.Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries).ToList();
+                args.AddRange(Enumerable.Repeat("NULL", Math.Max(0, Declared(match.Groups[1].Value) - args.Count)));
+                inner.CommandText = $"CALL {match.Groups[1].Value}({string.Join(", ", args)})";
+            }
             inner.Parameters.Clear();
             foreach (DbParameter p in parameters)
                 inner.Parameters.Add(p as MySqlParameter ?? new MySqlParameter(p.ParameterName, p.Value ?? DBNull.Value));
             return inner;
         }
+
+        private int Declared(string procedure) => ParameterCounts.GetOrAdd(procedure.ToLowerInvariant(), name =>
+        {
+            using var count = new MySqlCommand("SELECT COUNT(*) FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = DATABASE() AND SPECIFIC_NAME = @name", inner.Connection, inner.Transaction);
+            count.Parameters.AddWithValue("@name", name);
+            return Convert.ToInt32(count.ExecuteScalar());
+        });
 
         public override string CommandText { get => inner.CommandText; set => inner.CommandText = value; }
         public override int CommandTimeout { get => inner.CommandTimeout; set => inner.CommandTimeout = value; }

@@ -24,11 +24,10 @@ namespace BrideRen.Data.DataModel
          
             SqlParameter pEmailX = new SqlParameter("@Email", pEmail);
 
-            // Role rows from this procedure are mapped through dsAppUser here, while GetRoles maps
-            // the same procedure through dsAppRole.
-            var items = dbCDB.dsAppUser.FromSqlRaw("exec pr_SELECT_AppRoleAllByAppUser @OrganizationId, @Email", pOrganizationId, pEmailX).ToList();
+            // Role rows from this procedure are mapped through dsAppRole, as in GetRoles.
+            var items = dbCDB.dsAppRole.FromSqlRaw("exec pr_SELECT_AppRoleAllByAppUser @OrganizationId, @Email", pOrganizationId, pEmailX).ToList();
 
-            return items.Any(u => u.Roles.Split(", ").Contains(pRoleName));
+            return items.Any(r => r.AppRoleName == pRoleName);
 
 
 
@@ -95,7 +94,7 @@ namespace BrideRen.Data.DataModel
 
             // The procedure name is used exactly as written and must match the name in the
             // database.
-            return dbCDB.dsAppUser.FromSqlRaw("exec pr_SELECT_AppUserAllByOrgI @OrganizationId", pOrganizationId).ToList();
+            return dbCDB.dsAppUser.FromSqlRaw("exec pr_SELECT_AppUserAllByOrgId @OrganizationId", pOrganizationId).ToList();
 
         }
 
@@ -105,7 +104,7 @@ namespace BrideRen.Data.DataModel
 
             // Returns null when no row matches and throws when the procedure returns more than
             // one.
-            return dbCDB.dsAppUser.FromSqlRaw("exec pr_SELECT_AppUserDetailByGlobalI @GlobalId", pGlobalIdX).ToList().SingleOrDefault();
+            return dbCDB.dsAppUser.FromSqlRaw("exec pr_SELECT_AppUserDetailByGlobalId @GlobalId", pGlobalIdX).ToList().SingleOrDefault();
         }
 
     }

@@ -34,10 +34,11 @@ namespace BrideRen.Data.DataModel
 
         /// <summary>
         /// Writes the debit row, then the credit row, then links the debit back to the credit,
-        /// saving after each step. Returns the debit row's GlobalId.
+        /// saving after each step in one transaction. Returns the debit row's GlobalId.
         /// </summary>
         public string Add(FinancialAccountLedger item)
         {
+            using var transaction = dbCDB.Database.BeginTransaction();
             // Add DEBIT transaction
             tblFinancialAccountLedger dtFAL = new tblFinancialAccountLedger
             {
@@ -58,8 +59,8 @@ namespace BrideRen.Data.DataModel
             // Saving here is what assigns the debit's database-generated FinancialAccountLedgerId,
             // which the credit row needs for its LinkedLedgerId.
             dbCDB.tblFinancialAccountLedger.Add(dtFAL);
-            // Each SaveChanges commits on its own, so a failure after this point leaves a debit
-            // row with no matching credit.
+            // Nothing is committed until all three saves succeed, so a failure after this point
+            // leaves no debit row without its credit.
             dbCDB.SaveChanges();
 
             // Add CREDIT transaction
@@ -86,6 +87,7 @@ namespace BrideRen.Data.DataModel
             // after the second save.
             dtFAL.LinkedLedgerId = cFAL.FinancialAccountLedgerId;
             dbCDB.SaveChanges();
+            transaction.Commit();
 
             return dtFAL.GlobalId;
         }

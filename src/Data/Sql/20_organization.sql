@@ -316,10 +316,9 @@ BEGIN
   FROM tblDepartment d WHERE d.GlobalId = pGlobalId;
 END //
 
--- The role rows of a user carry the user's columns too: AppUserDM reads them as AppUser and AppRole.
 CREATE PROCEDURE pr_SELECT_AppRoleAllByAppUser(IN pOrganizationId BIGINT, IN pEmail VARCHAR(256))
 BEGIN
-  SELECT u.*, r.AppRoleId, r.AppRoleName, r.RoleDescription, r.RoleName
+  SELECT r.AppRoleId, r.AppRoleName, r.RoleDescription, r.RoleName
   FROM vwAppUser u
   JOIN tblAppUserRole ur ON ur.AppUserId = u.AppUserId AND COALESCE(ur.IsDeleted, 0) = 0
   JOIN tblAppRole r ON r.AppRoleId = ur.AppRoleId
@@ -327,19 +326,15 @@ BEGIN
   ORDER BY r.AppRoleName, r.AppRoleId;
 END //
 
-CREATE PROCEDURE pr_SELECT_AppUserAllByOrgI(IN pOrganizationId BIGINT)
-BEGIN
-  SELECT * FROM vwAppUser
-  WHERE OrganizationId = pOrganizationId AND COALESCE(IsDeleted, 0) = 0 ORDER BY FirstName, LastName, AppUserId;
-END //
-
+-- pEmail is optional, as a SQL Server parameter with a NULL default: without it, every user of the organization.
 CREATE PROCEDURE pr_SELECT_AppUserAllByOrgId(IN pOrganizationId BIGINT, IN pEmail VARCHAR(256))
 BEGIN
   SELECT * FROM vwAppUser
-  WHERE OrganizationId = pOrganizationId AND Email = pEmail AND COALESCE(IsDeleted, 0) = 0 ORDER BY AppUserId;
+  WHERE OrganizationId = pOrganizationId AND (pEmail IS NULL OR Email = pEmail) AND COALESCE(IsDeleted, 0) = 0
+  ORDER BY FirstName, LastName, AppUserId;
 END //
 
-CREATE PROCEDURE pr_SELECT_AppUserDetailByGlobalI(IN pGlobalId VARCHAR(64))
+CREATE PROCEDURE pr_SELECT_AppUserDetailByGlobalId(IN pGlobalId VARCHAR(64))
 BEGIN
   SELECT * FROM vwAppUser WHERE GlobalId = pGlobalId;
 END //

@@ -12,7 +12,8 @@ public static partial class StandIn
     /// store-log chart and visitor report.</summary>
     public static void MapOrder(WebApplication app)
     {
-        // The client sends dates as ToShortDateString(), in its current culture.
+        // OrderService sends dates as ToShortDateString(), in its current culture; StoreService in
+        // the sortable form, which parses in any culture.
         static DateTime D(string value) => DateTime.Parse(value, CultureInfo.CurrentCulture);
         static bool Is(string value, string literal) => string.Equals(value, literal, StringComparison.OrdinalIgnoreCase);
 
