@@ -10,9 +10,9 @@ namespace BrideRen.Helpers
         public static decimal GetValue(Object? pValue)
         {
             if (pValue == null)
-                return (decimal)0.00;
+                return 0.00m;
             else if (pValue.ToString().Trim() == "")
-                return (decimal)0.00;
+                return 0.00m;
             else
                 return Convert.ToDecimal(pValue);
         }
@@ -24,7 +24,7 @@ namespace BrideRen.Helpers
         public static decimal NearestCent(decimal? pValue)
         {
             if (pValue != null)
-                return Math.Round(Convert.ToDecimal(pValue), 2, MidpointRounding.AwayFromZero);
+                return Math.Round(pValue.Value, 2, MidpointRounding.AwayFromZero);
             else
                 return 0;
         }
