@@ -85,7 +85,7 @@ namespace BrideRen.Services
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/product"),
-	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
+	      Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
       };
       using var response = await httpClient.SendAsync(request);
       // The response body is read as a Product whatever the status code, so a non-JSON error body
@@ -128,7 +128,7 @@ namespace BrideRen.Services
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/productcategory"),
-	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
+	      Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
       };
       using var response = await httpClient.SendAsync(request);
       response.EnsureSuccessStatusCode();
@@ -160,7 +160,7 @@ namespace BrideRen.Services
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/productbrand"),
-	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
+	      Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
       };
       using var response = await httpClient.SendAsync(request);
       response.EnsureSuccessStatusCode();
@@ -192,7 +192,7 @@ namespace BrideRen.Services
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/producttag"),
-	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
+	      Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
       };
       using var response = await httpClient.SendAsync(request);
       response.EnsureSuccessStatusCode();
@@ -234,7 +234,7 @@ namespace BrideRen.Services
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/producttagitem"),
-	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
+	      Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
       };
       using var response = await httpClient.SendAsync(request);
       response.EnsureSuccessStatusCode();
@@ -273,7 +273,7 @@ namespace BrideRen.Services
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/labelqueue"),
-	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
+	      Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
       };
       using var response = await httpClient.SendAsync(request);
       response.EnsureSuccessStatusCode();
@@ -295,7 +295,7 @@ namespace BrideRen.Services
       {
 	      Method = HttpMethod.Delete,
 	      RequestUri = new Uri(WebApiBaseUri + "/api/productparentchild"),
-	      Content = new StringContent(JsonConvert.SerializeObject((object)item), Encoding.UTF8, "application/json")
+	      Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
       };
       using var response = await httpClient.SendAsync(request);
       response.EnsureSuccessStatusCode();
