@@ -88,8 +88,8 @@ namespace BrideRen.Services
 	      Content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json")
       };
       using var response = await httpClient.SendAsync(request);
-      // The response body is read as a Product whatever the status code, so a non-JSON error body
-      // throws here. An empty success body comes back as null or throws, depending on the content.
+      // An error status throws. An empty success body comes back as null or throws, depending on
+      // the content.
       response.EnsureSuccessStatusCode();
       return await response.Content.ReadFromJsonAsync<Product>();
     }
