@@ -71,29 +71,26 @@ namespace BrideRen.Data.DataModel
                 UpdatedDate = DateHelper.GetLocalTime("PST")
             };
 
-            tblEmployee dtEmployee;
             // Only a null code triggers automatic numbering; any supplied value, including an
             // empty string, is stored as given.
             if (pEmployee.EmployeeCode == null)
             {
-                dtEmployee = dt;
                 // The next code comes from the organization and is stored as text, so a number
                 // like 105 is saved as "105".
-                dtEmployee.EmployeeCode = dmOrganization.GetNextEmployeeCode(Convert.ToInt32(pEmployee.OrganizationId)).ToString();
+                dt.EmployeeCode = dmOrganization.GetNextEmployeeCode(Convert.ToInt32(pEmployee.OrganizationId)).ToString();
             }
             else
             {
-                dtEmployee = dt;
-                dtEmployee.EmployeeCode = pEmployee.EmployeeCode;
+                dt.EmployeeCode = pEmployee.EmployeeCode;
             }
 
             // The code is read before SaveChanges, so two adds for the same organization running
             // at once can get the same code.
-            dbCDB.tblEmployee.Add(dtEmployee);
+            dbCDB.tblEmployee.Add(dt);
 
             dbCDB.SaveChanges();
 
-            return dtEmployee.GlobalId;
+            return dt.GlobalId;
         }
         /// <summary>
         /// Overwrites every editable field, so callers must send the full record; the code is not
