@@ -147,8 +147,8 @@ namespace BrideRen.Data
 
 
         /// <summary>
-        /// From here on each set is typed by its fully qualified name. Names such as Activity,
-        /// Address and File also exist in BrideRen.Models, which is imported, so the
+        /// From here on each set is typed by its fully qualified name. BrideRen.Data.Table, which
+        /// holds the row classes, is not imported in this file, so the
         /// qualification keeps each set on the Data.Table row class. The property name is the
         /// default table name under EF Core convention.
         /// </summary>
