@@ -61,7 +61,7 @@ namespace BrideRen.Data.Table
     }
 
     /// <summary>
-    /// An address can carry both CustomerId and SupplierId. The shown code enforces neither having
+    /// An address can carry both CustomerId and SupplierId. This code enforces neither having
     /// only one of them set nor having at least one set.
     /// </summary>
     public class tblAddress
