@@ -19,7 +19,7 @@ namespace BrideRen.Data.DataModel
         public List<FinancialAccountLedger> GetAllByOrgId(int pOrgId)
         {
             SqlParameter fparam1 = new SqlParameter("@OrganizationId", pOrgId);
-            List<FinancialAccountLedger> finAccountLedgers = dbCDB.dsFinancialAccountLedger.FromSqlRaw("exec pr_SELECT_FinancialAccountLedgerAllByOrgId @OrganizationId", fparam1).ToList().ToList();
+            List<FinancialAccountLedger> finAccountLedgers = dbCDB.dsFinancialAccountLedger.FromSqlRaw("exec pr_SELECT_FinancialAccountLedgerAllByOrgId @OrganizationId", fparam1).ToList();
 
             return finAccountLedgers;
         }

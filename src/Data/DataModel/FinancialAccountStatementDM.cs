@@ -23,7 +23,7 @@ namespace BrideRen.Data.DataModel
         {
             SqlParameter fparam1 = new SqlParameter("@AccountGlobalId", pAccountGlobalId);
             SqlParameter fparam2 = new SqlParameter("@EndDate", pEndDate);
-            List<FinancialAccountStatement> finAccountLedgers = dbCDB.dsFinancialAccountStatement.FromSqlRaw("exec pr_SELECT_FinancialAccountStatementByAccountGlobalId @AccountGlobalId, @EndDate", fparam1, fparam2).ToList().ToList();
+            List<FinancialAccountStatement> finAccountLedgers = dbCDB.dsFinancialAccountStatement.FromSqlRaw("exec pr_SELECT_FinancialAccountStatementByAccountGlobalId @AccountGlobalId, @EndDate", fparam1, fparam2).ToList();
 
             return finAccountLedgers;
         }

@@ -19,7 +19,7 @@ namespace BrideRen.Data.DataModel
         public List<IncomeCategory> GetAllByOrgId(int pOrgId)
         {
             SqlParameter fparam1 = new SqlParameter("@OrganizationId", pOrgId);
-            List<IncomeCategory> incomeCategories = dbCDB.dsIncomeCategory.FromSqlRaw("exec pr_SELECT_IncomeCategoryAllByOrgId @OrganizationId", fparam1).ToList().ToList();
+            List<IncomeCategory> incomeCategories = dbCDB.dsIncomeCategory.FromSqlRaw("exec pr_SELECT_IncomeCategoryAllByOrgId @OrganizationId", fparam1).ToList();
 
             return incomeCategories;
         }

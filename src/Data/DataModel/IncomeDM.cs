@@ -19,7 +19,7 @@ namespace BrideRen.Data.DataModel
         public List<Income> GetAllByOrgId(int pOrgId)
         {
             SqlParameter fparam1 = new SqlParameter("@OrganizationId", pOrgId);
-            List<Income> Incomes = dbCDB.dsIncome.FromSqlRaw("exec pr_SELECT_IncomeAllByOrgId @OrganizationId", fparam1).ToList().ToList();
+            List<Income> Incomes = dbCDB.dsIncome.FromSqlRaw("exec pr_SELECT_IncomeAllByOrgId @OrganizationId", fparam1).ToList();
 
             return Incomes;
         }

@@ -18,7 +18,7 @@ namespace BrideRen.Data.DataModel
         public List<ProductBrand> GetAllByOrgId(int pOrgId)
         {
             SqlParameter fparam1 = new SqlParameter("@OrganizationId", pOrgId);
-            List<ProductBrand> itemBrands = dbCDB.dsItemBrand.FromSqlRaw("exec pr_SELECT_ItemBrandAllByOrgId @OrganizationId", fparam1).ToList().ToList();
+            List<ProductBrand> itemBrands = dbCDB.dsItemBrand.FromSqlRaw("exec pr_SELECT_ItemBrandAllByOrgId @OrganizationId", fparam1).ToList();
 
             return itemBrands;
         }
