@@ -45,7 +45,7 @@ namespace BrideRen.Data.DataModel
                 OrganizationId = item.OrganizationId,
                 FinancialAccountId = item.FinancialAccountId,
                 EntryDate = Convert.ToDateTime(item.EntryDate),
-                EntryAmount = (Convert.ToDecimal(item.EntryAmount) * Convert.ToDecimal(-1)),
+                EntryAmount = (Convert.ToDecimal(item.EntryAmount) * -1m),
                 EntryDescription = item.EntryDescription,
                 EntryNote = item.EntryNote,
                 ReferenceNumber = item.ReferenceNumber,
