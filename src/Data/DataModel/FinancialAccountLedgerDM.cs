@@ -27,9 +27,9 @@ namespace BrideRen.Data.DataModel
         public FinancialAccountLedger? GetByGlobalId(string pGlobalId)
         {
             SqlParameter fparam1 = new SqlParameter("@GlobalId", pGlobalId);
-            FinancialAccountLedger? finAccountLedgers = dbCDB.dsFinancialAccountLedger.FromSqlRaw("exec pr_SELECT_FinancialAccountLedgerDetailByGlobalId @GlobalId", fparam1).ToList().SingleOrDefault();
+            FinancialAccountLedger? finAccountLedger = dbCDB.dsFinancialAccountLedger.FromSqlRaw("exec pr_SELECT_FinancialAccountLedgerDetailByGlobalId @GlobalId", fparam1).ToList().SingleOrDefault();
 
-            return finAccountLedgers;
+            return finAccountLedger;
         }
 
         /// <summary>
@@ -99,14 +99,14 @@ namespace BrideRen.Data.DataModel
         public void Update(FinancialAccountLedger item)
         {
             // SingleOrDefault throws if more than one row shares the GlobalId.
-            tblFinancialAccountLedger? pdr = dbCDB.tblFinancialAccountLedger.SingleOrDefault(a => a.GlobalId.Equals(item.GlobalId));
-            if (pdr != null)
+            tblFinancialAccountLedger? tLedger = dbCDB.tblFinancialAccountLedger.SingleOrDefault(a => a.GlobalId.Equals(item.GlobalId));
+            if (tLedger != null)
             {
-                pdr.ReferenceNumber = StringHelper.GetValue(item.ReferenceNumber);
-                pdr.EntryDescription = StringHelper.GetValue(item.EntryDescription);
-                pdr.EntryNote = StringHelper.GetValue(item.EntryNote);
-                pdr.UpdatedDate = DateHelper.GetLocalTime("PST");
-                pdr.UpdatedBy = item.UpdatedBy;
+                tLedger.ReferenceNumber = StringHelper.GetValue(item.ReferenceNumber);
+                tLedger.EntryDescription = StringHelper.GetValue(item.EntryDescription);
+                tLedger.EntryNote = StringHelper.GetValue(item.EntryNote);
+                tLedger.UpdatedDate = DateHelper.GetLocalTime("PST");
+                tLedger.UpdatedBy = item.UpdatedBy;
                 dbCDB.SaveChanges();
             }
         }
