@@ -23,9 +23,9 @@ namespace BrideRen.Data.DataModel
         {
             SqlParameter fparam1 = new SqlParameter("@AccountGlobalId", pAccountGlobalId);
             SqlParameter fparam2 = new SqlParameter("@EndDate", pEndDate);
-            List<FinancialAccountStatement> finAccountLedgers = dbCDB.dsFinancialAccountStatement.FromSqlRaw("exec pr_SELECT_FinancialAccountStatementByAccountGlobalId @AccountGlobalId, @EndDate", fparam1, fparam2).ToList();
+            List<FinancialAccountStatement> finAccountStatements = dbCDB.dsFinancialAccountStatement.FromSqlRaw("exec pr_SELECT_FinancialAccountStatementByAccountGlobalId @AccountGlobalId, @EndDate", fparam1, fparam2).ToList();
 
-            return finAccountLedgers;
+            return finAccountStatements;
         }
     }
 }
