@@ -62,12 +62,12 @@ namespace BrideRen.Data.DataModel
         /// </summary>
         public void Update(IncomeCategory item)
         {
-            tblIncomeCategory? pdr = dbCDB.tblIncomeCategory.SingleOrDefault(a => a.GlobalId.Equals(item.GlobalId));
-            if (pdr != null)
+            tblIncomeCategory? cat = dbCDB.tblIncomeCategory.SingleOrDefault(a => a.GlobalId.Equals(item.GlobalId));
+            if (cat != null)
             {
-                pdr.Category = StringHelper.GetValue(item.Category);
-                pdr.UpdatedDate = DateHelper.GetLocalTime("PST");
-                pdr.UpdatedBy = item.UpdatedBy;
+                cat.Category = StringHelper.GetValue(item.Category);
+                cat.UpdatedDate = DateHelper.GetLocalTime("PST");
+                cat.UpdatedBy = item.UpdatedBy;
                 dbCDB.SaveChanges();
             }
         }
