@@ -35,10 +35,9 @@ namespace BrideRen.Data.DataModel
 
         public List<ProductTag> GetItemAllByItemId(int pItemId)
         {
-            var _Parameter_OrgId = new SqlParameter("@ItemId", pItemId);
+            var _Parameter_ItemId = new SqlParameter("@ItemId", pItemId);
 
-            // The parameter variable is named for the organisation but carries the item id.
-            return dbCDB.dsItemTag.FromSqlRaw("exec pr_SELECT_ItemTagItemAllByItemId @ItemId", _Parameter_OrgId).ToList();
+            return dbCDB.dsItemTag.FromSqlRaw("exec pr_SELECT_ItemTagItemAllByItemId @ItemId", _Parameter_ItemId).ToList();
         }
 
         public ProductTag GetByGlobalId(string pGlobalId)
@@ -110,7 +109,7 @@ namespace BrideRen.Data.DataModel
 
             if (itemTagExist.Count == 0)
             {                
-                tblItemTagItem tblStockItem = new tblItemTagItem
+                tblItemTagItem tblItemTagItem = new tblItemTagItem
                 {
                     ItemId = item.ItemId,
                     ItemTagId = item.ItemTagId,
@@ -121,7 +120,7 @@ namespace BrideRen.Data.DataModel
                     UpdatedDate = DateHelper.GetLocalTime("PST"),
                 };
 
-                dbCDB.tblItemTagItem.Add(tblStockItem);
+                dbCDB.tblItemTagItem.Add(tblItemTagItem);
                 // The link must be saved before the procedure runs, so that it reads the new row.
                 dbCDB.SaveChanges();
 
@@ -133,7 +132,7 @@ namespace BrideRen.Data.DataModel
 
                 // The id is filled in by SaveChanges above; Convert.ToInt32 throws if it exceeds
                 // the int range.
-                return Convert.ToInt32(tblStockItem.ItemTagItemId);
+                return Convert.ToInt32(tblItemTagItem.ItemTagItemId);
             }
             else
             {
