@@ -48,9 +48,9 @@ namespace BrideRen.Data.DataModel
         public List<Order> GetAllByProductId(int pItemId)
         {
 
-            SqlParameter pOrgIdPrm = new SqlParameter("@ItemId", pItemId);
+            SqlParameter pItemIdPrm = new SqlParameter("@ItemId", pItemId);
 
-            var mDS = dbCDB.dsOrder.FromSqlRaw("exec pr_SELECT_OrderAllByItemId @ItemId", pOrgIdPrm).ToList();
+            var mDS = dbCDB.dsOrder.FromSqlRaw("exec pr_SELECT_OrderAllByItemId @ItemId", pItemIdPrm).ToList();
 
             return mDS;
         }
