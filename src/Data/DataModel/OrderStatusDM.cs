@@ -18,17 +18,17 @@ namespace BrideRen.Data.DataModel
             long[] lstStatus = new long[] { 1, 2, 4, 5 };
 
 
-            var mOrders = dbCDB.tblOrderStatus.Where(a => lstStatus.Contains(a.OrderStatusId)).ToList();
+            var mOrderStatuses = dbCDB.tblOrderStatus.Where(a => lstStatus.Contains(a.OrderStatusId)).ToList();
 
-            return mOrders;
+            return mOrderStatuses;
         }
         public List<tblOrderStatus> GetByAllForPOSOrderList()
         {
             long[] lstStatus = new long[] { 2, 4, 5 };
 
-            var mOrders = dbCDB.tblOrderStatus.Where(a => lstStatus.Contains(a.OrderStatusId)).ToList();
+            var mOrderStatuses = dbCDB.tblOrderStatus.Where(a => lstStatus.Contains(a.OrderStatusId)).ToList();
 
-            return mOrders;
+            return mOrderStatuses;
         }
     }
 }
