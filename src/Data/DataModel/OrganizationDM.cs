@@ -39,15 +39,15 @@ namespace BrideRen.Data.DataModel
 
             // The read and the increment are not atomic, so concurrent callers can receive the
             // same number.
-            var mSeed = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pId);
+            var mOrg = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pId);
 
-            if (mSeed != null)
+            if (mOrg != null)
             {
                 // Convert.ToInt32 throws OverflowException once the stored long seed exceeds
                 // int.MaxValue; a null seed converts to 0, so the first value is "0" and 1 is
                 // stored.
-                int? mSkuSeed = Convert.ToInt32(mSeed.SkuSeed);
-                mSeed.SkuSeed = Convert.ToInt64(mSkuSeed + 1);
+                int? mSkuSeed = Convert.ToInt32(mOrg.SkuSeed);
+                mOrg.SkuSeed = Convert.ToInt64(mSkuSeed + 1);
                 dbCDB.SaveChanges();
 
                 return mSkuSeed.ToString();
@@ -61,90 +61,90 @@ namespace BrideRen.Data.DataModel
         public int GetNextOrderNumber(int pId)
         {
 
-            var mSeed = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pId);
+            var mOrg = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pId);
 
-            if (mSeed != null)
+            if (mOrg != null)
             {
-                int? mSkuSeed = Convert.ToInt32(mSeed.OrderNumberSeed);
-                mSeed.OrderNumberSeed = Convert.ToInt64(mSkuSeed + 1);
+                int? mOrderNumberSeed = Convert.ToInt32(mOrg.OrderNumberSeed);
+                mOrg.OrderNumberSeed = Convert.ToInt64(mOrderNumberSeed + 1);
                 dbCDB.SaveChanges();
 
-                return Convert.ToInt32(mSkuSeed);
+                return Convert.ToInt32(mOrderNumberSeed);
             }
             return -1;
         }
         public int GetNextReturnOrderNumber(int pId)
         {
 
-            var mSeed = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pId);
+            var mOrg = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pId);
 
-            if (mSeed != null)
+            if (mOrg != null)
             {
-                int? mSkuSeed = Convert.ToInt32(mSeed.ReturnOrderNumberSeed);
-                mSeed.ReturnOrderNumberSeed = Convert.ToInt64(mSkuSeed + 1);
+                int? mReturnOrderNumberSeed = Convert.ToInt32(mOrg.ReturnOrderNumberSeed);
+                mOrg.ReturnOrderNumberSeed = Convert.ToInt64(mReturnOrderNumberSeed + 1);
                 dbCDB.SaveChanges();
 
-                return Convert.ToInt32(mSkuSeed);
+                return Convert.ToInt32(mReturnOrderNumberSeed);
             }
             return -1;
         }
         public int GetNextPurchaseOrderNumber(int pId)
         {
 
-            var mSeed = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pId);
+            var mOrg = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pId);
 
-            if (mSeed != null)
+            if (mOrg != null)
             {
-                int? mSkuSeed = Convert.ToInt32(mSeed.PurchaseOrderNumberSeed);
-                mSeed.PurchaseOrderNumberSeed = Convert.ToInt64(mSkuSeed + 1);
+                int? mPurchaseOrderNumberSeed = Convert.ToInt32(mOrg.PurchaseOrderNumberSeed);
+                mOrg.PurchaseOrderNumberSeed = Convert.ToInt64(mPurchaseOrderNumberSeed + 1);
                 dbCDB.SaveChanges();
 
-                return Convert.ToInt32(mSkuSeed);
+                return Convert.ToInt32(mPurchaseOrderNumberSeed);
             }
             return -1;
         }
         public int GetNextCustomerCode(int pOrgId)
         {
 
-            var mSeed = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pOrgId);
+            var mOrg = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pOrgId);
 
-            if (mSeed != null)
+            if (mOrg != null)
             {
-                int? mSkuSeed = Convert.ToInt32(mSeed.CustomerCodeSeed);
-                mSeed.CustomerCodeSeed = Convert.ToInt64(mSkuSeed + 1);
+                int? mCustomerCodeSeed = Convert.ToInt32(mOrg.CustomerCodeSeed);
+                mOrg.CustomerCodeSeed = Convert.ToInt64(mCustomerCodeSeed + 1);
                 dbCDB.SaveChanges();
 
-                return Convert.ToInt32(mSkuSeed);
+                return Convert.ToInt32(mCustomerCodeSeed);
             }
             return -1;
         }
         public int GetNextEmployeeCode(int pOrgId)
         {
 
-            var mSeed = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pOrgId);
+            var mOrg = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pOrgId);
 
-            if (mSeed != null)
+            if (mOrg != null)
             {
-                int? mSkuSeed = Convert.ToInt32(mSeed.EmployeeCodeSeed);
-                mSeed.EmployeeCodeSeed = Convert.ToInt64(mSkuSeed + 1);
+                int? mEmployeeCodeSeed = Convert.ToInt32(mOrg.EmployeeCodeSeed);
+                mOrg.EmployeeCodeSeed = Convert.ToInt64(mEmployeeCodeSeed + 1);
                 dbCDB.SaveChanges();
 
-                return Convert.ToInt32(mSkuSeed);
+                return Convert.ToInt32(mEmployeeCodeSeed);
             }
             return -1;
         }
         public int GetNextSupplierCode(int pOrgId)
         {
 
-            var mSeed = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pOrgId);
+            var mOrg = dbCDB.tblOrganization.SingleOrDefault(a => a.OrganizationId == pOrgId);
 
-            if (mSeed != null)
+            if (mOrg != null)
             {
-                int? mSkuSeed = Convert.ToInt32(mSeed.SupplierCodeSeed);
-                mSeed.SupplierCodeSeed = Convert.ToInt64(mSkuSeed + 1);
+                int? mSupplierCodeSeed = Convert.ToInt32(mOrg.SupplierCodeSeed);
+                mOrg.SupplierCodeSeed = Convert.ToInt64(mSupplierCodeSeed + 1);
                 dbCDB.SaveChanges();
 
-                return Convert.ToInt32(mSkuSeed);
+                return Convert.ToInt32(mSupplierCodeSeed);
             }
             return -1;
         }
@@ -155,9 +155,9 @@ namespace BrideRen.Data.DataModel
         public int GetOrgIdForGlobalId(string pGlobalId)
         {
 
-            var mSeed = dbCDB.tblOrganization.SingleOrDefault(a => a.GlobalId == pGlobalId);
+            var mOrg = dbCDB.tblOrganization.SingleOrDefault(a => a.GlobalId == pGlobalId);
 
-            int? mOrgId = Convert.ToInt32(mSeed.OrganizationId);
+            int? mOrgId = Convert.ToInt32(mOrg.OrganizationId);
 
             return Convert.ToInt32(mOrgId);
         }
