@@ -46,7 +46,7 @@ namespace BrideRen.Data.DataModel
                 // Convert.ToInt32 throws OverflowException once the stored long seed exceeds
                 // int.MaxValue; a null seed converts to 0, so the first value is "0" and 1 is
                 // stored.
-                int? mSkuSeed = Convert.ToInt32(mOrg.SkuSeed);
+                int mSkuSeed = Convert.ToInt32(mOrg.SkuSeed);
                 mOrg.SkuSeed = Convert.ToInt64(mSkuSeed + 1);
                 dbCDB.SaveChanges();
 
@@ -65,11 +65,11 @@ namespace BrideRen.Data.DataModel
 
             if (mOrg != null)
             {
-                int? mOrderNumberSeed = Convert.ToInt32(mOrg.OrderNumberSeed);
+                int mOrderNumberSeed = Convert.ToInt32(mOrg.OrderNumberSeed);
                 mOrg.OrderNumberSeed = Convert.ToInt64(mOrderNumberSeed + 1);
                 dbCDB.SaveChanges();
 
-                return Convert.ToInt32(mOrderNumberSeed);
+                return mOrderNumberSeed;
             }
             return -1;
         }
@@ -80,11 +80,11 @@ namespace BrideRen.Data.DataModel
 
             if (mOrg != null)
             {
-                int? mReturnOrderNumberSeed = Convert.ToInt32(mOrg.ReturnOrderNumberSeed);
+                int mReturnOrderNumberSeed = Convert.ToInt32(mOrg.ReturnOrderNumberSeed);
                 mOrg.ReturnOrderNumberSeed = Convert.ToInt64(mReturnOrderNumberSeed + 1);
                 dbCDB.SaveChanges();
 
-                return Convert.ToInt32(mReturnOrderNumberSeed);
+                return mReturnOrderNumberSeed;
             }
             return -1;
         }
@@ -95,11 +95,11 @@ namespace BrideRen.Data.DataModel
 
             if (mOrg != null)
             {
-                int? mPurchaseOrderNumberSeed = Convert.ToInt32(mOrg.PurchaseOrderNumberSeed);
+                int mPurchaseOrderNumberSeed = Convert.ToInt32(mOrg.PurchaseOrderNumberSeed);
                 mOrg.PurchaseOrderNumberSeed = Convert.ToInt64(mPurchaseOrderNumberSeed + 1);
                 dbCDB.SaveChanges();
 
-                return Convert.ToInt32(mPurchaseOrderNumberSeed);
+                return mPurchaseOrderNumberSeed;
             }
             return -1;
         }
@@ -110,11 +110,11 @@ namespace BrideRen.Data.DataModel
 
             if (mOrg != null)
             {
-                int? mCustomerCodeSeed = Convert.ToInt32(mOrg.CustomerCodeSeed);
+                int mCustomerCodeSeed = Convert.ToInt32(mOrg.CustomerCodeSeed);
                 mOrg.CustomerCodeSeed = Convert.ToInt64(mCustomerCodeSeed + 1);
                 dbCDB.SaveChanges();
 
-                return Convert.ToInt32(mCustomerCodeSeed);
+                return mCustomerCodeSeed;
             }
             return -1;
         }
@@ -125,11 +125,11 @@ namespace BrideRen.Data.DataModel
 
             if (mOrg != null)
             {
-                int? mEmployeeCodeSeed = Convert.ToInt32(mOrg.EmployeeCodeSeed);
+                int mEmployeeCodeSeed = Convert.ToInt32(mOrg.EmployeeCodeSeed);
                 mOrg.EmployeeCodeSeed = Convert.ToInt64(mEmployeeCodeSeed + 1);
                 dbCDB.SaveChanges();
 
-                return Convert.ToInt32(mEmployeeCodeSeed);
+                return mEmployeeCodeSeed;
             }
             return -1;
         }
@@ -140,11 +140,11 @@ namespace BrideRen.Data.DataModel
 
             if (mOrg != null)
             {
-                int? mSupplierCodeSeed = Convert.ToInt32(mOrg.SupplierCodeSeed);
+                int mSupplierCodeSeed = Convert.ToInt32(mOrg.SupplierCodeSeed);
                 mOrg.SupplierCodeSeed = Convert.ToInt64(mSupplierCodeSeed + 1);
                 dbCDB.SaveChanges();
 
-                return Convert.ToInt32(mSupplierCodeSeed);
+                return mSupplierCodeSeed;
             }
             return -1;
         }
@@ -157,9 +157,9 @@ namespace BrideRen.Data.DataModel
 
             var mOrg = dbCDB.tblOrganization.SingleOrDefault(a => a.GlobalId == pGlobalId);
 
-            int? mOrgId = Convert.ToInt32(mOrg.OrganizationId);
+            int mOrgId = Convert.ToInt32(mOrg.OrganizationId);
 
-            return Convert.ToInt32(mOrgId);
+            return mOrgId;
         }
     }
 }
