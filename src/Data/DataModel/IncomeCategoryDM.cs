@@ -19,7 +19,7 @@ namespace BrideRen.Data.DataModel
         public List<IncomeCategory> GetAllByOrgId(int pOrgId)
         {
             SqlParameter fparam1 = new SqlParameter("@OrganizationId", pOrgId);
-            List<IncomeCategory> incomeCategories = dbCDB.dsIncomeCategory.FromSqlRaw("exec pr_SELECT_IncomeCategoryAllByOrgId @OrganizationId", fparam1).ToList().ToList();
+            List<IncomeCategory> incomeCategories = dbCDB.dsIncomeCategory.FromSqlRaw("exec pr_SELECT_IncomeCategoryAllByOrgId @OrganizationId", fparam1).ToList();
 
             return incomeCategories;
         }
@@ -62,12 +62,12 @@ namespace BrideRen.Data.DataModel
         /// </summary>
         public void Update(IncomeCategory item)
         {
-            tblIncomeCategory? pdr = dbCDB.tblIncomeCategory.SingleOrDefault(a => a.GlobalId.Equals(item.GlobalId));
-            if (pdr != null)
+            tblIncomeCategory? cat = dbCDB.tblIncomeCategory.SingleOrDefault(a => a.GlobalId.Equals(item.GlobalId));
+            if (cat != null)
             {
-                pdr.Category = StringHelper.GetValue(item.Category);
-                pdr.UpdatedDate = DateHelper.GetLocalTime("PST");
-                pdr.UpdatedBy = item.UpdatedBy;
+                cat.Category = StringHelper.GetValue(item.Category);
+                cat.UpdatedDate = DateHelper.GetLocalTime("PST");
+                cat.UpdatedBy = item.UpdatedBy;
                 dbCDB.SaveChanges();
             }
         }
