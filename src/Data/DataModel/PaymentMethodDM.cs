@@ -25,11 +25,9 @@ namespace BrideRen.Data.DataModel
 
         public List<PaymentMethod> GetAllByOpenRegisterId(int pOpenRegisterId)
         {
-            // The variable is named lOrderId but it carries the open register id bound to
-            // @OpenRegisterId.
-            var lOrderId = new SqlParameter("@OpenRegisterId", pOpenRegisterId);
+            var lOpenRegisterId = new SqlParameter("@OpenRegisterId", pOpenRegisterId);
 
-            var lPaymentMethods = dbCDB.dsPaymentMethod.FromSqlRaw("exec pr_SELECT_PaymentMethodAllByOpenRegisterId @OpenRegisterId", lOrderId).ToList();
+            var lPaymentMethods = dbCDB.dsPaymentMethod.FromSqlRaw("exec pr_SELECT_PaymentMethodAllByOpenRegisterId @OpenRegisterId", lOpenRegisterId).ToList();
 
             return lPaymentMethods;
         }
