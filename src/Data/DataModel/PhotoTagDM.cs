@@ -118,7 +118,7 @@ namespace BrideRen.Data.DataModel
 
             if (items.Count == 0)
             {
-                tblPhotoTagItem? blItem = new tblPhotoTagItem()
+                tblPhotoTagItem? tblPhotoTagItem = new tblPhotoTagItem()
                 {
                     PhotoId = intPhotoId,
                     PhotoTagId = intPhotoTagId,
@@ -127,17 +127,17 @@ namespace BrideRen.Data.DataModel
                     UpdatedBy = item.UpdatedBy,
                     UpdatedDate = DateHelper.GetLocalTime("PST"),
                 };
-                dbCDB.tblPhotoTagItem.Add(blItem);
+                dbCDB.tblPhotoTagItem.Add(tblPhotoTagItem);
                 dbCDB.SaveChanges();
 
                 // Runs only after SaveChanges so the procedure sees the new link; its result rows
                 // are read but not used.
                 SqlParameter p1 = new SqlParameter("@PhotoId", intPhotoId);
-                var tags = dbCDB.dsPhoto.FromSqlRaw("exec pr_SCRIPT_FillTagsByPhotoId @PhotoId", p1).ToList();
-                var tag = tags.SingleOrDefault();
+                var photos = dbCDB.dsPhoto.FromSqlRaw("exec pr_SCRIPT_FillTagsByPhotoId @PhotoId", p1).ToList();
+                var photo = photos.SingleOrDefault();
                 // The id is set by SaveChanges; converting a long above int.MaxValue throws an
                 // OverflowException.
-                result = Convert.ToInt32(blItem.PhotoTagItemId);
+                result = Convert.ToInt32(tblPhotoTagItem.PhotoTagItemId);
             }
             else 
                 result =- 1;
@@ -154,14 +154,14 @@ namespace BrideRen.Data.DataModel
             long intPhotoId = dbCDB.tblPhoto.SingleOrDefault<tblPhoto>(a => a.GlobalId == item.PhotoGlobalId).PhotoId;
             long intPhotoTagId = dbCDB.tblPhotoTag.SingleOrDefault<tblPhotoTag>(a => a.GlobalId == item.TagGlobalId).PhotoTagId;
 
-            tblPhotoTagItem? blItem = dbCDB.tblPhotoTagItem.SingleOrDefault<tblPhotoTagItem>(a => a.PhotoId == intPhotoId && a.PhotoTagId == intPhotoTagId);
-            if (blItem != null)
-                dbCDB.tblPhotoTagItem.Remove(blItem);
+            tblPhotoTagItem? tblPhotoTagItem = dbCDB.tblPhotoTagItem.SingleOrDefault<tblPhotoTagItem>(a => a.PhotoId == intPhotoId && a.PhotoTagId == intPhotoTagId);
+            if (tblPhotoTagItem != null)
+                dbCDB.tblPhotoTagItem.Remove(tblPhotoTagItem);
             dbCDB.SaveChanges();
 
             SqlParameter p1 = new SqlParameter("@PhotoId", intPhotoId);
-            var tags = dbCDB.dsPhoto.FromSqlRaw("exec pr_SCRIPT_FillTagsByPhotoId @PhotoId", p1).ToList();
-            var tag = tags.SingleOrDefault();
+            var photos = dbCDB.dsPhoto.FromSqlRaw("exec pr_SCRIPT_FillTagsByPhotoId @PhotoId", p1).ToList();
+            var photo = photos.SingleOrDefault();
         }
     }
 }
