@@ -22,17 +22,17 @@ namespace BrideRen.Data.DataModel
         /// </summary>
         public List<String> GetAllByOrgId(int pOrgId, String pResultType)
         {
-            List<String> pResult = new List<String>();
+            List<String> lResult = new List<String>();
 
             SqlParameter p1 = new SqlParameter("@OrganizationId", pOrgId);
             SqlParameter p2 = new SqlParameter("@ResultType", pResultType);
             var productSearch = dbCDB.dsProductSearch.FromSqlRaw("exec pr_SELECT_ProductSearchTextList @OrganizationId, @ResultType", p1, p2).ToList();
             foreach (ProductSearchText item in productSearch)
             {
-                pResult.Add(item.SearchTextName);
+                lResult.Add(item.SearchTextName);
             }
 
-            return pResult;
+            return lResult;
         }
     }
 }
