@@ -27,9 +27,9 @@ namespace BrideRen.Data.DataModel
             SqlParameter p1 = new SqlParameter("@GlobalId", pGlobalId);
             // Materialised before SingleOrDefault: null for no row, an exception for more than
             // one.
-            var bookmarks = dbCDB.dsProject.FromSqlRaw("exec pr_SELECT_ProjectDetailByGlobalId @GlobalId", p1).ToList();
-            var bookmark = bookmarks.SingleOrDefault();
-            return bookmark;
+            var projects = dbCDB.dsProject.FromSqlRaw("exec pr_SELECT_ProjectDetailByGlobalId @GlobalId", p1).ToList();
+            var project = projects.SingleOrDefault();
+            return project;
         }
 
         /// <summary>

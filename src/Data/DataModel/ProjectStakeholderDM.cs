@@ -28,9 +28,9 @@ namespace BrideRen.Data.DataModel
             SqlParameter p1 = new SqlParameter("@GlobalId", pGlobalId);
             // Materialised before SingleOrDefault: null for no row, an exception for more than
             // one.
-            var bookmarks = dbCDB.dsProjectStakeholder.FromSqlRaw("exec pr_SELECT_ProjectStakeholderDetailByGlobalId @GlobalId", p1).ToList();
-            var bookmark = bookmarks.SingleOrDefault();
-            return bookmark;
+            var stakeholders = dbCDB.dsProjectStakeholder.FromSqlRaw("exec pr_SELECT_ProjectStakeholderDetailByGlobalId @GlobalId", p1).ToList();
+            var stakeholder = stakeholders.SingleOrDefault();
+            return stakeholder;
         }
 
         /// <summary>
