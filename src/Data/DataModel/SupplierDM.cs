@@ -65,7 +65,7 @@ namespace BrideRen.Data.DataModel
 
             // Text and group fields are normalised through the helpers. Both audit pairs are
             // stamped with the caller's UpdatedBy and the current time.
-            tblSupplier dt = new tblSupplier
+            tblSupplier x = new tblSupplier
             {
                 Name = StringHelper.GetValue(pSupplier.Name),
                 Note = StringHelper.GetValue(pSupplier.Note),
@@ -90,7 +90,6 @@ namespace BrideRen.Data.DataModel
                 UpdatedBy = pSupplier.UpdatedBy,
                 UpdatedDate = DateHelper.GetLocalTime("PST"),
             };
-            tblSupplier x = dt;
             // A SupplierCode supplied by the caller is kept as given. Only a null code takes the
             // next code from the organization.
             if (pSupplier.SupplierCode == null)
