@@ -140,7 +140,7 @@ namespace BrideRen.Data.DataModel
                 result = Convert.ToInt32(tblPhotoTagItem.PhotoTagItemId);
             }
             else 
-                result =- 1;
+                result = -1;
 
             return result;
         }
